@@ -1,0 +1,35 @@
+using java.util;
+using kairo.unity.m3d4;
+using kairo.unity.m3d4.util3d;
+using kairo.unity.ui;
+using kairo.unity.ui.childwindow;
+using kairo.unity.ui.menu;
+using kairo.unity.util;
+using main;
+
+namespace form
+{
+    /** アプリ本体画面 */
+    public partial class GameForm : MyFormBase
+    {
+        /** タッチ点の開始位置を記録。　*/
+        internal int[][] TDownPo = JTool.MakeArray<int[][]>(new int[] { 4, 4 });
+
+        // タッチによるカメラ操作に関する値。
+        internal Vector3D touchCameraSpeed_ = new Vector3D();
+        internal Vector3D touchCameraDecimal_ = new Vector3D();
+        internal FastVector touchCameraPoint_ = new FastVector();
+
+        private int[] getScaleRange_tmp = new int[2];
+
+        public int select_ = -1;
+
+        /** コンストラクタ。　*/
+        public GameForm() : base(2)
+        {
+            apdat_ = AppData.GetInstance();
+            canvas_ = Canvas.GetInstance();
+            formMan_ = FormManager.GetInstance();
+        }
+    }
+}
