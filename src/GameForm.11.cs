@@ -11,8 +11,8 @@
 namespace form
 {
 	using System;
-	using Log = kairo.unity.util.Log;
-	using Graphics = kairo.unity.ui.Graphics;
+	using Log = bririlin.unity.util.Log;
+	using Graphics = bririlin.unity.ui.Graphics;
 
 	public partial class GameForm : MyFormBase
 	{
@@ -641,7 +641,7 @@ namespace form
 			catch (Exception e)
 			{
 				// Save failures are swallowed and logged only when Config.PRINT is on.
-				if (kairo.common.cfg.Config.PRINT)
+				if (bririlin.common.cfg.Config.PRINT)
 				{
 					Log.Info(e);
 				}
@@ -928,10 +928,10 @@ namespace form
 			else if (32 * (TGraph % 4) == 32)
 			{
 				//右向き
-				g.SetFlipMode(kairo.unity.ui.DirectionMode.Horizontal);
+				g.SetFlipMode(bririlin.unity.ui.DirectionMode.Horizontal);
 				g.DrawImage(imgYorokobi, x, y - YY, 16 * Graph + 96 * (TGraph / 4), 0, 16, 32);
 				// Flip is reset right after drawing so later images are not mirrored.
-				g.SetFlipMode(kairo.unity.ui.DirectionMode.None);
+				g.SetFlipMode(bririlin.unity.ui.DirectionMode.None);
 			}
 			else if (32 * (TGraph % 4) == 64)
 			{
@@ -941,9 +941,9 @@ namespace form
 			else if (32 * (TGraph % 4) == 96)
 			{
 				//後ろ
-				g.SetFlipMode(kairo.unity.ui.DirectionMode.Horizontal);
+				g.SetFlipMode(bririlin.unity.ui.DirectionMode.Horizontal);
 				g.DrawImage(imgYorokobi, x, y - YY, 16 * Graph + 96 * (TGraph / 4), 32, 16, 32);
-				g.SetFlipMode(kairo.unity.ui.DirectionMode.None);
+				g.SetFlipMode(bririlin.unity.ui.DirectionMode.None);
 			}
 		}
 

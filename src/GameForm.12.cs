@@ -8,35 +8,9 @@
  * read the shared image and table arrays and keep no state of their own.
  */
 using form;
-using form.gameform.control;
-using form.gameform.gamemode;
-using form.gameform.gamemode.simpleMode;
-using form.gameform.gamemode.MoriMode;
-using form.gameform.gamemode.SkyMode;
-using form.gameform.gamemode.SikakuMode;
-using form.gameform.gamemode.PaintMode;
-using form.gameform.gamemode.FukuwaraiMode;
-using form.gameform.gamemode.DashMode;
-using form.gameform.gamemode.OhuroMode;
-using form.gameform.gamemode.RacingMode;
-using form.gameform.shop;
-using form.item;
-using form.mascot;
-using form.mascot.action;
-using form.mascot.animation;
-using form.mascot.reaction;
-using form.task;
-using lmf;
 using System;
 using java.lang;
 using java.util;
-using kairo.unity;
-using kairo.unity.ui;
-using kairo.unity.ui.animation;
-using kairo.unity.ui.animation.parallel;
-using kairo.unity.ui.animation.seq;
-using kairo.unity.ui.game;
-using kairo.unity.util;
 namespace form
 {
 	public partial class GameForm : MyFormBase

@@ -10,11 +10,8 @@
  */
 using System;
 using java.lang;
-using bririlin.game;
-using bririlin.unity.sound;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using UnityEngine;
 namespace form
 {
 	public partial class GameForm : MyFormBase

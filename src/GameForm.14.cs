@@ -8,9 +8,6 @@
  * CallBillKokudaka for mode-1 buildings, and every method here reads the shared map and building
  * arrays without writing to them.
  */
-using UnityEngine;
-using MyPInvoke;
-using MySerialize;
 
 namespace form
 {

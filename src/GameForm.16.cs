@@ -7,10 +7,6 @@
  * position into a screen rise, and SimMizu writes or clears water cells.
  */
 using System;
-using KRLib;
-using com.captive.net;
-using model;
-using form.ui;
 
 namespace form
 {

@@ -9,9 +9,7 @@
  * HumanIndex, ObjecIndex and TList, so callers reading them afterwards see this call's values.
  */
 namespace form {
-	using UnityEngine;
 	using System;
-	using Random = UnityEngine.Random;
 
 	public partial class GameForm : MyFormBase {
 

@@ -4,51 +4,8 @@ using java.util;
 
 namespace form
 {
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
-		internal static int[] TownRank;
-		internal static int SetDrawAlpha;
-		internal static int SetDrawWall;
-		internal static int PointingDevicePower;
-		internal static short[] HelpTalk;
-		public static int CameraX;
-		public static int CameraY;
-		internal static int PointerX;
-		internal static int PointerY;
-		internal static int MapMaxX;
-		internal static int MapMaxY;
-		internal static sbyte[][] MapIndex;
-		internal static short[][] MapData;
-		internal static sbyte[][] MapTakasa;
-		internal static int KentikuMax;
-		internal static sbyte[] KentikuPointIndex;
-		internal static sbyte[] KentikuEnabled;
-		internal static sbyte[] KentikuBillMax;
-		internal static int[] KentikuPoint;
-		internal static sbyte[] KentikuSeigen;
-		internal static sbyte[] KentikuMode;
-		internal static int BillMax;
-		internal static sbyte[] BillEnabled;
-		internal static short[] BillKentiku;
-		internal static short[] BillWaitMax;
-		internal static sbyte[] BillInNow;
-		internal static int HumanMax;
-		internal static sbyte[] HumanEnabled;
-		internal static short[] HumanBill;
-		internal static sbyte[] HumanMode;
-		internal static sbyte[] HumanBillWaitCount;
-		internal static sbyte[] HumanNarabuLock;
-		internal static short[] HumanNarabuIndex;
-		internal static sbyte[] HumanNarabuNon;
-		internal static short[] HumanZX;
-		internal static short[] HumanZY;
-		internal static sbyte[] IzyuList;
-		internal static int[] KougeiPointIndex;
-		internal static sbyte[] KougeiEnabled;
-		internal static int MapFieldIndex;
-		internal static int[] MapFieldPoint;
-		internal static int ModeForm;
-		internal static int MainMode;
 		public static void StartNewTown()
 		{
 			SeadonChange();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Flash;
 
 namespace form {
 	public partial class GameForm : MyFormBase {

@@ -8,9 +8,6 @@
  * that persist between calls. The view size is written back in a finally block.
  */
 using bririlin.unity.ui;
-using bririlin.unity.media;
-using bririlin.unity.graph;
-using bririlin.unity.renderer;
 using bririlin.unity.graphics;
 
 /// <summary>

@@ -8,7 +8,6 @@
  * Last, the screen position is smoothed, group leaders record a trail that followers replay, and
  * negative HumanChokin is cleared.
  */
-using UnityEngine;
 
 
 namespace form
@@ -362,7 +361,7 @@ namespace form
                                                     // picks it.
                                                     if ((int)(MeetHumanMax[MeetIndex]) == (int)(ue))
                                                     {
-                                                        MeetEnabled[((int)(MeetIndex))] = (short)(1);
+                                                        MeetEnabled[((int)(MeetIndex))] = (sbyte)(1);
                                                         MeetMode[((int)(MeetIndex))] = (short)(0);
                                                         MeetTime[((int)(MeetIndex))] = (short)(0);
                                                         MeetFirstTime[((int)(MeetIndex))] = (short)(0);
@@ -1065,7 +1064,7 @@ namespace form
                                     // Reaching the first waypoint with a vehicle reserved sets
                                     // HumanChangeTime to 1. That halts decisions and movement
                                     // while it is non-zero.
-                                    HumanChangeTime[I] = (short)(1);
+                                    HumanChangeTime[I] = (sbyte)(1);
                                 }
                                 // At the second-to-last waypoint the resident leaves any vehicle
                                 // other than 2, 3 and 4 unless the cell is MapIndex 2, then joins
@@ -1075,7 +1074,7 @@ namespace form
                                     if (HumanCarIndex[I] > 0 && MapIndex[HumanX[I] / 600][HumanY[I] / 600] != 2 && (int)(HumanCarIndex[I]) != 2 && (int)(HumanCarIndex[I]) != 3 && (int)(HumanCarIndex[I]) != 4)
                                     {
                                         HumanCarYoyaku[I] = (sbyte)(0);
-                                        HumanChangeTime[I] = (short)(1);
+                                        HumanChangeTime[I] = (sbyte)(1);
                                     }
                                     // Joining a line happens once: with HumanNarabuLock 0 the
                                     // resident takes ticket HumanNarabuIndex from BillWaitMax,
@@ -1090,7 +1089,7 @@ namespace form
                                         {
                                             HumanNarabuIndex[I] = (sbyte)(BillWaitMax[((int)(HumanBill[I]))]);
                                             BillWaitMax[HumanBill[I]]++;
-                                            HumanBillWaitCount[I] = (short)(1);
+                                            HumanBillWaitCount[I] = (sbyte)(1);
                                         }
                                         HumanPNow[I] = (sbyte)((int)(HumanPMax[((int)(I))]) - 2);
                                         HumanNarabuLock[I] = (sbyte)(1);
@@ -1441,7 +1440,7 @@ namespace form
                                     HumanCarCount[I]++;
                                     if ((int)(HumanCarCount[I]) > 20)
                                     {
-                                        HumanCarCount[I] = (short)(20);
+                                        HumanCarCount[I] = (sbyte)(20);
                                     }
                                     if ((int)(HumanCarIndex[I]) == 5)
                                     {

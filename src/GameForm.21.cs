@@ -3,12 +3,6 @@
 using System;
 using System.Collections.Generic;
 using form;
-using bririlin;
-using bririlin.village;
-using ProtoBuf;
-using UnityEngine;
-using UnityEngine.AI;
-using UnityEngine.SceneManagement;
 using Random = System.Random;
 
 #endregion

@@ -1,11 +1,8 @@
 namespace form
 {
-	using bririlin.text;
-	using bririlin.unity;
 	using bririlin.unity.ui;
 	using bririlin.unity.util;
 
-	using model;
 
 	public partial class GameForm : MyFormBase
 	{

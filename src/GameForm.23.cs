@@ -7,7 +7,6 @@
  * later writes those same values, so a KentikuMax loaded from the system record is the entry count
  * Serialize writes unless other code changes it.
  */
-using kairo.unity.util;
 
 namespace form {
         public partial class GameForm : MyFormBase {

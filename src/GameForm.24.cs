@@ -1,13 +1,5 @@
-using kairo.unity.security;
-using kairo.unity;
-using com.evveren.farm;
-using kairo.unity.util;
-using com.evveren.util.jsontext;
 using java.io;
-using kairo.unity.ui;
 using main;
-using kairo.unity.m3d4.util3d;
-using kairo.unity.math;
 
 namespace form
 {
@@ -571,7 +563,7 @@ namespace form
 
 		//　アイコン
 
-		public static void DrawFillTouch( kairo.unity.ui.Graphics g , int x , int y , int wx , int wy , int ttimer )
+		public static void DrawFillTouch( bririlin.unity.ui.Graphics g , int x , int y , int wx , int wy , int ttimer )
 		{
 			int alpha = 128;
 			if( ttimer % 60 < 20 )

@@ -7,16 +7,12 @@
  * calls, so each gesture relies on its down event having reset them first.
  */
 using System;
-using bririlin.unity.m3d4.util3d;
 using java.io;
 using java.lang;
-using bririlin.common;
 using bririlin.common.cfg;
 using bririlin.unity.ui;
 using bririlin.unity.io;
 using bririlin.unity.util;
-using bririlin.unity.m3d4;
-using bririlin.unity.surface;
 using main;
 
 namespace form
@@ -27,17 +23,6 @@ namespace form
 	/// </summary>
 	public partial class GameForm : MyFormBase
 	{
-
-		/// <summary>
-		/// Slide speed set on release from the drag samples; the vertical motion goes in the Z
-		/// component.
-		/// </summary>
-		internal Vector3D touchCameraSpeed_;
-		internal Vector3D touchCameraDecimal_;
-		/// <summary>
-		/// Recent drag deltas as int[2] {dx, dy}, newest at index 0, at most five kept.
-		/// </summary>
-		internal FastVector touchCameraPoint_;
 
 		public override bool OnTouchEvent(TouchEvent e)
 		{
@@ -512,10 +497,9 @@ namespace form
 
 
 		}
-		public int select_;
 
 		// ゲーム内の吹き出しの描画
-		public static void DrawFukidashi(Graphics g, int x, int y, int fukidashiId, int time, int arg = 0)
+		public static void DrawFukidashi(Graphics g, int x, int y, int fukidashiId, int time = 0, int arg = 0)
 		{
 			//吹き出しを描画する
 			string text = Language.LT(GameForm.FukiText[fukidashiId], string.Empty).Trim();

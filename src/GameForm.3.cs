@@ -1,17 +1,4 @@
 using System;
-using UnityEngine;
-using kairo.common.cfg;
-using kairo.common.audio;
-using kairo.common.rand;
-using kairo.unity.util;
-using kairo.unity.form;
-using kairo.unity.project;
-using kairo.unity.resource;
-using kairo.unity.ui;
-using kairo.unity.ui.layout;
-using kairo.unity.ui.layout.extra;
-using kairo.unity.ui.widget;
-using kairo.unity.process;
 using main;
 
 namespace form

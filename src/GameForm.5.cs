@@ -9,19 +9,15 @@
  */
 using System;
 
-using UnityEngine;
 
-using bririlin;
-using bririlin.unity;
 using bririlin.unity.util;
 using form;
-using BririlinLibrary;
 using java.lang;
 using surface;
 
 namespace form
 {
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
 		//=============================================================
 		/** キー動作メイン */

@@ -9,14 +9,6 @@
  * against the previous frame.
  */
 using System;
-using kairo;
-using kairo.common.cfg;
-using kairo.unity;
-using kairo.unity.graphics;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kairo.util;
 using surface;
 
 namespace form {
@@ -24,7 +16,7 @@ namespace form {
 /// Game state is held in static fields, so every instance and any other code share one copy; only
 /// state_, TDown, TDownPo and the offscreen fields belong to an instance.
 /// </summary>
-public class GameForm : MyFormBase {
+public partial class GameForm : MyFormBase {
     /// <summary>
     /// Besides padding the upper scale clamp in Draw, this constant also supplies the source y
     /// coordinate (40) of every digit drawn from imgNum.
@@ -35,45 +27,10 @@ public class GameForm : MyFormBase {
 
     internal static readonly int DDFaceMax = 100;
 
-    internal static int DebugObjecDraw = 0;
-
-    internal static int DebugAlphaDraw = 0;
-
-    internal static int DebugHumanPataX = 0, DebugHumanPataY = 0;
-
-    /// <summary>
-    /// Checked by index 0 and 1 in Draw only when Config.DEBUG_CMD is set.
-    /// </summary>
-    internal static int[] DM_On = { 0, 1, 0 };
-
-    internal static int OffScreenMode = 0;
-
-    internal static string MessageText = null;
-
-    internal static int MessageColor = 0;
-
-    internal static int MessageIcon = 0;
-
-    internal static int MessageAnime = 0;
-
-    internal static int MessageTime = 0;
-
-    internal static int MessageNoSound = 0;
-
     /// <summary>
     /// Starts at 143, which the header reads as 143/48+1 = 3, (143/4)%12+1 = 12 and 143%4+1 = 4.
     /// </summary>
     public static int TimeDay = 12 * 4 * 3 - 1;
-
-    internal static int GameSeason = 0;
-
-    public static long Shikin = 0L;
-
-    internal static int MapDrawFlag = 0;
-
-    public static int CameraX = 0;
-
-    public static int CameraY = 0;
 
     internal static int CameraZenkaiX = -1;
 
@@ -83,66 +40,6 @@ public class GameForm : MyFormBase {
 
     internal static int DisplayY = -1;
 
-    internal static int PointX = 0;
-
-    internal static int PointY = 0;
-
-    internal static int PointerMode = 0;
-
-    internal static int PointerIndex = 0;
-
-    internal static int PointerTime = 0;
-
-    internal static int PointerX = 0;
-
-    internal static int PointerY = 0;
-
-    internal static int PointerBill = 0;
-
-    internal static int PointerObjec = 0;
-
-    internal static int PointerInfoTime = 0;
-
-    internal static int PointerInfoOut = 0;
-
-    internal static int PointerInfoObjec = 0;
-
-    internal static int PointerInfoBill = 0;
-
-    internal static int MapMaxX = 0;
-
-    internal static int MapMaxY = 0;
-
-    internal static short[][] MapData = null;
-
-    internal static int KentikuStep = 0;
-
-    internal static int KentikuX = 0;
-
-    internal static int KentikuY = 0;
-
-    internal static int KentikuX2 = 0;
-
-    internal static int KentikuY2 = 0;
-
-    internal static string[] KentikuName = { };
-
-    internal static sbyte[] KentikuPointIndex = { };
-
-    internal static short[] KentikuAisyo = { };
-
-    internal static sbyte[] KentikuKatati = { };
-
-    internal static sbyte[] KentikuMode = { };
-
-    internal static short[] BillKentiku = null;
-
-    internal static int RyokoIndex = 0;
-
-    internal static string[] RyokoName = { };
-
-    internal static string[] ZyuminName = { };
-
     /// <summary>
     /// 128 rows of 18 entries, indexed by HumanZyumin and then by HumanJobIndex when the info bar
     /// draws a resident's level icon.
@@ -151,51 +48,7 @@ public class GameForm : MyFormBase {
 
     internal static short[] GyoretuRyoko = new short[7];
 
-    internal static int HumanMax = 0;
-
-    internal static sbyte[] HumanEnabled = null;
-
-    internal static sbyte[] HumanGyoretu = null;
-
-    internal static short[] HumanHome = null;
-
-    internal static short[] HumanZyumin = null;
-
-    public static sbyte[] HumanFace = null;
-
-    internal static sbyte[] HumanJobIndex = null;
-
-    internal static int ObjecMax = 0;
-
     internal static int ObjecRefresh = 1;
-
-    internal static short[] ObjecUpDown = null;
-
-    public static short[] ObjecHuman = null;
-
-    public static sbyte[] ObjecSyurui = null;
-
-    internal static string[] JobName = { };
-
-    internal static int TListMax = 0;
-
-    /// <summary>
-    /// Scratch list that the info bar rebuilds each frame with the human indices living in the
-    /// pointed building; it has room for 32 entries.
-    /// </summary>
-    internal static int[] TList = new int[32];
-
-    internal static Image imgDataIcon = null;
-
-    internal static Image imgMain = null;
-
-    internal static Image imgNum = null;
-
-    public static Image imgInterface0 = null;
-
-    internal static int ModeForm = 0;
-
-    internal static int RefreshMode = 0;
 
     internal static int ModeFormZenkai = -1;
 
@@ -207,12 +60,6 @@ public class GameForm : MyFormBase {
     /// </summary>
     internal static long[] RefreshEvent = ArrayUtil.Create(2, (long)(-1));
 
-    internal static int ModeMenu = 0;
-
-    internal static int MainMode = 0;
-
-    public int state_ = 0;
-
     public static int VIEW_W = 240;
 
     public static int VIEW_H = 240;
@@ -222,18 +69,6 @@ public class GameForm : MyFormBase {
     /// how far the frame got.
     /// </summary>
     public static int scale_ = 60, errorFunc_ = 0;
-
-    internal int TDown = 0;
-
-    /// <summary>
-    /// Two parallel rows of x and y coordinates that the touch-range debug overlay joins into a
-    /// closed outline.
-    /// </summary>
-    internal int[][] TDownPo = new int[][] { new int[] { 0, 0 }, new int[] { 0, 0 } };
-
-    private Offscreen offGameScreen_ = null;
-
-    private bool resetOffscreen_ = false;
 
     /// <summary>
     /// Refreshes VIEW_W and VIEW_H from the view before clamping, so the whole frame uses this

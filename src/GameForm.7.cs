@@ -8,11 +8,7 @@
  * should run exactly once per displayed frame.
  */
 using System;
-using bririlin;
 using bririlin.unity.ui;
-using bririlin.unity.utility;
-using proto;
-using ProtoBuf;
 using main;
 
 namespace form

@@ -6,7 +6,6 @@
  */
 using java.lang;
 using main;
-using kairo.unity.ui;
 
 namespace form
 {

@@ -11,10 +11,6 @@
  * buildings and residents. The speech-bubble layout depends on MyFormBase.Jp(), and the method
  * ends by resetting every ObjecSound slot.
  */
-using UnityEngine;
-using MyModel;
-using MyCode;
-using FormControl;
 
 namespace form {
 	public partial class GameForm : MyFormBase {

@@ -1,12 +1,8 @@
 using java.util;
-using bririlin;
-using bririlin.unity;
 using bririlin.unity.graphics;
 using bririlin.unity.ui;
 using main;
-using UnityEngine;
 
-using Color = UnityEngine.Color;
 
 namespace form
 {
@@ -25,7 +21,6 @@ namespace form
         internal static int TaikenEnd;
         internal static string SiteURL;
         internal static int PointingDeviceOn;
-        public static int errorFunc_;
         private static main.AppData apdat_;
         internal static int SaveVersion;
         internal static int ResourceVersion;
@@ -50,10 +45,6 @@ namespace form
         public static int CameraY;
         internal static int[] CameraAverageX;
         internal static int[] CameraAverageY;
-        internal static int CameraZenkaiX;
-        internal static int CameraZenkaiY;
-        internal static int DisplayX;
-        internal static int DisplayY;
         internal static int BombTime;
         internal static int BombKatati;
         internal static int BombX;
@@ -249,7 +240,6 @@ namespace form
         internal static sbyte[] ZyuminJobIndex;
         internal static short[][] ZyuminParaNow;
         internal static short[][] ZyuminParaMoto;
-        internal static sbyte[][] ZyuminJobLevel;
         internal static sbyte[] ZyuminFace;
         internal static sbyte[] ZyuminBody;
         internal static int MeetListMax;
@@ -285,7 +275,6 @@ namespace form
         internal static int GyoretuIndex;
         internal static sbyte[] GyoretuEnabled;
         internal static sbyte[] GyoretuMax;
-        internal static short[] GyoretuRyoko;
         internal static short[][] GyoretuHuman;
         internal static sbyte[][] GyoretuVisible;
         internal static short[][] GyoretuX;
@@ -365,7 +354,6 @@ namespace form
         internal static short[] HumanZY;
         internal static int[] HumanRoadCancel;
         internal static int ObjecMax;
-        internal static int ObjecRefresh;
         internal static int ObjecIndex;
         internal static sbyte[] ObjecEnabled;
         internal static sbyte[] ObjecHanten;
@@ -582,10 +570,7 @@ namespace form
         internal static int ModeForm;
         internal static int ModeNoAlpha;
         internal static int RefreshMode;
-        internal static int ModeFormZenkai;
-        internal static int MainModeZenkai;
         internal static int ZenkaiFormTime;
-        internal static long[] RefreshEvent;
         internal static int[] PaintMode;
         internal static int FormZyuminBack;
         internal static int FormPageMax;
@@ -608,9 +593,6 @@ namespace form
         internal static int MainMode;
         internal static sbyte[][] TEv;
         internal static sbyte[][] MTakasaBox;
-        public static int VIEW_W;
-
-        public static int VIEW_H;
 
         public const int STATE_MAIN = 0;
 
@@ -626,8 +608,6 @@ namespace form
 
         internal static string[] Param;
         internal static readonly int DDAnimal;
-
-        public static int scale_;
         internal static readonly int DDAnimalMax;
         internal static readonly int DDBill;
         internal static readonly int DDBillMax;
@@ -636,7 +616,6 @@ namespace form
         internal static readonly int DDBodyOp;
         internal static readonly int DDBodyOpMax;
         internal static readonly int DDBody;
-        internal static readonly int DDBodyMax;
         internal static readonly int DDDestruct;
         internal static readonly int DDEffect;
         internal static readonly int DDEffectMax;
@@ -659,7 +638,6 @@ namespace form
         internal static readonly int DDSoundS;
         internal static readonly int DDBGM;
         internal static readonly int DDSE;
-        internal static readonly int DDFaceMax;
         public int state_;
 
         private static readonly int[][] softLabels_;
@@ -901,8 +879,6 @@ namespace form
         internal static int FormTime2;
 
         internal static int FormUnload;
-
-        public static int TimeDay;
 
         internal static int GameClear;
 
@@ -1231,8 +1207,6 @@ namespace form
         private bririlin.unity.graphics.Offscreen offGameScreen_;
 
         private bool resetOffscreen_;
-
-        public const int PINCH_SACLE_PADDING = 40;
 
         internal int TDragOn;
 

@@ -1,10 +1,4 @@
 using java.util;
-using kairo.unity.m3d4;
-using kairo.unity.m3d4.util3d;
-using kairo.unity.ui;
-using kairo.unity.ui.childwindow;
-using kairo.unity.ui.menu;
-using kairo.unity.util;
 using main;
 
 namespace form

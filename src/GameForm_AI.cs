@@ -110,7 +110,7 @@ namespace form
 					}
 				}
 			}
-			this.Print("工芸チェック 研究ポイント" + researchPoint);
+			Print("工芸チェック 研究ポイント" + researchPoint);
 			// One slot per product; each slot ends holding 0 to 4 parameters met. Slots whose
 			// KougeiEnabled is not above 0 stay 0, so such a product can never pass the ">= 4"
 			// test below.
@@ -125,7 +125,7 @@ namespace form
 					// candidate needs.
 					for (paraIndex = 0; paraIndex < 4; paraIndex++)
 					{
-						if (GameForm.KougeiUpPara[kougeiIndex][paraIndex] <= base.ZyuminParaNow_(GameForm.HumanZyumin[THumanIndex], paraIndex))
+						if (GameForm.KougeiUpPara[kougeiIndex][paraIndex] <= ZyuminParaNow_(GameForm.HumanZyumin[THumanIndex], paraIndex))
 						{
 							paraMatches[kougeiIndex]++;
 						}
@@ -383,15 +383,15 @@ namespace form
 				if (GameForm.NewsTalk[15] == 0)
 				{
 					GameForm.NewsTalk[15] = 1;
-					this.AddEvent(4, 15, THumanIndex);
+					AddEvent(4, 15, THumanIndex);
 				}
 				// Writes a log line with the resident's name and the product name, taken from
 				// KougeiName through the same KougeiPointIndex mapping.
-				this.Print(GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + " " + GameForm.KougeiName[GameForm.KougeiPointIndex[found]] + "を発見");
+				Print(GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + " " + GameForm.KougeiName[GameForm.KougeiPointIndex[found]] + "を発見");
 				// The product name is passed through LT on its own. It is then joined to the
 				// resident's name with a tab and given as the single argument that fills the
 				// template's <0> and <1> placeholders.
-				base.AddMessage(0, 0, MyFormBase.LT("<0>『<1>』を考案", GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + "\t" + MyFormBase.LT(GameForm.KougeiName[GameForm.KougeiPointIndex[found]])));
+				AddMessage(0, 0, MyFormBase.LT("<0>『<1>』を考案", GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + "\t" + MyFormBase.LT(GameForm.KougeiName[GameForm.KougeiPointIndex[found]])));
 			}
 		}
 
@@ -946,18 +946,18 @@ namespace form
 				// message and 2 the "can be researched" message.
 				if (GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[lastFound]] == 3)
 				{
-					base.AddMessage(0, 0, MyFormBase.LT("『<0>』が追加されました!!", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
+					AddMessage(0, 0, MyFormBase.LT("『<0>』が追加されました!!", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
 				}
 				else
 				{
-					base.AddMessage(0, 0, MyFormBase.LT("『<0>』が研究できます", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
+					AddMessage(0, 0, MyFormBase.LT("『<0>』が研究できます", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
 				}
 			}
 			else if (foundCount >= 2)
 			{
 				// With two or more unlocks, one general message is posted instead of naming each
 				// building; the individual names go only to the log loop below.
-				base.AddMessage(0, 0, "研究できるお店が増えました", 0, 35);
+				AddMessage(0, 0, "研究できるお店が増えました", 0, 35);
 			}
 			index = 0;
 			while (index < foundCount)
@@ -965,7 +965,7 @@ namespace form
 				// Logs each unlock with a month and week derived from TimeDay. TimeDay 29 gives
 				// 29/4 = 7, 7 % 12 + 1 = 8 for the month, and 29 % 4 + 1 = 2 for the week, so the
 				// date repeats every 48 weeks.
-				this.Print(string.Concat(new object[]
+				Print(string.Concat(new object[]
 				{
 					GameForm.TimeDay / 4 % 12 + 1,
 					"月",

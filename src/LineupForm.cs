@@ -11,7 +11,6 @@ using bririlin.common.cfg;
 using bririlin.unity.io;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.surface;
 
 namespace form
 {

@@ -7,16 +7,13 @@
  * Calcu. The new-town branch walks through map choice, then resident setup, then switches to the
  * main game form.
  */
-using UnityEngine;
 
 
 namespace form
 {
-	using bririlin.common;
 	using bririlin.common.cfg;
 	using bririlin.unity.ui;
 	using bririlin.unity.util;
-	using bririlin.util;
 	using main;
 
 	public partial class SubForm : MyFormBase

@@ -10,9 +10,6 @@
 using java.util;
 using java.lang;
 using main;
-using kairo.unity.ui;
-using kairo.unity.form;
-using kairo.unity;
 
 namespace form
 {

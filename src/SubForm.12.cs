@@ -6,13 +6,6 @@
  * click. The select_ and scrollValue_ fields are shared by selection and scrolling, and the
  * visible position is worked out again whenever either one changes.
  */
-using kairo.unity.application.form;
-using kairo.unity.graphics;
-using kairo.unity.m3d4.util3d;
-using kairo.unity.math;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
 using main;
 
 namespace form

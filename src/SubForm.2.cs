@@ -1,15 +1,8 @@
-using kairo.unity.ui;
-using kairo.unity.surface;
-using kairo.common;
-using kairo.unity;
-using kairo.common.cfg;
-using kairo.unity.util;
-using kairo.unity.front;
 using System;
 
 namespace form
 {
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
         private void _draw3(Graphics g)
         {
@@ -17,8 +10,8 @@ namespace form
 
 			if (GameForm.ModeForm == 7)
 			{
-				DrawWindow(g, 180, 180, TYPE_TEST2, LT("遊び方") + " " + (GameForm.HelpX + 1) + "/25");
-				DrawBox(g, 37, 66, 203, 213);
+				GameForm.DrawWindow(g, 180, 180, TYPE_TEST2, LT("遊び方") + " " + (GameForm.HelpX + 1) + "/25");
+				GameForm.DrawBox(g, 37, 66, 203, 213);
 
 				GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
 				GameView.AddTouch(g, 1, 200 + GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 1, 18);
@@ -293,8 +286,8 @@ namespace form
 			
 			if (GameForm.ModeForm == 9)
 			{
-				DrawWindow(g, 210, 193, 0, "設定変更");
-				DrawBox(g, 21, 50, 219, 176);
+				GameForm.DrawWindow(g, 210, 193, 0, "設定変更");
+				GameForm.DrawBox(g, 21, 50, 219, 176);
 
 				//メニュー部分
 				int[] windowret = {
@@ -499,12 +492,12 @@ namespace form
 			{
 				if (GameForm.FormPageNow == 0)
 				{
-					DrawWindow(g, 220, 170, TYPE_TEST2, LT("住民情報") + "  " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.HumanIndex]]);
+					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("住民情報") + "  " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.HumanIndex]]);
 				}
 				else
 				{
 					GameForm.HumanIndex = GameForm.List[GameForm.StatusX];
-					DrawWindow(g, 220, 170, TYPE_TEST2, LT("職人が制作に挑戦") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("職人が制作に挑戦") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 					if (GameForm.ListMax > 1)
 					{
 						GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
@@ -512,7 +505,7 @@ namespace form
 					}
 
 				}
-				DrawBox(g, 17, 85, 219, 195);
+				GameForm.DrawBox(g, 17, 85, 219, 195);
 
 				if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_)
 				{
@@ -773,13 +766,13 @@ namespace form
 				}
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2)
 				{
-					DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]) + " " + LT("Lv.<0>", GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]]));
+					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]) + " " + LT("Lv.<0>", GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]]));
 				}
 				else
 				{
-					DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]));
+					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]));
 				}
-				DrawBox(g, 17, 85, 219, 195);
+				GameForm.DrawBox(g, 17, 85, 219, 195);
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 3)
 				{
 					GameForm.FormScrollMax = 1;

@@ -10,12 +10,8 @@
  * form's scroll fields. The timed sequences therefore advance only as FormTime and those fields
  * change between calls.
  */
-using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.surface;
-using model.common;
-using MySerialize;
 namespace form
 {
 	/// <summary>各画面</summary>
@@ -227,7 +223,7 @@ namespace form
 							// every frame of the success window.
 							if (GameForm.FormTime == 81)
 							{
-								GameForm.SoundPlay(1);
+								GameForm.SoundPlay(1, 3);
 							}
 							g.SetColor(30, 30, 255);
 							g.DrawString("大成功!!", 120f, 176f, 2);

@@ -1,9 +1,5 @@
 namespace form {
 	using bririlin.unity.ui;
-	using bririlin.unity.surface;
-	using model;
-	using bririlin.unity;
-	using bririlin.common;
 	using bririlin.common.cfg;
 	public partial class SubForm : MyFormBase {
 		private void _draw6(Graphics g) {

@@ -1,28 +1,11 @@
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
 using main;
 using System.IO;
 using System.Runtime.CompilerServices;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
-		public const int TYPE_TEST = 10;
-
-		public const int TYPE_TEST2 = 11;
-
-		public const int TYPE_SAVE_MENU = 12;
-
-		public const int TITLE_HEIGHT = 16;
-
-		private AppData apdat_;
-
-		private int scrollValue_;
-
-		private int select_;
-
 		private void _draw7(Graphics g)
 		{
 			Font font = g.GetFont(null);

@@ -9,14 +9,8 @@
  * screen indexes on later calls.
  */
 using System;
-using kairo;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kairo.unity.ui.layout;
 
 using main;
-using view;
-using proto;
 
 namespace form
 {
@@ -691,7 +685,7 @@ namespace form
 					{	//ハイスコア
 						// In the trial build the top menu is reopened and a message is queued
 						// instead of the high-score screen.
-						if (kairo.common.cfg.Config.TRIAL_VERSION)
+						if (bririlin.common.cfg.Config.TRIAL_VERSION)
 						{
 							GameForm.ModeMenu = 1;
 							GameForm.AddKaiwa("ハイスコア機能は正式版でご利用いただけます!!", GameForm.ModeForm);
@@ -895,7 +889,7 @@ namespace form
 				// 回避行動速度を初クリア状態でない場合だけ変更操作を受け付ける
 				if (select_ != SubForm.CONFIG_SPEED || apdat_.sysSave_.ints[11] != 0)
 				{
-					if (select_ != SubForm.CONFIG_ORIENTATION || !kairo.common.cfg.Config.TRIAL_VERSION)
+					if (select_ != SubForm.CONFIG_ORIENTATION || !bririlin.common.cfg.Config.TRIAL_VERSION)
 					{
 						if (canvas_.CheckKeyRepeat(Keys.KEY_LEFT))
 						{
@@ -943,7 +937,7 @@ namespace form
 					}
 					catch (System.Exception e)
 					{
-						if (kairo.common.cfg.Config.PRINT)
+						if (bririlin.common.cfg.Config.PRINT)
 						{
 							Log.Info(e);
 						}

@@ -7,22 +7,12 @@
  * back to an earlier screen. The dialogue screen also applies the money, research and follow-up
  * action that were queued with a conversation once its last page is dismissed.
  */
-using bririlin.render;
 using System.Collections.Generic;
 using java.lang;
 using bririlin.unity.util;
 using bririlin.unity.ui;
-using bririlin.common;
 
-using bririlin;
-using kfw;
-using kfw.panel;
-using kfw.form;
-using kfw.util;
 
-using myGame3;
-using CFW;
-using myModel;
 namespace form
 {
 	public partial class SubForm : MyFormBase

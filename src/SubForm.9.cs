@@ -1,6 +1,4 @@
 using java.io;
-using kairo.common;
-using kairo.common.cfg;
 
 /// <summary>
 /// サブフォーム☆(^~^)
@@ -11,7 +9,7 @@ using kairo.common.cfg;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		//:*****************************************************************************
 		//:*

@@ -7,10 +7,8 @@
  * during the same pass that draws them.
  */
 namespace form {
-  using bririlin;
   using bririlin.unity.form;
   using bririlin.unity.ui;
-  using bririlin.unity.m3d4.util3d;
   using bririlin.unity.util;
   using bririlin.unity.graphics;
 

@@ -1,6 +1,3 @@
-using kairo.unity.ui;
-using kairo.unity.surface;
-using kairo.unity.graphics;
 using java.lang;
 // ゲームのフォーム画面の描画を行うファイル。
 namespace form {
@@ -607,12 +604,12 @@ namespace form {
 				if (miniMap == null) {
 					miniMap = Offscreen.CreateOffscreen(graphics=>{
 						graphics.SetColor(255 - 255 / 6, 124 - 124 / 6, 113 - 113 / 6);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 45 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 45 / 100 );
 						graphics.SetColor(255 - 255 / 3, 124 - 124 / 3, 113 - 113 / 3);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 25 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 25 / 100 );
 						graphics.SetColor(255, 124, 113);
 						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 1 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 1 / 100 );
 
 						for (t = 0; t < GameForm.BillMax; t++) {
 							if (GameForm.BillEnabled[t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[t]] == 4) {
@@ -620,19 +617,16 @@ namespace form {
 								wwx = WX - 4 + GameForm.BillPointX[t] * 4 - GameForm.BillPointY[t] * 4 - 1;
 								wwy = TMapY + GameForm.BillPointX[t] * 2 + GameForm.BillPointY[t] * 2 - GameForm.MapTakasa[GameForm.BillPointX[t]][GameForm.BillPointY[t]] / 20 * 2 - 1 - 23;
 								int [] ex = new int[]{ wwx, wwy,0,0,0, wwx+1, wwy,0,0,9, wwx+1, wwy+1,0,9,0, wwx, wwy+1,0,0,0 };
-								for (int i = 0; i < ex.Length; i+=5) {
-									xy_world(ex[i], ex[i + 1], ref ex[i], ref ex[i + 1]);
-								}
 								graphics.SetColor(0, 0, 0);
 								graphics.DrawLine(ex[0], ex[1], ex[10], ex[11], 3);
-								graphics.DrawLine(ex[0], ex[1], ex[10], ex[11], 1, 9);
+								graphics.DrawLine(ex[0], ex[1], ex[10], ex[11], 1);
 							}
 						}
-						graphics.DrawImage(GameForm.imgDataIcon, WX - 25 + 6 * 4 - GameForm.HumanPointY * 4 - 1, TMapY + 6 * 2 + GameForm.HumanPointY * 2 - GameForm.MapTakasa[6][GameForm.HumanPointY] / 20 * 2 - 1 - 23, 39, 59, 14, 13);
+						graphics.DrawImage(GameForm.imgDataIcon, WX - 25 + 6 * 4 - GameForm.PointY * 4 - 1, TMapY + 6 * 2 + GameForm.PointY * 2 - GameForm.MapTakasa[6][GameForm.PointY] / 20 * 2 - 1 - 23, 39, 59, 14, 13);
 						graphics.DrawImage(GameForm.imgMain, view_.GetGameWidth() / 2 - 28, 100, 155, 40 + TITLE_HEIGHT + 30, 7, 7);
 
 
-						if (!GameForm.IsMapView_Small()) {
+						if (gameWidth > 240) {
 							for (t = 0; t < GameForm.BillMax; t++) {
 								if (GameForm.BillEnabled[t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[t]] > 0
 										&& GameForm.KentikuMode[GameForm.BillKentiku[t]] != 2
@@ -644,12 +638,12 @@ namespace form {
 							}
 						}
 
-						if (GameForm.HidariUeEnabled) {
+						if (GameForm.ModeForm != TITLE_HEIGHT) {
 							graphics.SetColor(255, 255, 255);
 							graphics.FillRect(15, 13, 43, 11);
 							graphics.FillRect(8, 13 + 10, 50, 11);
 							graphics.SetColor(0, 0, 0);
-							graphics.DrawString(MyFormBase.YEN(GameForm.TownMoney), 17, 12, 1);
+							graphics.DrawString(MyFormBase.YEN(GameForm.Shikin), 17, 12, 1);
 							graphics.DrawString(GameForm.TownName, MyFormBase.Jp() ? 30 : (17), 14 + 9, -1);
 						}
 					},null,rect=>{

@@ -1,11 +1,5 @@
 using System;
 using java.lang;
-using kairo.common.cfg;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kairo.unity.io;
-using kairo.unity.surface;
-using kairo.unity.form;
 
 ////////////////////////////////////////////////////////////////////////
 //! タイトル画面
@@ -15,7 +9,6 @@ namespace form
 {
 	using main;
 	using surface;
-	using system.form;
 
 	public class TitleForm:MyFormBase
 	{
@@ -40,7 +33,7 @@ namespace form
 										new int[]{11, 0},
 										new int[]{0, 3},
 										new int[]{0, 3}};
-		private kairo.unity.ui.TextLayout		textLay_;
+		private bririlin.unity.ui.TextLayout		textLay_;
 		private int					state_;
 		public string				newGameName_;
 		public int					newGameSelect_;
@@ -124,17 +117,17 @@ namespace form
 				GameForm.TitleMenuTime ++;
 				GameForm.TitleTime ++;
 				if (GameForm.TitleMiniGameTime >= 500) {
-					if (GameForm.TitleKairoX >= 110) {
-						GameForm.TitleKairoX -= 4;
+					if (GameForm.TitleBririlinX >= 110) {
+						GameForm.TitleBririlinX -= 4;
 					}
-					else if (GameForm.TitleKairoX >= 90) {
-						GameForm.TitleKairoX -= 2;
+					else if (GameForm.TitleBririlinX >= 90) {
+						GameForm.TitleBririlinX -= 2;
 					}
-					else if (GameForm.TitleKairoX >= 80) {
-						GameForm.TitleKairoX -= 1;
+					else if (GameForm.TitleBririlinX >= 80) {
+						GameForm.TitleBririlinX -= 1;
 					}
 					else {
-						GameForm.TitleKairoTime ++;
+						GameForm.TitleBririlinTime ++;
 					}
 				}
 			}
@@ -223,7 +216,7 @@ namespace form
 						}
 					}
 					else {
-						if (GameForm.TitleKairoTime >= 30) {
+						if (GameForm.TitleBririlinTime >= 30) {
 							if (GameForm.Rndm(80) == 0) {
 								GameForm.TitleItemPowerY[i] = -44 - GameForm.Rndm(4);
 								GameForm.TitleItemJumpY[i] = 0;
@@ -311,7 +304,7 @@ namespace form
 						}
 					}
 					else {
-						if (GameForm.TitleKairoTime > 120) {
+						if (GameForm.TitleBririlinTime > 120) {
 							GameForm.TitleFukuyokaMode[i] = 0;
 							GameForm.TitleFukuyokaTime[i] = 0;
 							GameForm.TitleFukuyokaAnime[i] = 3;
@@ -341,7 +334,7 @@ namespace form
 						} else if (GameForm.StatusY == 1) {
 							if (Config.TRIAL_VERSION) {
 								// 製品版の購入(マーケットへ飛ばせ)
-								String pkg = kairo.unity.ui.IApplication.GetCurrentApp().GetPackageName();
+								String pkg = bririlin.unity.ui.IApplication.GetCurrentApp().GetPackageName();
 								pkg = StringEx.SubstringJ(pkg, 0, StringEx.Length(pkg) - 1);
 								Canvas.OpenBrowser("market://details?id=" + pkg);
 
@@ -354,7 +347,7 @@ namespace form
 						}
 					}
 				}
-				if (GameForm.TitleKairoX < 200) {
+				if (GameForm.TitleBririlinX < 200) {
 					if (canvas_.CheckKeyState(Canvas.RIGHT)) {
 						GameForm.TitleMenuTime = 260;
 					}
@@ -577,7 +570,7 @@ namespace form
 				GameForm.DrawHuman(g, GameForm.TitleHumanX[GameForm.TList[i]], GameForm.TitleHumanY[GameForm.TList[i]], TT[GameForm.TitleHumanFace[GameForm.TList[i]]], TJ[GameForm.TitleHumanFace[GameForm.TList[i]]], GameForm.TitleHumanAnime[GameForm.TList[i]]);
 			}
 
-			g.DrawImage(GameForm.imgEvent[1], GameForm.TitleKairoX, 110, 96, 23, 40, 31);
+			g.DrawImage(GameForm.imgEvent[1], GameForm.TitleBririlinX, 110, 96, 23, 40, 31);
 
 			for (i = 0; i < GameForm.TitleItemX.Length; i ++) {
 				if (GameForm.TitleItemX[i] > 0) {

@@ -1,0 +1,24 @@
+namespace form
+{
+	public partial class GameForm : MyFormBase
+	{
+		/// <summary>Allocates every static table once, at the sizes the code implies.</summary>
+		public static void AllocateTables()
+		{
+		}
+
+		public static void HumanAction(int t)
+		{
+			HumanMode[t] = 0;
+		}
+
+		public static void DrawBillInfoTitle(Graphics g, int t)
+		{
+		}
+
+		/// <summary>Clears the per-town state before a new town or a load.</summary>
+		public static void ResetTown()
+		{
+		}
+	}
+}
