@@ -603,7 +603,7 @@ namespace form {
 		}
 
 		public static int SubHumanWalk(int THumanIndex, int TMode) {
-			int num = ZyuminWalkLong[THumanIndex];
+			int num = ZyuminWalkLong[HumanZyumin[THumanIndex]];
 			if (TMode == 1 && HumanHaveCar[THumanIndex][1] == 1)
 				num += 10;
 			if (TMode == 2 && HumanHaveCar[THumanIndex][2] == 1)

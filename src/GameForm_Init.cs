@@ -7,11 +7,6 @@ namespace form
 		{
 		}
 
-		public static void HumanAction(int t)
-		{
-			HumanMode[t] = 0;
-		}
-
 		public static void DrawBillInfoTitle(Graphics g, int t)
 		{
 		}
