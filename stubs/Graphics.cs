@@ -405,7 +405,7 @@ namespace bririlin.unity.ui
 			return key == "Platform" ? Environment.OSVersion.ToString() : string.Empty;
 		}
 
-		public string GetPackageName() { return "town"; }
+		public string GetPackageName() { return "local.townl"; }
 		public int GetWidth() { return Canvas.WIDTH; }
 		public int GetHeight() { return Canvas.HEIGHT; }
 		public int GetOrientation() { return 0; }
