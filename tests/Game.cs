@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using bririlin.unity.form;
+using bririlin.unity.io;
+using bririlin.unity.ui;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>Starts the program as Program.Main does, without the window, on a new data folder,
+	/// and drives it frame by frame.</summary>
+	public static class Game
+	{
+		public static void Start()
+		{
+			Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
+			FormManager.GetInstance().RemoveAllForms();
+			main.Program.Start();
+		}
+
+		public static FormBase Top { get { return FormManager.GetInstance().GetTopForm(); } }
+
+		public static void Frames(int n)
+		{
+			for (int i = 0; i < n; i++) {
+				main.Program.Frame();
+			}
+		}
+
+		/// <summary>Presses and lets go of a key: one frame with it down, one after.</summary>
+		public static void Press(int key)
+		{
+			Canvas.GetInstance().KeyDown(key);
+			main.Program.Frame();
+			Canvas.GetInstance().KeyUp(key);
+			main.Program.Frame();
+		}
+	}
+}
