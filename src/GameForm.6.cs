@@ -182,7 +182,13 @@ public partial class GameForm : MyFormBase {
         g.SetClip(0, 0, GameForm.DisplayX, GameForm.DisplayY);
         g.ClearClip();
         // The offscreen image is copied into VIEW_W×VIEW_H from its GetGameWidth()×GetGameHeight()
-        // region; when it is null, no map image is drawn this frame.
+        // region; taking its Image runs RenderGameScreen into it.
+        if (offGameScreen_ == null) {
+          offGameScreen_ = Offscreen.CreateOffscreen(graphics => RenderGameScreen(graphics, offGameScreen_), null, rect => {
+            rect.width = GetGameWidth();
+            rect.height = GetGameHeight();
+          }, 0);
+        }
         if (offGameScreen_ != null) {
           g.DrawScaledImage(offGameScreen_.Image, 0, 0, VIEW_W, VIEW_H, 0, 0, GetGameWidth(), GetGameHeight());
         }

@@ -12,10 +12,6 @@ namespace form
 			HumanMode[t] = 0;
 		}
 
-		public static void DrawBillInfoTitle(Graphics g, int t)
-		{
-		}
-
 		/// <summary>Clears the per-town state before a new town or a load.</summary>
 		public static void ResetTown()
 		{

@@ -626,7 +626,7 @@ namespace form {
 						graphics.DrawImage(GameForm.imgMain, view_.GetGameWidth() / 2 - 28, 100, 155, 40 + TITLE_HEIGHT + 30, 7, 7);
 
 
-						if (gameWidth > 240) {
+						if (view_.GetGameWidth() > 240) {
 							for (t = 0; t < GameForm.BillMax; t++) {
 								if (GameForm.BillEnabled[t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[t]] > 0
 										&& GameForm.KentikuMode[GameForm.BillKentiku[t]] != 2
@@ -638,7 +638,8 @@ namespace form {
 							}
 						}
 
-						if (GameForm.ModeForm != TITLE_HEIGHT) {
+						// Off here: the header above shows the funds, and this image is shown from row 25 down.
+						if (false) {
 							graphics.SetColor(255, 255, 255);
 							graphics.FillRect(15, 13, 43, 11);
 							graphics.FillRect(8, 13 + 10, 50, 11);

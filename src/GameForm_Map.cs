@@ -1,0 +1,18 @@
+namespace form
+{
+	public partial class GameForm : MyFormBase
+	{
+		/// <summary>
+		/// Writes building t's name above its tile on the map overview (SubForm, ModeForm 16), which
+		/// puts tile X, Y at WX + X*4 - Y*4, TMapY + X*2 + Y*2 - MapTakasa/20*2.
+		/// </summary>
+		public static void DrawBillInfoTitle(Graphics g, int t)
+		{
+			GameView view = GameView.GetInstance();
+			int x = view.GetGameWidth() / 2 + MapMaxY * 4 - (MapMaxX * 4 + MapMaxY * 4) / 2 - 2 + BillPointX[t] * 4 - BillPointY[t] * 4;
+			int y = view.GetGameHeight() / 2 - 60 + BillPointX[t] * 2 + BillPointY[t] * 2 - MapTakasa[BillPointX[t]][BillPointY[t]] / 20 * 2;
+			g.SetColor(30, 30, 30);
+			g.DrawString(LF("11,,+1"), KentikuName[BillKentiku[t]], x, y, 2 | 64);
+		}
+	}
+}
