@@ -9,8 +9,8 @@ namespace form
 		/// <summary>No ad service in this build.</summary>
 		public const bool ADMOB_ENABLE = false;
 
-		/// <summary>Japanese only: no language chooser.</summary>
-		public const bool NoLanguageFrom = true;
+		/// <summary>The title shows the language form's button (its exit button on this host).</summary>
+		public const bool NoLanguageFrom = false;
 
 		/// <summary>No platform SDK asks to be told of the quit.</summary>
 		public const bool B_NeedCallSDKQuit = false;

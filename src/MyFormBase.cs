@@ -17,6 +17,7 @@ namespace form
 		protected FormManager formMan_;
 		protected GameView view_;
 		protected bririlin.unity.ui.IApplication app_;
+		private string[] softLabels_ = new string[4];
 
 		public MyFormBase(int id) : base(id)
 		{
@@ -60,9 +61,17 @@ namespace form
 			SetSoftLabel(left, right, null, null);
 		}
 
+		/// <summary>The form's soft labels: shown now, and again when the form is uncovered.</summary>
 		public void SetSoftLabel(string left, string right, string left2, string right2)
 		{
+			softLabels_ = new string[] { left, right, left2, right2 };
 			canvas_.SetSoftLabel(left, right, left2, right2);
+		}
+
+		public override bool Resume()
+		{
+			canvas_.SetSoftLabel(softLabels_[0], softLabels_[1], softLabels_[2], softLabels_[3]);
+			return base.Resume();
 		}
 
 		public int GetTouchValue(int type)

@@ -116,6 +116,7 @@ namespace form
 			if (GameForm.ModeForm == 0) {
 				GameForm.TitleMenuTime ++;
 				GameForm.TitleTime ++;
+				GameForm.TitleMiniGameTime ++;
 				if (GameForm.TitleMiniGameTime >= 500) {
 					if (GameForm.TitleBririlinX >= 110) {
 						GameForm.TitleBririlinX -= 4;
@@ -367,6 +368,9 @@ namespace form
 				if (canvas_.CheckKeyPulse(Canvas.POUND)) {
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
+				}
+				if (apdat_.IsPushSoftLabel(11)) {
+					return Push(new LineupForm());
 				}
 
 				if (canvas_.CheckKeyState(Canvas.UP) ||canvas_.CheckKeyState(Canvas.DOWN) || canvas_.CheckKeyState(Canvas.SELECT)) {

@@ -102,15 +102,16 @@ namespace bririlin.unity.util
 
 		private static Action onExit_;
 
-		/// <summary>Draws the exit button at the top right; a click on it runs onExit.</summary>
+		/// <summary>Draws the exit button at the top left, size high; a click on it runs onExit.</summary>
 		public static void DrawButton(Graphics g, Action onExit, int size)
 		{
 			onExit_ = onExit;
+			int w = g.GetFont(null).StringWidth("終了") + 8;
 			g.SetColor(255, 255, 255);
-			g.FillRect(Canvas.WIDTH - size, 0, size, size);
+			g.FillRect(0, 0, w, size);
 			g.SetColor(0, 0, 0);
-			g.DrawString("×", Canvas.WIDTH - size / 2, size / 2, Graphics.HCENTER | Graphics.VCENTER);
-			GameView.AddTouch(g, TOUCH_ID, Canvas.WIDTH - size, 0, size, size, 0);
+			g.DrawString("終了", w / 2, size / 2, Graphics.HCENTER | Graphics.VCENTER);
+			GameView.AddTouch(g, TOUCH_ID, 0, 0, w, size, 0);
 		}
 
 		/// <summary>False when the touch was on the button and taken by it.</summary>
