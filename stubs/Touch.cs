@@ -18,8 +18,9 @@ namespace surface
 	/// <summary>How a touch area behaves beyond a plain click.</summary>
 	public class TouchOption
 	{
-		// Flag 4: the area is a scroll bar over the list that grid_ describes.
-		public const int FLAG_SCROLLBAR = 4;
+		// Flag 2: the value is itself a key mask to press. Flag 4: the area is a scroll bar over
+		// the list that grid_ describes. Flag 64: the area is inactive (a dialog covers it).
+		public const int FLAG_KEY = 2, FLAG_SCROLLBAR = 4, FLAG_INACTIVE = 64;
 
 		internal int flags_;
 		internal int[] grid_;			// { list length, visible rows, row value }
@@ -64,6 +65,9 @@ namespace surface
 
 		internal bool Contains(int px, int py)
 		{
+			if (option_ != null && (option_.flags_ & TouchOption.FLAG_INACTIVE) != 0) {
+				return false;
+			}
 			int[] m = option_ != null ? option_.margin_ : new int[4];
 			return px >= x - m[0] && px < x + w + m[1] && py >= y - m[2] && py < y + h + m[3];
 		}
@@ -74,7 +78,7 @@ namespace surface
 		public TouchComponent component;
 		public int type;
 		public int x, y;
-		public int dx, dy;	// distance from the down point
+		public int dx, dy;	// the move since the last event
 		public int pinch;	// scale change of a pinch, in percent
 	}
 
@@ -97,7 +101,7 @@ namespace surface
 		private readonly List<TouchComponent> next_ = new List<TouchComponent>();
 		private readonly List<TouchEffect> effects_ = new List<TouchEffect>();
 		private TouchComponent pressed_;
-		private int downX_, downY_;
+		private int downX_, downY_, lastX_, lastY_;
 		private bool moved_;
 		public int lastTouchX, lastTouchY;
 
@@ -177,12 +181,15 @@ namespace surface
 			AddTouch(g, id, x, y, seb.GetWidth(part), seb.GetHeight(part), value, null);
 		}
 
-		/// <summary>Drops the areas of this id registered so far in the frame.</summary>
+		/// <summary>The whole screen as an area of this kind (kind 2: a tap anywhere decides).</summary>
 		public static void AddTouch(int id) { AddTouch(id, null); }
 
 		public static void AddTouch(int id, TouchOption option)
 		{
-			GetInstance().next_.RemoveAll(c => c.id == id);
+			GetInstance().next_.Add(new TouchComponent {
+				id = id, option_ = option, w = Canvas.WIDTH, h = Canvas.HEIGHT,
+				paintX = Canvas.WIDTH / 2, paintY = Canvas.HEIGHT / 2, form_ = FormManager.GetInstance().Drawing,
+			});
 		}
 
 		// ---- host: mouse input in screen coordinates ----
@@ -191,8 +198,8 @@ namespace surface
 		{
 			lastTouchX = x;
 			lastTouchY = y;
-			downX_ = x;
-			downY_ = y;
+			downX_ = lastX_ = x;
+			downY_ = lastY_ = y;
 			moved_ = false;
 			pressed_ = components_.FindLast(c => c.Contains(x, y) && c.form_ == FormManager.GetInstance().GetTopForm());
 			if (pressed_ != null) {
@@ -226,10 +233,7 @@ namespace surface
 			lastTouchX = x;
 			lastTouchY = y;
 			if (!moved_ && c.Contains(x, y) && Send(TouchView.TYPE_CLICK, x, y, 0)) {
-				HandOn(c.form_, c.value);
-				if (c.option_ != null) {
-					c.option_.extend_.ForEach(v => HandOn(c.form_, v));
-				}
+				HandOn(c);
 			}
 			Send(TouchView.TYPE_UP, x, y, 0);
 			pressed_ = null;
@@ -246,9 +250,10 @@ namespace surface
 
 		private bool Send(int type, int x, int y, int pinch)
 		{
-			return pressed_.form_.OnTouchEvent(new TouchEvent {
-				component = pressed_, type = type, x = x, y = y, dx = x - downX_, dy = y - downY_, pinch = pinch,
-			});
+			TouchEvent e = new TouchEvent { component = pressed_, type = type, x = x, y = y, dx = x - lastX_, dy = y - lastY_, pinch = pinch };
+			lastX_ = x;
+			lastY_ = y;
+			return pressed_.form_.OnTouchEvent(e);
 		}
 
 		/// <summary>Scroll bars and sliders set their value from where the touch is.</summary>
@@ -260,25 +265,61 @@ namespace surface
 			}
 			if (o.slider_ != null && o.slider_[2] > 0) {
 				int step = Clamp((x - o.slider_[0]) * (o.slider_[4] - 1) * 2 / o.slider_[2] + 1, 0, 2 * o.slider_[4] - 1) / 2;
-				HandOn(pressed_.form_, pressed_.value | step);
+				SetValue(pressed_.form_, pressed_.value | step);
 			}
 			else if ((o.flags_ & TouchOption.FLAG_SCROLLBAR) != 0 && o.grid_ != null && pressed_.h > 0) {
 				int max = Math.Max(0, o.grid_[0] - o.grid_[1]);
-				HandOn(pressed_.form_, pressed_.value | Clamp((y - pressed_.y) * (max + 1) / pressed_.h, 0, max));
+				SetValue(pressed_.form_, pressed_.value | Clamp((y - pressed_.y) * (max + 1) / pressed_.h, 0, max));
 			}
 		}
 
 		private static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 
-		/// <summary>A value 0x10000|n presses key bit n; any other goes to the form.</summary>
-		public static void HandOn(FormBase form, int value)
+		/// <summary>Hands a clicked area's value on to its form. Kinds 1 and 4 are key buttons whose
+		/// value is a key bit number; a value 0x10000|n presses key bit n, and with flag 2 the value
+		/// is itself a key mask. Kind 0 is a row of the form's cursor (0x30000); kind 2 is a decide
+		/// button; both set their value, then press select. Any other value goes to SetTouchValue,
+		/// and a row or choice that was already chosen is decided by the second touch. Extended
+		/// values are handed on the same way; sliders and scroll bars set theirs while touched.</summary>
+		public static void HandOn(TouchComponent c)
 		{
-			if ((value & unchecked((int)0xFFFF0000)) == 0x10000) {
-				Canvas.GetInstance().KeyClick(1 << (value & 0xFFFF));
+			Canvas canvas = Canvas.GetInstance();
+			int type = c.value & unchecked((int)0xFFFF0000), value = c.value & 0xFFFF;
+			if (c.option_ != null && (c.option_.slider_ != null || (c.option_.flags_ & TouchOption.FLAG_SCROLLBAR) != 0)) {
+				// A slider or scroll bar set its value while it was touched.
+			}
+			else if (c.id == 1 || c.id == 4) {
+				canvas.KeyClick(1 << c.value);
+			}
+			else if (c.option_ != null && (c.option_.flags_ & TouchOption.FLAG_KEY) != 0) {
+				canvas.KeyClick(c.value);
+			}
+			else if (type == 0x10000) {
+				canvas.KeyClick(1 << value);
+			}
+			else if (c.id == 0 || c.id == 2) {
+				if (c.id == 0 || type != 0) {
+					c.form_.SetTouchValue(c.id == 0 ? 0x30000 : c.value, value);
+				}
+				canvas.KeyClick(Canvas.SELECT);
 			}
 			else {
-				form.SetTouchValue(value, value & 0xFFFF);
+				bool chosen = c.form_.GetTouchValue(c.value, value) == value;
+				c.form_.SetTouchValue(c.value, value);
+				if (chosen && (type == 0x20000 || type >= 0xD0000 && type <= 0xF0000)) {
+					canvas.KeyClick(Canvas.SELECT);
+				}
 			}
+			if (c.option_ != null) {
+				foreach (int v in c.option_.extend_) {
+					HandOn(new TouchComponent { id = -1, value = v, form_ = c.form_ });
+				}
+			}
+		}
+
+		private static void SetValue(FormBase form, int value)
+		{
+			form.SetTouchValue(value, value & 0xFFFF);
 		}
 	}
 }
