@@ -25,6 +25,7 @@ namespace main
 			FormManager formMan = FormManager.GetInstance();
 			GameForm.AllocateTables();
 			apdat.LoadSystem();
+			GameForm.ResetTown();
 			GameForm.NewGamePara();
 			apdat.frmGame_ = new GameForm();
 			formMan.Push(new TitleForm());
