@@ -35,7 +35,7 @@ namespace form
             touchSkip_ = false;
             if (touchSkip) count = 1;  //タップ時はスキップ優先
 
-            for (int i = 0; i < count; ++i)
+            for (int i = 0; i < count && Active(); ++i)
             {
                 _update(i);
             }

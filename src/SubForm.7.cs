@@ -48,6 +48,7 @@ namespace form
 					|| GameForm.ModeForm == 1
 					|| GameForm.ModeForm == 6
 					|| GameForm.ModeForm == 8
+					|| GameForm.ModeForm == 9
 					|| GameForm.ModeForm == TYPE_TEST
 					|| GameForm.ModeForm == TYPE_SAVE_MENU
 					|| GameForm.ModeForm == 13
