@@ -1,4 +1,3 @@
-using java.lang;
 // ゲームのフォーム画面の描画を行うファイル。
 namespace form {
 	// 町のメニュー、建築、研究所、ｼｽﾃﾑの描画と、小さなメニューの描画。
@@ -21,10 +20,6 @@ namespace form {
 				a = DrawMenu(g, TOWN_MENU, x, 30, GameForm.MenuSubY);
 				for (i = 0; i < TOWN_MENU.Length; i++) {
 					GameView.AddTouch(g, TYPE_TEST2, x + 4, 34 + 16 * i, a - 8, 14, 0xC0000 | i, TouchOption.Create(16));
-					if (GameForm.MenuNew[i] != 0) {
-						g.SetColor(255, 30, 30);
-						g.DrawString("!", x + a - 6, 35 + 16 * i, 4);
-					}
 				}
 				TSubMenuX = x + a + 2 - (4 - GameForm.MenuSubTime) * 6;
 				TSubMenuY = 30 + 16 * GameForm.MenuSubY;
