@@ -453,10 +453,10 @@ namespace form
 			imgAnimal = new Image[4];
 			imgBird = new Image[4];
 			imgRoad = new Image[6];
-			imgBill = new Image[31];
-			imgFace = new Image[8];
-			imgBody = new Image[32];
-			imgBodyOp = new Image[13];
+			imgBill = new Image[KENTIKU_SIZE];
+			imgFace = new Image[DDFaceMax];
+			imgBody = new Image[DDBodyMax];
+			imgBodyOp = new Image[15];
 			imgEffect = new Image[3];
 			imgEvent = new Image[3];
 			foreach (Image[] imgs in new Image[][] { imgAnimal, imgBird, imgRoad, imgBill, imgFace, imgBody, imgBodyOp, imgEffect, imgEvent }) {

@@ -85,8 +85,15 @@ namespace bririlin.unity.ui
 			return sys_;
 		}
 
+		/// <summary>Control characters (the game marks names with \b) take no room.</summary>
+		internal static string Printable(string s)
+		{
+			return s == null ? null : System.Text.RegularExpressions.Regex.Replace(s, "[\\x00-\\x1f]", string.Empty);
+		}
+
 		public int StringWidth(string s)
 		{
+			s = Printable(s);
 			if (string.IsNullOrEmpty(s)) {
 				return 0;
 			}
@@ -221,6 +228,7 @@ namespace bririlin.unity.ui
 
 		public void DrawString(string s, float x, float y, int anchor = 0)
 		{
+			s = Font.Printable(s);
 			if (string.IsNullOrEmpty(s)) {
 				return;
 			}

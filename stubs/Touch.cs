@@ -306,7 +306,7 @@ namespace surface
 			else {
 				bool chosen = c.form_.GetTouchValue(c.value, value) == value;
 				c.form_.SetTouchValue(c.value, value);
-				if (chosen && (type == 0x20000 || type >= 0xD0000 && type <= 0xF0000)) {
+				if (chosen && (type == 0x20000 || type >= 0xC0000 && type <= 0xF0000)) {
 					canvas.KeyClick(Canvas.SELECT);
 				}
 			}
