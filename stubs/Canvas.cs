@@ -15,7 +15,8 @@ namespace bririlin.unity.ui
 		public const int KEY9 = 1 << 9, ASTERISK = 1 << 10, POUND = 1 << 11;
 		public const int LEFT = 1 << 16, UP = 1 << 17, RIGHT = 1 << 18, DOWN = 1 << 19, SELECT = 1 << 20;
 		public const int SOFT1 = 1 << 21, SOFT2 = 1 << 22;
-		public const int A_BUTTON = SELECT, B_BUTTON = SOFT2;
+		// The forms use A for back/close and B for next/decide.
+		public const int A_BUTTON = SOFT2, B_BUTTON = SELECT;
 
 		// A held key repeats after REPEAT_DELAY frames, then every REPEAT_STEP frames.
 		private const int REPEAT_DELAY = 8, REPEAT_STEP = 2;
