@@ -284,8 +284,8 @@ namespace form
         internal static int HumanIndex;
         internal static sbyte[] HumanEnabled;
         internal static readonly int HumanRange;
-        internal static readonly int HumanWidthDistan;
-        internal static readonly int HumanCarDistan;
+        internal static readonly int HumanWidthDistan = 40;		// a step on foot (GameForm.20.cs)
+        internal static readonly int HumanCarDistan = 80;		// a step by bicycle or motorbike
         internal static readonly int HumanWidthNearDistan;
         internal static short[] HumanDegree;
         internal static short[] HumanWalkLong;
@@ -1216,9 +1216,9 @@ namespace form
 
         internal int TRoadSkip;
 
-        internal static readonly short[] sintbl;
+        internal static readonly short[] sintbl = new short[240];
 
-        internal static readonly short[] costbl;
+        internal static readonly short[] costbl = new short[240];
 
         internal static short[][] atantbl;
 

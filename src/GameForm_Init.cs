@@ -1,5 +1,6 @@
 /*
- * Allocates GameForm's static tables once at start-up, at the sizes the rest of the code implies:
+ * Allocates GameForm's static tables and fills those the code reads and never writes; AllocateTables
+ * runs once at start-up, ResetTown before every town. The sizes are those the code implies:
  * Kentiku ids run to 140, resident ids to 151 (128 resident slots), human slots are indexed by
  * sbyte (128), and the town map is at most 30 by 30 tiles. Buildings and objects have no bound in
  * the code, so their pools are sized for a full map: 26 by 24 playable tiles, and two objects per
@@ -33,11 +34,202 @@ namespace form
 			return t;
 		}
 
-		/// <summary>Allocates every static table once, at the sizes the code implies.</summary>
+		/// <summary>Allocates the tables that outlive a town (the system record's, the title's and the
+		/// menus') and fills the fixed ones; ResetTown allocates the rest.</summary>
 		public static void AllocateTables()
 		{
 			Rnd = new java.util.JRandom();
 
+			KentikuLevel = new sbyte[KENTIKU_SIZE];
+			KentikuRaikyaku = new int[KENTIKU_SIZE];
+			SenmonEnabled = new sbyte[SENMON_SIZE];
+			MapFieldClear = new int[MAPFIELD_SIZE];
+			MapFieldToro = new int[MAPFIELD_SIZE];
+
+			TitleHumanX = new int[8];
+			TitleHumanGoalX = new int[8];
+			TitleHumanY = new int[8];
+			TitleHumanMode = new int[8];
+			TitleHumanAnime = new int[8];
+			TitleHumanTime = new int[8];
+			TitleHumanFace = new int[8];
+			TitleItemX = new int[8];
+			TitleItemY = new int[8];
+			TitleItemJumpY = new int[8];
+			TitleItemPowerX = new int[8];
+			TitleItemPowerY = new int[8];
+			TitleItemIndex = new int[8];
+			TitleFukuyokaX = new int[2];
+			TitleFukuyokaY = new int[2];
+			TitleFukuyokaTime = new int[2];
+			TitleFukuyokaMode = new int[2];
+			TitleFukuyokaJump = new int[2];
+			TitleFukuyokaAnime = new int[2];
+			TitleFukuyokaGet = new int[2];
+			TitleFukuyokaFukiTime = new int[2];
+			TitleFukuyokaFukiIndex = new int[2];
+
+			TList = new int[HUMAN_SIZE];
+			List = new int[BILL_SIZE];
+			StatusBackX = new sbyte[FORM_SIZE];
+			StatusBackY = new sbyte[FORM_SIZE];
+			FormPageBack = new sbyte[FORM_SIZE];
+			FormBackX = new sbyte[FORM_SIZE];
+			FormBackY = new sbyte[FORM_SIZE];
+			MenuZenkaiY = new int[6];
+			MenuTime = new int[2];
+			MenuNew = new sbyte[6];
+			PaintMode = new int[2];
+			DebugMode = new int[3];
+			DM_On = new int[6];
+			KeyDown = new int[6];
+			KaiwaLine = new string[80];
+			ClearMax = new int[10];
+			ClearPoint = new int[10];
+			KirokuName = new string[] { string.Empty, string.Empty };
+			KirokuSuzi = new long[2];
+			KirokuTouroku = new sbyte[2];
+			SoundVolume = new int[2];
+			ZyuminNewName = new string[] { "最初の住民", "最初の住民" };
+			TownName = "城下町";
+
+			// Values the code reads and nothing sets: a week of 400 ticks (its events fall on
+			// hundredths of it), the end (the help's end of March of year 16, GameForm.4.cs counts
+			// GameEndYear + 1), research time (SubForm.7.cs) and the title's walkers.
+			SaveVersion = 1;
+			TimeDayWidth = 400;
+			GameEndYear = 15;
+			KentikuMaxKenkyu = 120;
+			TitleHumanMax = TitleHumanX.Length;
+
+			// A turn in 240 steps of 1.5 degrees, times 256 (one step on foot is 38: GameForm.20.cs),
+			// and atantbl[y][x], the angle of (x, y) in 4096ths of a turn.
+			for (int i = 0; i < 240; i++) {
+				sintbl[i] = (short)System.Math.Round(System.Math.Sin(i * System.Math.PI / 120) * 256);
+				costbl[i] = (short)System.Math.Round(System.Math.Cos(i * System.Math.PI / 120) * 256);
+			}
+			atantbl = Table<short>(16, 16);
+			for (int y = 0; y < 16; y++) {
+				for (int x = 0; x < 16; x++) {
+					atantbl[y][x] = (short)System.Math.Round(System.Math.Atan2(y, x) * 2048 / System.Math.PI);
+				}
+			}
+			// The 7 by 7 square by rings: the centre, then rings of 8, 16 and 24 tiles.
+			AroundX = new int[49];
+			AroundY = new int[49];
+			for (int r = 0, n = 0; r <= 3; r++) {
+				for (int y = -r; y <= r; y++) {
+					for (int x = -r; x <= r; x++) {
+						if (System.Math.Max(System.Math.Abs(x), System.Math.Abs(y)) == r) {
+							AroundX[n] = x;
+							AroundY[n++] = y;
+						}
+					}
+				}
+			}
+			// Directions 0 to 3 are -y, +x, +y, -x: a route's marks and its steps into the goal
+			// (SerchRoad) and the road drag (takaCon 1 to 4) count them so.
+			SerchAroundX = new int[] { 0, 1, 0, -1 };
+			SerchAroundY = new int[] { -1, 0, 1, 0 };
+
+			// Sloped tiles (MapTakasa % 20, as SimTakasa makes them) raise some corners one level,
+			// 15 px. MTakasaBox holds the corners of the outline from cy (10 px above the tile):
+			// left, top twice, right, bottom twice. Bits: 1 top (x, y), 2 right, 4 bottom, 8 left.
+			int[] raised = { 0, 3, 9, 12, 6, 1, 11, 8, 2, 13, 7, 14, 4 };
+			MTakasaBox = Table<sbyte>(20, 12);
+			for (int s = 0; s < raised.Length; s++) {
+				int l = 24 - (raised[s] >> 3 & 1) * 15, t = 10 - (raised[s] & 1) * 15;
+				int r = 24 - (raised[s] >> 1 & 1) * 15, b = 38 - (raised[s] >> 2 & 1) * 15;
+				MTakasaBox[s] = new sbyte[] { 0, (sbyte)l, 30, (sbyte)t, 30, (sbyte)t, 60, (sbyte)r, 30, (sbyte)b, 30, (sbyte)b };
+			}
+			// Water on a slope: one row of the sheet for each shape, raised and as high as the
+			// cursor's slope pieces (GameForm.2.cs).
+			TakasaMy3CX = new int[20];
+			TakasaMy3CY = new int[20];
+			TakasaMy3WY = new int[20];
+			TakasaMy3ZY = new int[20];
+			for (int s = 0; s < 20; s++) {
+				TakasaMy3CY[s] = s * 45;
+				TakasaMy3WY[s] = s == 1 || s == 2 ? 40 : s == 3 || s == 4 ? 14 : 29;
+				TakasaMy3ZY[s] = s == 1 || s == 2 ? -12 : s == 3 ? -1 : 0;
+			}
+			// Stand, one foot, stand, the other foot; the flame's frames; smoke rising.
+			WalkAnime = new int[] { 0, 1, 0, 2 };
+			AnimeKazi = new int[] { 0, 1, 2 };
+			AnimeKemuriY = new int[40];
+			for (int i = 0; i < AnimeKemuriY.Length; i++) {
+				AnimeKemuriY[i] = -i / 2;
+			}
+			// The letters of an event rise into the window.
+			TEv = new sbyte[][] { new sbyte[] { 52, 39, 26, 13, 0 } };
+			// The ranking's steps of the total kokudaka (GameForm.21.cs): an event with a tenth as bonus.
+			int[] steps = { 5000, 10000, 30000, 60000, 100000, 120000, 140000, 150000 };
+			EventKokudaka = new int[steps.Length][];
+			for (int i = 0; i < steps.Length; i++) {
+				EventKokudaka[i] = new int[] { steps[i], 1, steps[i] / 10 };
+			}
+
+			// Names the texts and help use.
+			StarName = new string[] { "小さな領地", "村", "町", "城下町", "大城下町" };
+			ParaName = new string[] { "知恵", "忠誠", "魅力", "才能" };
+			KenkyuName = new string[] { "食品", "武力", "技術", "学問" };
+			AisyoName = new string[] { "食品", "生活", "高級", "産業", "武力", "自然", "なし" };
+			FukiText2 = new string[] { "知恵", "忠誠", "魅力", "才能", "食品", "武力", "技術", "学問", "石高", "人気" };
+			// Speech bubbles by frame number (NewGamePara's AddFuki rows); those the code shows.
+			FukiText = new string[61];
+			for (int i = 0; i < FukiText.Length; i++) {
+				FukiText[i] = string.Empty;
+			}
+			FukiText[2] = "完成";
+			FukiText[3] = "道がない…";
+			FukiText[7] = "着工";
+			FukiText[11] = "改築中";
+			FukiText[12] = "やった!!";
+			FukiText[16] = "入居!!";
+			FukiText[27] = "営業開始";
+			FukiText[36] = "えいっ";
+			FukiText[37] = "よし";
+			FukiText[38] = "どうも";
+			FukiText[39] = "失敗…";
+			FukiText[40] = "ばんざい";
+			FukiText[56] = "空室";
+			FukiText[57] = "やるぞ";
+			FukiText[58] = "成功率";
+			FukiText[59] = "観光中";
+			// Bodies: the women's of HumanBody (GameForm.19.cs) and body 1; every body a resident's.
+			BodySeibetu = new int[DDBodyMax];
+			BodySyurui = new int[DDBodyMax];
+			foreach (int b in new int[] { 1, 12, 20, 21, 32, 34, 35, 36, 38, 40, 41 }) {
+				BodySeibetu[b] = 1;
+			}
+			// The first settler's faces: those of the first residents, men and women (NewGamePara).
+			ZyuminNewFace = new int[][] { new int[] { 0, 1, 2, 3, 6, 95 }, new int[] { 75, 77, 20, 16, 84 } };
+
+			imgAnimal = new Image[4];
+			imgBird = new Image[4];
+			imgRoad = new Image[6];
+			imgBill = new Image[KENTIKU_SIZE];
+			imgFace = new Image[DDFaceMax];
+			imgBody = new Image[DDBodyMax];
+			imgBodyOp = new Image[15];
+			imgEffect = new Image[3];
+			imgEvent = new Image[3];
+			foreach (Image[] imgs in new Image[][] { imgAnimal, imgBird, imgRoad, imgBill, imgFace, imgBody, imgBodyOp, imgEffect, imgEvent }) {
+				for (int i = 0; i < imgs.Length; i++) {
+					imgs[i] = Image.Load(null);
+				}
+			}
+			// The game's art is missing: every picture is a blank placeholder.
+			imgComTouch_ = imgOff = imgKazi = imgKirakira = imgBririlin = imgDataIcon = imgDataIcon2 = imgCursorNo = imgChimpan
+				= imgCloud = imgDestruct = imgFuki = imgFloorEdge = imgMain = imgNum = imgInterface0 = imgInterface1 = imgInterface2
+				= imgInterface3 = imgInterface4 = imgItem = imgKouzi = imgFire = imgFence = imgFence2 = imgYorokobi = imgSeason
+				= imgSeasonB = imgHito = imgUma = Image.Load(null);
+		}
+
+		/// <summary>Clears the per-town state before a new town or a load: allocates the town's tables
+		/// anew, and sets the counters and start values; what the system record holds is kept.</summary>
+		public static void ResetTown()
+		{
 			MapIndex = Table<sbyte>(MAP_SIZE, MAP_SIZE);
 			MapData = Table<short>(MAP_SIZE, MAP_SIZE);
 			MapTakasa = Table<sbyte>(MAP_SIZE, MAP_SIZE);
@@ -46,7 +238,6 @@ namespace form
 			KentikuName = new string[KENTIKU_SIZE];
 			KentikuMemo = new string[KENTIKU_SIZE];
 			KentikuPointIndex = new sbyte[KENTIKU_SIZE];
-			KentikuLevel = new sbyte[KENTIKU_SIZE];
 			KentikuEnabled = new sbyte[KENTIKU_SIZE];
 			KentikuBillMax = new sbyte[KENTIKU_SIZE];
 			KentikuNumber = new short[KENTIKU_SIZE];
@@ -73,7 +264,6 @@ namespace form
 			KentikuNoTurn = new sbyte[KENTIKU_SIZE];
 			KentikuIzihi = new int[KENTIKU_SIZE];
 			KentikuRieki = new int[KENTIKU_SIZE];
-			KentikuRaikyaku = new int[KENTIKU_SIZE];
 			KentikuSyukaku = new int[KENTIKU_SIZE];
 			KentikuUse = new int[KENTIKU_SIZE];
 			KentikuKoumoku = new sbyte[KENTIKU_SIZE];
@@ -337,7 +527,6 @@ namespace form
 			SenmonUpPara = Table<int>(SENMON_SIZE, 2);
 			SenmonUpKenkyu = Table<int>(SENMON_SIZE, 4);
 			SenmonUpSeikaku = Table<int>(SENMON_SIZE, 4);
-			SenmonEnabled = new sbyte[SENMON_SIZE];
 			SenmonKentikuP = Table<short>(SENMON_SIZE, 4);
 
 			MapFieldName = new string[MAPFIELD_SIZE];
@@ -345,8 +534,6 @@ namespace form
 			MapFieldPoint = new int[MAPFIELD_SIZE];
 			MapFieldPointIndex = new int[MAPFIELD_SIZE];
 			MapFieldEnabled = new int[MAPFIELD_SIZE];
-			MapFieldClear = new int[MAPFIELD_SIZE];
-			MapFieldToro = new int[MAPFIELD_SIZE];
 
 			FukiCX = new short[FUKI_SIZE];
 			FukiCY = new short[FUKI_SIZE];
@@ -385,50 +572,6 @@ namespace form
 			UmaTempAnime = new int[UMA_SIZE];
 			UmaGoalIndex = new int[UMA_SIZE];
 
-			TitleHumanX = new int[8];
-			TitleHumanGoalX = new int[8];
-			TitleHumanY = new int[8];
-			TitleHumanMode = new int[8];
-			TitleHumanAnime = new int[8];
-			TitleHumanTime = new int[8];
-			TitleHumanFace = new int[8];
-			TitleItemX = new int[8];
-			TitleItemY = new int[8];
-			TitleItemJumpY = new int[8];
-			TitleItemPowerX = new int[8];
-			TitleItemPowerY = new int[8];
-			TitleItemIndex = new int[8];
-			TitleFukuyokaX = new int[2];
-			TitleFukuyokaY = new int[2];
-			TitleFukuyokaTime = new int[2];
-			TitleFukuyokaMode = new int[2];
-			TitleFukuyokaJump = new int[2];
-			TitleFukuyokaAnime = new int[2];
-			TitleFukuyokaGet = new int[2];
-			TitleFukuyokaFukiTime = new int[2];
-			TitleFukuyokaFukiIndex = new int[2];
-
-			TList = new int[HUMAN_SIZE];
-			List = new int[BILL_SIZE];
-			StatusBackX = new sbyte[FORM_SIZE];
-			StatusBackY = new sbyte[FORM_SIZE];
-			FormPageBack = new sbyte[FORM_SIZE];
-			FormBackX = new sbyte[FORM_SIZE];
-			FormBackY = new sbyte[FORM_SIZE];
-			MenuZenkaiY = new int[6];
-			MenuTime = new int[2];
-			MenuNew = new sbyte[6];
-			PaintMode = new int[2];
-			DebugMode = new int[3];
-			DM_On = new int[6];
-			KeyDown = new int[6];
-			KaiwaLine = new string[80];
-			ClearMax = new int[10];
-			ClearPoint = new int[10];
-			KirokuName = new string[] { string.Empty, string.Empty };
-			KirokuSuzi = new long[2];
-			KirokuTouroku = new sbyte[2];
-			SoundVolume = new int[2];
 			TownListKokudaka = new int[5];
 			TownRank = new int[HAN_SIZE];
 			TownKakoKokudaka = new int[15];
@@ -447,33 +590,20 @@ namespace form
 			EventTemp2 = new int[EVENT_SIZE];
 			EventGraphAnime = new int[4];
 			SyusiList = Table<int>(7, 2, 3);
-			ZyuminNewName = new string[] { "殿様", "お姫様" };
-			TownName = "城下町";
+			ZyuminJobLevel = Table<sbyte>(ZYUMIN_SIZE, 18);
+			GyoretuRyoko = new short[GYORETU_SIZE];
 
-			imgAnimal = new Image[4];
-			imgBird = new Image[4];
-			imgRoad = new Image[6];
-			imgBill = new Image[KENTIKU_SIZE];
-			imgFace = new Image[DDFaceMax];
-			imgBody = new Image[DDBodyMax];
-			imgBodyOp = new Image[15];
-			imgEffect = new Image[3];
-			imgEvent = new Image[3];
-			foreach (Image[] imgs in new Image[][] { imgAnimal, imgBird, imgRoad, imgBill, imgFace, imgBody, imgBodyOp, imgEffect, imgEvent }) {
-				for (int i = 0; i < imgs.Length; i++) {
-					imgs[i] = Image.Load(null);
-				}
-			}
-			// The game's art is missing: every picture is a blank placeholder.
-			imgComTouch_ = imgOff = imgKazi = imgKirakira = imgBririlin = imgDataIcon = imgDataIcon2 = imgCursorNo = imgChimpan
-				= imgCloud = imgDestruct = imgFuki = imgFloorEdge = imgMain = imgNum = imgInterface0 = imgInterface1 = imgInterface2
-				= imgInterface3 = imgInterface4 = imgItem = imgKouzi = imgFire = imgFence = imgFence2 = imgYorokobi = imgSeason
-				= imgSeasonB = imgHito = imgUma = Image.Load(null);
-		}
-
-		/// <summary>Clears the per-town state before a new town or a load.</summary>
-		public static void ResetTown()
-		{
+			// The counters NewGamePara and the Sim* methods count up from, and a town's start.
+			MapFieldMax = HanMax = KougeiMax = KentikuMax = KenPlusMax = JobMax = SenmonMax = ZyuminMax = RyokoMax = 0;
+			FukiMax = BodyFaceMax = ItemMax = MeisanMax = BillMax = BillIndex = HumanMax = HumanIndex = ObjecMax = 0;
+			EventMax = IzyuTime = TimeHour = TownStart = GameClear = TownKenMax = TownKokudakaKiso = TownZisinTime = 0;
+			TownZisinIndex = 0;
+			IzyuZyuminIndex = IzyuJobIndex = -1;
+			TimeDay = 12 * 4 * 3 - 1;
+			TownStar = 1;
+			Shikin = 1000;
+			BirdMax = BIRD_SIZE;
+			ObjecRefresh = 1;
 		}
 
 		public static void HumanAction(int t)

@@ -451,6 +451,11 @@ namespace form
 			if (GameForm.ModeForm != 0) {
 				GameForm.SoftLabelTemp1 = " ";
 				GameForm.SoftLabelTemp2 = " ";
+				if (GameForm.ModeForm == 31) {
+					// a new town: its screens set the first settler into the fresh catalogue
+					GameForm.ResetTown();
+					GameForm.NewGamePara();
+				}
 				return Push(new SubForm(9));
 			}
 			return true;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using bririlin.unity.form;
 using bririlin.unity.io;
 using bririlin.unity.ui;
@@ -17,6 +18,13 @@ namespace Tests
 		{
 			Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
 			FormManager.GetInstance().RemoveAllForms();
+			// A new process: the game's statics as they first were.
+			foreach (FieldInfo f in typeof(form.GameForm).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if (!f.IsLiteral) {
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				}
+			}
+			typeof(form.GameForm).TypeInitializer.Invoke(null, null);
 			main.Program.Start();
 		}
 
