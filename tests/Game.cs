@@ -14,9 +14,12 @@ namespace Tests
 	/// and drives it frame by frame.</summary>
 	public static class Game
 	{
-		public static void Start()
+		/// <summary>keepData: a restart on the same data folder.</summary>
+		public static void Start(bool keepData = false)
 		{
-			Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
+			if (!keepData) {
+				Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
+			}
 			FormManager.GetInstance().RemoveAllForms();
 			// A new process: the game's statics as they first were.
 			foreach (FieldInfo f in typeof(form.GameForm).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
