@@ -31,6 +31,18 @@ namespace Tests
 			main.Program.Start();
 		}
 
+		/// <summary>The game form on the stack with no screen open; its opening talk already heard, and
+		/// a day long enough that no event opens a screen during a test.</summary>
+		public static void Town()
+		{
+			Start();
+			main.AppData.GetInstance().NewGame("");
+			form.GameForm.HelpTalk[0] = 6;
+			form.GameForm.TimeDayWidth = 1000;
+			FormManager.GetInstance().ChangeCurrentForm(main.AppData.GetInstance().frmGame_, false);
+			Frames(2);
+		}
+
 		public static FormBase Top { get { return FormManager.GetInstance().GetTopForm(); } }
 
 		public static void Frames(int n)

@@ -11,22 +11,10 @@ namespace Tests
 {
 	public class SubFormTests
 	{
-		// The game form on the stack with no screen open; its opening talk already heard, and a
-		// day long enough that no event opens a screen during the test.
-		static void Town()
-		{
-			Game.Start();
-			AppData.GetInstance().NewGame("");
-			GameForm.HelpTalk[0] = 6;
-			GameForm.TimeDayWidth = 1000;
-			FormManager.GetInstance().ChangeCurrentForm(AppData.GetInstance().frmGame_, false);
-			Game.Frames(2);
-		}
-
 		[Fact]
 		public void RightSoftKeyOpensOneMenuFormAndItsRowsOpenTheirScreens()
 		{
-			Town();
+			Game.Town();
 			AppData.GetInstance().save_.ints[1] = 1;	// fast speed: the game runs two steps a frame
 			Game.Press(Canvas.SOFT2);
 			Assert.Equal(2, FormManager.GetInstance().GetFormCount());
@@ -47,7 +35,7 @@ namespace Tests
 		[Fact]
 		public void CatalogueListsTheBuildableBuildingsOfTheTabAndSelectStartsBuilding()
 		{
-			Town();
+			Game.Town();
 			GameForm.HelpTalk[1] = 1;
 			for (int i = 0; i < GameForm.KentikuMax; i++) {
 				GameForm.KentikuEnabled[i] = (sbyte)(GameForm.KentikuFormX[i] == 0 ? 3 : 1);
@@ -77,7 +65,7 @@ namespace Tests
 		[Fact]
 		public void TouchingAMenuRowSelectsIt()
 		{
-			Town();
+			Game.Town();
 			Game.Press(Canvas.SOFT2);
 			Game.Frames(4);
 			TouchComponent row = GameView.GetInstance().GetComponent(11, 0xC0000 | 3);
