@@ -14,9 +14,12 @@ namespace Tests
 	/// and drives it frame by frame.</summary>
 	public static class Game
 	{
-		public static void Start()
+		/// <summary>keepData: a restart on the same data folder.</summary>
+		public static void Start(bool keepData = false)
 		{
-			Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
+			if (!keepData) {
+				Storage.DataFolder = Path.Combine(Path.GetTempPath(), "town-tests-" + Guid.NewGuid().ToString("N"));
+			}
 			FormManager.GetInstance().RemoveAllForms();
 			// A new process: the game's statics as they first were.
 			foreach (FieldInfo f in typeof(form.GameForm).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
@@ -26,6 +29,18 @@ namespace Tests
 			}
 			typeof(form.GameForm).TypeInitializer.Invoke(null, null);
 			main.Program.Start();
+		}
+
+		/// <summary>The game form on the stack with no screen open; its opening talk already heard, and
+		/// a day long enough that no event opens a screen during a test.</summary>
+		public static void Town()
+		{
+			Start();
+			main.AppData.GetInstance().NewGame("");
+			form.GameForm.HelpTalk[0] = 6;
+			form.GameForm.TimeDayWidth = 1000;
+			FormManager.GetInstance().ChangeCurrentForm(main.AppData.GetInstance().frmGame_, false);
+			Frames(2);
 		}
 
 		public static FormBase Top { get { return FormManager.GetInstance().GetTopForm(); } }
