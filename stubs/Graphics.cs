@@ -295,26 +295,30 @@ namespace bririlin.unity.ui
 			DrawScaledImage(img, x, y, w, h, sx, sy, w, h);
 		}
 
-		/// <summary>Draws the part (sx, sy, sw, sh) of an image into the box (x, y, w, h).</summary>
+		/// <summary>Draws the part (sx, sy, sw, sh) of an image into the box (x, y, w, h), flipped
+		/// about the box's middle as the flip mode says.</summary>
 		public void DrawScaledImage(Image img, float x, float y, float w, float h, float sx, float sy, float sw, float sh)
 		{
 			if (img == null || img.bmp_ == null || w == 0 || h == 0) {
 				return;
 			}
-			SD.RectangleF dst = new SD.RectangleF(x, y, w, h);
+			SD2.GraphicsState state = g_.Save();
 			if ((flip_ & DirectionMode.Horizontal) != 0) {
-				dst = new SD.RectangleF(x + w, y, -w, h);
+				g_.TranslateTransform(2 * x + w, 0);
+				g_.ScaleTransform(-1, 1);
 			}
 			if ((flip_ & DirectionMode.Vertical) != 0) {
-				dst = new SD.RectangleF(dst.X, y + h, dst.Width, -h);
+				g_.TranslateTransform(0, 2 * y + h);
+				g_.ScaleTransform(1, -1);
 			}
-			SD.PointF[] pts = { new SD.PointF(dst.Left, dst.Top), new SD.PointF(dst.Right, dst.Top), new SD.PointF(dst.Left, dst.Bottom) };
 			using (SD.Imaging.ImageAttributes ia = new SD.Imaging.ImageAttributes()) {
 				if (alpha_ < 255) {
 					ia.SetColorMatrix(new SD.Imaging.ColorMatrix { Matrix33 = alpha_ / 255f });
 				}
-				g_.DrawImage(img.bmp_, pts, new SD.RectangleF(sx, sy, sw, sh), SD.GraphicsUnit.Pixel, ia);
+				SD.Rectangle dst = new SD.Rectangle((int)Math.Round(x), (int)Math.Round(y), (int)Math.Round(w), (int)Math.Round(h));
+				g_.DrawImage(img.bmp_, dst, sx, sy, sw, sh, SD.GraphicsUnit.Pixel, ia);
 			}
+			g_.Restore(state);
 		}
 
 		/// <summary>Fills the whole target with one colour, ignoring origin and clip.</summary>
