@@ -116,6 +116,7 @@ namespace form
 			if (GameForm.ModeForm == 0) {
 				GameForm.TitleMenuTime ++;
 				GameForm.TitleTime ++;
+				GameForm.TitleMiniGameTime ++;
 				if (GameForm.TitleMiniGameTime >= 500) {
 					if (GameForm.TitleBririlinX >= 110) {
 						GameForm.TitleBririlinX -= 4;
@@ -368,6 +369,9 @@ namespace form
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
 				}
+				if (apdat_.IsPushSoftLabel(11)) {
+					return Push(new LineupForm());
+				}
 
 				if (canvas_.CheckKeyState(Canvas.UP) ||canvas_.CheckKeyState(Canvas.DOWN) || canvas_.CheckKeyState(Canvas.SELECT)) {
 					GameForm.TitleMenuTime = 0;
@@ -447,6 +451,11 @@ namespace form
 			if (GameForm.ModeForm != 0) {
 				GameForm.SoftLabelTemp1 = " ";
 				GameForm.SoftLabelTemp2 = " ";
+				if (GameForm.ModeForm == 31) {
+					// a new town: its screens set the first settler into the fresh catalogue
+					GameForm.ResetTown();
+					GameForm.NewGamePara();
+				}
 				return Push(new SubForm(9));
 			}
 			return true;
