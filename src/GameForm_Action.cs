@@ -27,7 +27,6 @@ namespace form
                 // First tick: the price fixed when the trip was chosen is paid to the shop, and
                 // the visitor counts towards the building type's level.
                 HumanActionMode[t] = (sbyte)(1);
-                HumanActionTime[t] = 0;
                 int kn = HumanTanka[t];
                 if ((int)(kn) > 0)
                 {
