@@ -604,6 +604,7 @@ namespace form
 			Shikin = 1000;
 			BirdMax = BIRD_SIZE;
 			ObjecRefresh = 1;
+			EventCaption = string.Empty;
 		}
 	}
 }

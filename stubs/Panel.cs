@@ -24,7 +24,7 @@ namespace panel
 		public void Show(bririlin.unity.ui.Canvas canvas, Action<string> done)
 		{
 			using (WF.Form form = new WF.Form()) {
-				WF.TextBox box = new WF.TextBox { Text = text_, MaxLength = maxLength_, Width = 220, Left = 10, Top = 10 };
+				WF.TextBox box = new WF.TextBox { Text = bririlin.unity.ui.Font.Printable(text_), MaxLength = maxLength_, Width = 220, Left = 10, Top = 10 };
 				WF.Button ok = new WF.Button { Text = "OK", DialogResult = WF.DialogResult.OK, Left = 70, Top = 40 };
 				WF.Button cancel = new WF.Button { Text = "キャンセル", DialogResult = WF.DialogResult.Cancel, Left = 150, Top = 40 };
 				form.Text = title_;
