@@ -95,12 +95,14 @@ namespace form
 
 			// Values the code reads and nothing sets: a week of 400 ticks (its events fall on
 			// hundredths of it), the end (the help's end of March of year 16, GameForm.4.cs counts
-			// GameEndYear + 1), research time (SubForm.7.cs) and the title's walkers.
+			// GameEndYear + 1), research time (SubForm.7.cs), the title's walkers, and the title's
+			// mini-game guest, who waits off the right edge of the screen until it walks in.
 			SaveVersion = 1;
 			TimeDayWidth = 400;
 			GameEndYear = 15;
 			KentikuMaxKenkyu = 120;
 			TitleHumanMax = TitleHumanX.Length;
+			TitleBririlinX = Canvas.WIDTH;
 
 			// A turn in 240 steps of 1.5 degrees, times 256 (one step on foot is 38: GameForm.20.cs),
 			// and atantbl[y][x], the angle of (x, y) in 4096ths of a turn.

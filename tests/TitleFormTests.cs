@@ -18,5 +18,15 @@ namespace Tests
 			Game.Press(Canvas.SELECT);
 			Assert.Equal("TitleForm:2", Game.Top.ToString());
 		}
+	
+		[Fact]
+		public void MiniGameGuestWalksInAfterTheWait()
+		{
+			Game.Start();
+			Game.Frames(499);
+			Assert.Equal(240, GameForm.TitleBririlinX);
+			Game.Frames(60);
+			Assert.Equal(79, GameForm.TitleBririlinX);
+		}
 	}
 }
