@@ -107,8 +107,8 @@ namespace bririlin.unity.ui
 	/// clip, origin, scale, flip and alpha.</summary>
 	public class Graphics
 	{
-		// Anchor bits of DrawString.
-		public const int LEFT = 1, HCENTER = 2, RIGHT = 4, TOP = 16, VCENTER = 32, BOTTOM = 64;
+		// Anchor bits of DrawString (1 left and 16 top are the default).
+		public const int HCENTER = 2, RIGHT = 4, VCENTER = 32, BOTTOM = 64;
 
 		private readonly SD.Bitmap target_;
 		private readonly SD.Graphics g_;
@@ -354,11 +354,6 @@ namespace bririlin.unity.ui
 		public void SetColor(int color) { color_ = color; }
 		public void SetLineSpace(int space) { lineSpace_ = space; }
 		public void SetText(string text) { text_ = text ?? string.Empty; }
-
-		public void Draw(Graphics g, int x, int y)
-		{
-			Draw(g, text_, x, y, width_, height_, color_, lineSpace_, 0);
-		}
 
 		/// <summary>Draws text wrapped to w, clipped to h; a tab or newline starts a new line.</summary>
 		public static void Draw(Graphics g, string text, float x, float y, float w, float h, int color, int lineSpace, int anchor)

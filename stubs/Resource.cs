@@ -15,7 +15,6 @@ namespace bririlin.unity.util
 		private int frame_;
 
 		public void Frame() { frame_++; }
-		public int GetFrame() { return frame_; }
 
 		public int GetWidth(int part) { return PART_SIZE; }
 		public int GetHeight(int part) { return PART_SIZE; }

@@ -46,11 +46,6 @@ namespace bririlin.unity.util
 			Get(ch).mute = mute;
 		}
 
-		public bool IsMute(int ch)
-		{
-			return Get(ch).mute;
-		}
-
 		// Starts track on ch, replacing what played there. loop: the device would repeat it.
 		public void Play(int ch, int track, bool loop)
 		{
