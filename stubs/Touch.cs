@@ -82,10 +82,11 @@ namespace surface
 		public int pinch;	// scale change of a pinch, in percent
 	}
 
-	/// <summary>A short animation the view plays at a touched place.</summary>
+	/// <summary>A short animation the view plays at a touched place; this host keeps it for its
+	/// life and draws nothing.</summary>
 	public class TouchEffect
 	{
-		public int type_, x_, y_, vx_, vy_, life_ = 10;
+		public int type_, x_, y_, vx_, life_ = 10;
 		public object arg_;
 	}
 
