@@ -34,7 +34,13 @@ namespace panel
 				form.Controls.AddRange(new WF.Control[] { box, ok, cancel });
 				form.AcceptButton = ok;
 				form.CancelButton = cancel;
-				done(form.ShowDialog() == WF.DialogResult.OK ? box.Text : null);
+				WF.Form owner = WF.Form.ActiveForm;
+				string text = form.ShowDialog(owner) == WF.DialogResult.OK ? box.Text : null;
+				// The keys were let go while the panel had the keyboard: none is held now, and
+				// the keyboard goes back to the game window.
+				canvas.KeyUp(~0);
+				owner?.Focus();
+				done(text);
 			}
 		}
 	}
