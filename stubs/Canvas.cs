@@ -119,9 +119,14 @@ namespace bririlin.unity.ui
 
 		public Graphics GetGraphicsInstance() { return graphics_; }
 
-		/// <summary>This host has no browser: it prints the address it was asked to open.</summary>
+		/// <summary>The address OpenBrowser was last asked to open.</summary>
+		public static string LastUrl;
+
+		/// <summary>This host has no browser: it prints the address it was asked to open and keeps
+		/// it in LastUrl.</summary>
 		public static void OpenBrowser(string url)
 		{
+			LastUrl = url;
 			Console.WriteLine("OpenBrowser: " + url);
 		}
 	}
