@@ -365,7 +365,7 @@ namespace form {
         // and more.
         surface.GameView.AddTouch(g, 4, -1000, -1000, 2000, 2000, 22);
         string[] messages = new string[]{"続きから", "最初から", "削除する"};
-        DrawMenu(g, messages, 0, 0, select_);
+        DrawMenu(g, messages, 150, 160, GameForm.StatusY);
       } else if (type_ == TYPE_DEFAULT) {
         _draw2(g);
         _draw3(g);

@@ -201,6 +201,9 @@ namespace form {
 				}
 			}
 			w += 32;
+			// A menu that would run off the screen is moved back onto it.
+			x = Math.Min(x, view_.GetGameWidth() - g.GetOriginX() - w);
+			y = Math.Min(y, view_.GetGameHeight() - g.GetOriginY() - 8 - TITLE_HEIGHT * items.Length);
 			GameForm.DrawBox(g, x, y, x + w, y + 8 + TITLE_HEIGHT * items.Length);
 			g.SetColor(255, 177, 159);
 			g.FillRect(x + 4, y + 4 + TITLE_HEIGHT * sel, w - 8, 14);

@@ -604,12 +604,12 @@ namespace form {
 				if (miniMap == null) {
 					miniMap = Offscreen.CreateOffscreen(graphics=>{
 						graphics.SetColor(255 - 255 / 6, 124 - 124 / 6, 113 - 113 / 6);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 45 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 45 / 100 );
 						graphics.SetColor(255 - 255 / 3, 124 - 124 / 3, 113 - 113 / 3);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 25 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 25 / 100 );
 						graphics.SetColor(255, 124, 113);
 						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7);
-						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, graphics.GetFont(null).GetSize() * 1 / 100 );
+						graphics.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7, SingleGameForm.TOWN_FONT_SIZE * 1 / 100 );
 
 						for (t = 0; t < GameForm.BillMax; t++) {
 							if (GameForm.BillEnabled[t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[t]] == 4) {
@@ -626,7 +626,7 @@ namespace form {
 						graphics.DrawImage(GameForm.imgMain, view_.GetGameWidth() / 2 - 28, 100, 155, 40 + TITLE_HEIGHT + 30, 7, 7);
 
 
-						if (view_.GetGameWidth() > 240) {
+						if (!GameForm.IsMapView_Small()) {
 							for (t = 0; t < GameForm.BillMax; t++) {
 								if (GameForm.BillEnabled[t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[t]] > 0
 										&& GameForm.KentikuMode[GameForm.BillKentiku[t]] != 2
@@ -638,8 +638,7 @@ namespace form {
 							}
 						}
 
-						// Off here: the header above shows the funds, and this image is shown from row 25 down.
-						if (false) {
+						if (GameForm.HidariUeEnabled) {
 							graphics.SetColor(255, 255, 255);
 							graphics.FillRect(15, 13, 43, 11);
 							graphics.FillRect(8, 13 + 10, 50, 11);

@@ -33,6 +33,7 @@ namespace form
 				}
 			} else if (type_ == TYPE_SAVE_MENU) {
 				int[] menu = FrameMenu();
+				GameForm.StatusY = select_;	// the row the menu draws marked
 				if (menu != null) {
 					result_ = menu[0] - MENU_CONTINUE;
 					Pop();

@@ -86,6 +86,7 @@ namespace Tests
 			Game.Press(Canvas.SELECT);
 			SubForm menu = Assert.IsType<SubForm>(Game.Top);
 			Game.Press(Canvas.UP);
+			Assert.Equal(2, GameForm.StatusY);	// the row the menu marks
 			Game.Press(Canvas.SELECT);
 			Assert.Equal(2, menu.result_);
 			Game.Frames(1);
