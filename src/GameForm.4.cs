@@ -429,6 +429,7 @@ namespace form
                                 {
                                     SaigaiWeek[1] = 0;
                                 }
+                                AddEvent(3, disaster, 0);
                             }
                         }
                         if (TimeHour % 85 == 0)
@@ -998,6 +999,7 @@ namespace form
                                             EventCall[9] = 1;
                                             AddEvent(12, 0, idx);
                                             fired = 1;
+                                            break;
                                         }
                                         idx++;
                                     }
@@ -1012,6 +1014,7 @@ namespace form
                                             EventCall[9] = 2;
                                             AddEvent(12, 1, idx);
                                             fired = 1;
+                                            break;
                                         }
                                         idx++;
                                     }

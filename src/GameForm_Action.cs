@@ -50,6 +50,17 @@ namespace form
             }
             if ((int)(KentikuMode[k]) == 2)
             {
+                // お店: each of the visitor's values grows (or drops) by the shop's power, as its
+                // info screen shows it
+                for (int i = 0; i < 4; i++)
+                {
+                    int pw = CallSeikakuPower(SubKentikuPara(0, b, i));
+                    if (pw != 0)
+                    {
+                        ZyuminParaNow[z][i] += (short)(pw);
+                        CallFuki(1, i, pw, 36, HumanObjec[t]);
+                    }
+                }
                 // お店: research points of one kind the shop holds, found more often by talent
                 int kind = Rndm(4);
                 int kp = SubKentikuKenkyu(0, b, kind);

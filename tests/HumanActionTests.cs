@@ -30,11 +30,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AShopperPaysTheShopStaysItsActionTimeAndWalksHome()
+		public void AShopperPaysTheShopStaysItsActionTimeGrowsByItsPowerAndWalksHome()
 		{
 			GameForm gf = Town(3);	// よろず屋
 			int k = GameForm.BillKentiku[3];
 			GameForm.KentikuRaikyaku[k] = GameForm.KentikuLvUpRaikyaku[k][0] - 1;
+			for (int lv = 0; lv < 5; lv++) {
+				GameForm.KentikuSeikaku[k][0][lv] = 60;	// a power of +2 on 知恵
+				GameForm.KentikuSeikaku[k][1][lv] = 5;	// and -3 on 忠誠
+			}
+			short[] para = (short[])GameForm.ZyuminParaNow[GameForm.HumanZyumin[0]].Clone();
 			long shikin = GameForm.Shikin;
 			RunUntil(gf, 2);
 			int tanka = GameForm.HumanTanka[0];
@@ -50,6 +55,8 @@ namespace Tests
 				gf.RunHumanMove();
 			}
 			Assert.Equal(0, GameForm.HumanMode[0]);
+			Assert.Equal(para[0] + 2, GameForm.ZyuminParaNow[GameForm.HumanZyumin[0]][0]);
+			Assert.Equal(para[1] - 3, GameForm.ZyuminParaNow[GameForm.HumanZyumin[0]][1]);
 			RunUntil(gf, 1);
 			Assert.Equal(GameForm.HumanHome[0], GameForm.HumanBill[0]);
 			Assert.Equal(15 - tanka, GameForm.HumanChokin[0]);
