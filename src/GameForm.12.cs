@@ -316,7 +316,7 @@ namespace form
 				else if (BodyFace[TMode][3] >= 32 && TBody != 51)
 				{
 					g.SetFlipMode(1);
-					g.DrawImage(imgBody[TBody], x + BodyFace[TMode][0] + ACX + DebugBodyX, y + BodyFace[TMode][1] + ACY + DebugBodyY, BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
+					g.DrawImage(imgBody[TBody], x + BodyFace[TMode][0] + ACX + DebugBodyX, y + BodyFace[TMode][1] + ACY + DebugBodyY, BodyFace[TMode][2], 48 - BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
 					g.SetFlipMode(0);
 				}
 				else
