@@ -314,9 +314,12 @@ namespace form
 					form.GameForm.HumanChokin[form.GameForm.HumanIndex] = 15;
 					// Copies the job from the record, and raises that job's level from 0 to 1 so
 					// the current job always has at least level 1.
-					form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminJobIndex[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+					if (zyumin >= 0)
+					{
+						form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminJobIndex[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+					}
 					form.GameForm.HumanJobKeiken[form.GameForm.HumanIndex] = 0;
-					if (form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][(int)form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] == 0)
+					if (zyumin >= 0 && form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][(int)form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] == 0)
 					{
 						form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][(int)form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] = 1;
 					}
@@ -334,7 +337,10 @@ namespace form
 					{
 						form.GameForm.HumanFriend[form.GameForm.HumanIndex][i] = 0;
 					}
-					form.GameForm.HumanFace[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminFace[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+					if (zyumin >= 0)
+					{
+						form.GameForm.HumanFace[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminFace[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+					}
 					form.GameForm.HumanKigae[form.GameForm.HumanIndex] = 0;
 					form.GameForm.HumanHome[form.GameForm.HumanIndex] = -1;
 					// The spawn position uses the same cell-centre formula as BackToHome. It is
@@ -377,7 +383,7 @@ namespace form
 					}
 					form.GameForm.ObjecRefresh = 1;
 					result = form.GameForm.HumanIndex;
-					form.GameForm.Print(form.GameForm.ZyuminName[zyumin] + " 追加成功");
+					form.GameForm.Print((zyumin >= 0 ? form.GameForm.ZyuminName[zyumin] : string.Empty) + " 追加成功");
 					// HumanMax grows as a high-water mark and is used as the loop bound over human
 					// slots, including the friendship loops.
 					if (form.GameForm.HumanIndex + 1 > form.GameForm.HumanMax)
@@ -387,7 +393,7 @@ namespace form
 					return result;
 				}
 			}
-			form.GameForm.Print(form.GameForm.ZyuminName[zyumin] + " 追加失敗");
+			form.GameForm.Print((zyumin >= 0 ? form.GameForm.ZyuminName[zyumin] : string.Empty) + " 追加失敗");
 			return result;
 		}
 		/// <summary>
