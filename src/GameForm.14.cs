@@ -1131,9 +1131,9 @@ namespace form
                 }
                 if (Circle [56] > 0)
                 {
-                    if (Circle [137] <= 1)
+                    if (Circle [56] <= 1)
                     {
-                        CKouho += Circle [137] * 15;
+                        CKouho += Circle [56] * 15;
                     }
                     else
                     {
@@ -1223,7 +1223,7 @@ namespace form
                 {
                     if (Circle [66] <= 2)
                     {
-                        CKouho += Circle [68] * 10;
+                        CKouho += Circle [66] * 10;
                     }
                     else
                     {
@@ -1539,7 +1539,7 @@ namespace form
             {
                 if (DebugMode [2] == 1)
                 {
-                    Print("合計" + i + "から 横丁" + count_senmon + "%ｱｯﾌﾟで=" + i);
+                    Print("合計" + Kaso + "から 横丁" + count_senmon + "%ｱｯﾌﾟで=" + i);
                 }
             }
             
