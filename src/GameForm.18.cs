@@ -173,7 +173,7 @@ namespace form
 					SimFence(x, y, 0, 0);
 				}
 			}
-			int[] billCounts = new int[KentikuEnabled.Length];
+			int[] billCounts = new int[KentikuPointIndex.Length];
 			n = 0;
 			while (n < BillMax)
 			{

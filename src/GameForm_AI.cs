@@ -412,7 +412,7 @@ namespace form
 			// Sized to the building table, so every candidate in the fixed list below fits even if
 			// all of them pass at once.
 			int[] foundList = new int[GameForm.KentikuEnabled.Length];
-			int[] billCounts = new int[GameForm.KentikuEnabled.Length];
+			int[] billCounts = new int[GameForm.KentikuPointIndex.Length];
 			int companyShopCount = 0;
 			index = 0;
 			// Counts placed buildings across every BillMax slot whose BillKouzi is zero, keyed by
