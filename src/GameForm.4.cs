@@ -533,7 +533,7 @@ namespace form
                             idx = 0;
                             while (idx < BillMax)
                             {
-                                if (BillKouzi[idx] == 0)
+                                if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0)
                                 {
                                     kentikuCount[KentikuPoint[(int)BillKentiku[idx]]]++;
                                 }

@@ -415,13 +415,13 @@ namespace form
 			int[] billCounts = new int[GameForm.KentikuPointIndex.Length];
 			int companyShopCount = 0;
 			index = 0;
-			// Counts placed buildings across every BillMax slot whose BillKouzi is zero, keyed by
+			// Counts enabled buildings across every BillMax slot whose BillKouzi is zero, keyed by
 			// the KentikuPoint of their type. The counts are taken before any unlock below, so an
 			// id unlocked on this call cannot meet a billCounts condition until such a building is
 			// actually placed.
 			while (index < GameForm.BillMax)
 			{
-				if (GameForm.BillKouzi[index] == 0)
+				if (GameForm.BillEnabled[index] > 0 && GameForm.BillKouzi[index] == 0)
 				{
 					billCounts[GameForm.KentikuPoint[(int)GameForm.BillKentiku[index]]]++;
 				}
