@@ -249,7 +249,7 @@ namespace form
 				// Camera bounds are the pointer bounds moved back by half of GameWidth or
 				// GameHeight.
 				if (CameraX < -((MapMaxY - 2) * 30 - 30) - GameWidth / 2) {
-					CameraX = -((MapMaxY - 2) * 30 - 30 - GameWidth / 2);
+					CameraX = -((MapMaxY - 2) * 30 - 30) - GameWidth / 2;
 				}
 				if (CameraX > (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2) {
 					CameraX = (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2;
@@ -862,7 +862,7 @@ namespace form
 											}
 											for (i = 0; i <= (KentikuX - KentikuX2); i++)
 											{
-												SimFence(KentikuX - i, KentikuY, PointerIndex - 90, 0);
+												SimFence(KentikuX - i, KentikuY, 0, 0);
 											}
 										}
 										SenmonMode = 1;
