@@ -366,20 +366,25 @@ public partial class GameForm : MyFormBase {
             }
             g.SetColor(60, 100, 200);
             g.DrawString("石高", 173 * size, 225);
-            // The amount drawn here comes from CallHumanKokudaka for TList[0], while the else
-            // branch uses CallBillKokudaka for the building.
-            DrawYen(g, (int)(230 * size), 226, CallHumanKokudaka(GameForm.TList[0]), 0, 1, 3);
+            // The amount drawn here comes from CallHumanKokudaka for TList[0] when a resident was
+            // found, and otherwise from CallBillKokudaka for the building.
+            if (GameForm.TListMax > 0) {
+              DrawYen(g, (int)(230 * size), 226, CallHumanKokudaka(GameForm.TList[0]), 0, 1, 3);
+            }
+            else {
+              DrawYen(g, (int)(230 * size), 226, CallBillKokudaka(RYOKOBILL), 0, 1, 3);
+            }
           }
           else {
             // A pointed kind-0 object whose human has a HumanGyoretu of 0 or more is shown as a
             // group. The name is looked up through HumanGyoretu, then GyoretuRyoko, then
             // RyokoName, and flag suppresses the building line.
-            if (GameForm.PointerObjec >= 0 && GameForm.ObjecSyurui[GameForm.PointerObjec] == 0 && GameForm.HumanGyoretu[GameForm.ObjecHuman[GameForm.PointerObjec]] >= 0) {
+            if (GameForm.PointerInfoObjec >= 0 && GameForm.ObjecSyurui[GameForm.PointerInfoObjec] == 0 && GameForm.HumanGyoretu[GameForm.ObjecHuman[GameForm.PointerInfoObjec]] >= 0) {
               g.SetClip(0, 219, 240, 19);
-              DrawHuman(g, (int)(6 * size), 219, GameForm.HumanFace[GameForm.ObjecHuman[GameForm.PointerObjec]], HumanBody(GameForm.ObjecHuman[GameForm.PointerObjec]), 3);
+              DrawHuman(g, (int)(6 * size), 219, GameForm.HumanFace[GameForm.ObjecHuman[GameForm.PointerInfoObjec]], HumanBody(GameForm.ObjecHuman[GameForm.PointerInfoObjec]), 3);
               g.ClearClip();
               g.SetColor(60, 100, 200);
-              g.DrawString(LT("<0>ご一行", LT(GameForm.RyokoName[GameForm.GyoretuRyoko[GameForm.HumanGyoretu[GameForm.ObjecHuman[GameForm.PointerObjec]]]])), 28 * size, 225);
+              g.DrawString(LT("<0>ご一行", LT(GameForm.RyokoName[GameForm.GyoretuRyoko[GameForm.HumanGyoretu[GameForm.ObjecHuman[GameForm.PointerInfoObjec]]]])), 28 * size, 225);
               flag = 1;
             }
             if (flag == 0) {
@@ -432,7 +437,7 @@ public partial class GameForm : MyFormBase {
           else if (GameForm.MessageIcon == 1) {
             // Icon 1 moves by one pixel as MessageTime/5%2 alternates every 5 frames, and MESSAGEX
             // shifts the text 11 pixels to clear it.
-            g.DrawImage(GameForm.imgMain, 8, (int)(canvasWidth - sideWidth * 2 - 5 - 12 - GameForm.MessageTime / 5 % 2 * 1 - 0 + 21 - GG), 186, 0, 17, 14);
+            g.DrawImage(GameForm.imgMain, 8, (int)(240 - 5 - 12 - GameForm.MessageTime / 5 % 2 * 1 - 0 + 21 - GG), 186, 0, 17, 14);
             MESSAGEX = 11;
           }
           if (GameForm.MessageColor == 0) {
@@ -590,6 +595,7 @@ public partial class GameForm : MyFormBase {
         }
         else if (GameForm.ModeForm == 0 && GameForm.PointerMode == 3) {
           // Pointer mode 3 shows a single prompt naming the group RyokoName[RyokoIndex].
+          g.SetOrigin(sideWidth, view_.GetGameHeight() - 240);
           g.DrawScaledImage(GameForm.imgInterface0, 0, 219, canvasWidth - sideWidth * 2, 21, 0, 25, 240, 21);
           g.SetColor(51, 26, 89);
           g.DrawString(LT("<0>が滞在する宿を指定", LT(GameForm.RyokoName[GameForm.RyokoIndex])), 8, 225);
