@@ -508,7 +508,7 @@ namespace form
 			int num2 = largeChange * h / (maximum + 1);
 			if (num + num2 > y + h)
 			{
-				num2 = h - num;
+				num2 = y + h - num;
 			}
 			// Returns null when the thumb has no length, or else the shared buffer holding its
 			// start and length.
