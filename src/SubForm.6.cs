@@ -179,7 +179,10 @@ namespace form
 									// A green line runs from the human's current position to the
 									// second-to-last path point. The start end has no TakasaY
 									// term, unlike the path points.
-									g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanY[index] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanY[index] * 30) / TYPE_SAVE_MENU) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 1f);
+									if (GameForm.HumanPMax[index] > 1)
+									{
+										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanY[index] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanY[index] * 30) / TYPE_SAVE_MENU) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 1f);
+									}
 									g.SetColor(0xff, 0, 0);
 									// A red line runs from the current position to the waypoint
 									// selected by HumanPNow, the point the human is walking toward
