@@ -563,7 +563,7 @@ namespace form
 								sel2 = i;
 							}
 						}
-						if (sel2 > 0)
+						if (sel2 >= 0)
 						{
 							// Progress is a whole-number percentage. Example: KentikuTimeKenkyu 30
 							// with KentikuMaxKenkyu 120 gives 30*100/120 = 25.
