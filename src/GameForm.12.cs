@@ -250,18 +250,18 @@ namespace form
 				else
 				{
 					// TFace 90–134 use 20×20 cells on sheet 2, drawn 2 px left and 4 px up. Rows
-					// step by index %10 * 20 and columns by index /10 * PINCH_SACLE_PADDING. The
+					// step by index %10 * 20 and columns by index /10 * 40. The
 					// base x is rescaled as x / 16 * 20. TFace 103 gives index 13, column 1 and
 					// row 60.
 					if (BodyFace[TMode][8] >= 32)
 					{
 						g.SetFlipMode(1);
-						g.DrawImage(imgFace[TFace / 45], x + BodyFace[TMode][6] + 0 + ACX - 2, y + BodyFace[TMode][7] + c + ACY - 4, 60 - BodyFace[TMode][8] / 16 * 20 + (TFace - 45 - 45) % 45 / 10 * PINCH_SACLE_PADDING, BodyFace[TMode][9] + (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
+						g.DrawImage(imgFace[TFace / 45], x + BodyFace[TMode][6] + 0 + ACX - 2, y + BodyFace[TMode][7] + c + ACY - 4, 60 - BodyFace[TMode][8] / 16 * 20 + (TFace - 45 - 45) % 45 / 10 * 40, BodyFace[TMode][9] + (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
 						g.SetFlipMode(0);
 					}
 					else
 					{
-						g.DrawImage(imgFace[TFace / 45], x + BodyFace[TMode][6] + 0 + ACX - 2, y + BodyFace[TMode][7] + c + ACY - 4, BodyFace[TMode][8] / 16 * 20 + (TFace - 45 - 45) % 45 / 10 * PINCH_SACLE_PADDING, BodyFace[TMode][9] + (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
+						g.DrawImage(imgFace[TFace / 45], x + BodyFace[TMode][6] + 0 + ACX - 2, y + BodyFace[TMode][7] + c + ACY - 4, BodyFace[TMode][8] / 16 * 20 + (TFace - 45 - 45) % 45 / 10 * 40, BodyFace[TMode][9] + (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
 					}
 				}
 			}

@@ -343,7 +343,7 @@ namespace form
             return SimFlag;
         }
         /// <summary>
-        /// Returns 1 for MapIndex-1 tiles whose MapData is from PINCH_SACLE_PADDING up to 59. It
+        /// Returns 1 for MapIndex-1 tiles whose MapData is from 40 up to 59. It
         /// returns 2 for MapData 60 to 79 or 120 to 139, and 0 for everything else, including every
         /// other MapIndex.
         /// </summary>
@@ -351,7 +351,7 @@ namespace form
         {
             int SimFlag = 0;
             if (MapIndex[TX][TY] == 1
-            && MapData[TX][TY] >= PINCH_SACLE_PADDING && MapData[TX][TY] < 60)
+            && MapData[TX][TY] >= 40 && MapData[TX][TY] < 60)
             { SimFlag = 1; }
             if (MapIndex[TX][TY] == 1
             && MapData[TX][TY] >= 60 && MapData[TX][TY] < 80)
@@ -369,7 +369,7 @@ namespace form
         {
             int SimFlag = 2;
             if (MapIndex[TX][TY] == 1
-            && MapData[TX][TY] >= PINCH_SACLE_PADDING && MapData[TX][TY] < 60)
+            && MapData[TX][TY] >= 40 && MapData[TX][TY] < 60)
             { SimFlag = 2; }
             if (MapIndex[TX][TY] == 1
             && MapData[TX][TY] >= 60 && MapData[TX][TY] < 80)

@@ -271,7 +271,7 @@ namespace form
 			int result = 0;
 			// Road codes come in groups of 20 per road type. This value is the group base used to
 			// find same-type neighbours.
-			int roadData = PINCH_SACLE_PADDING + TIndex * 20;
+			int roadData = 40 + TIndex * 20;
 			if ((TX >= 2 && TY >= 2) && (TX < MapMaxX - 2 && TY < MapMaxY - 2)) {
 				// Mode 0 lays the road, and mode 2 only reports whether mode 0 would succeed,
 				// changing nothing and skipping the reshape below.
@@ -280,21 +280,21 @@ namespace form
 						// Laying is refused when the cell already holds a road of this type, or
 						// when its shape is above 4, which covers the special slopes handled in
 						// SimFence.
-						if (((MapData[TX][TY] / 20) != (PINCH_SACLE_PADDING + TIndex * 20) /
+						if (((MapData[TX][TY] / 20) != (40 + TIndex * 20) /
 							20 && (MapTakasa[TX][TY] % 20) <= 4)) {
 							if (TMode == 0) {
 								MapIndex[TX][TY] = 1;
-								MapData[TX][TY] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+								MapData[TX][TY] = (short)(40 + TIndex * 20);
 							}
 							result = 1;
 						}
 					}
 				} else if (TMode == 1) {
 					if (MapIndex[TX][TY] == 1) {
-						// Only codes below 20 or at or above PINCH_SACLE_PADDING count as
+						// Only codes below 20 or at or above 40 count as
 						// removable roads. The removed road's own code and type replace the
 						// caller's, so neighbours are reshaped within the type that was removed.
-						if ((MapData[TX][TY] < 20 || MapData[TX][TY] >= PINCH_SACLE_PADDING)) {
+						if ((MapData[TX][TY] < 20 || MapData[TX][TY] >= 40)) {
 							roadData = MapData[TX][TY];
 							TIndex = MapData[TX][TY] / 20 - 2;
 							MapIndex[TX][TY] = 0;
@@ -315,14 +315,14 @@ namespace form
 								MapMaxY - 1) && MapSame(TX + dx, TY + dy, 1, roadData) == 1)) {
 								// Later checks overwrite earlier ones, so the most connected
 								// pattern wins. For example, with TIndex 1 and neighbours at TY -
-								// 1 and TX + 1, the code is first PINCH_SACLE_PADDING + 20, then
+								// 1 and TX + 1, the code is first 40 + 20, then
 								// 61, and finally 44 + 20 = 64 from the corner test.
 								try {
 									if (MapSame(TX + dx, TY + dy + 1, 1, roadData) == 1) {
-										MapData[TX + dx][TY + dy] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+										MapData[TX + dx][TY + dy] = (short)(40 + TIndex * 20);
 									}
 									if (MapSame(TX + dx, TY + dy - 1, 1, roadData) == 1) {
-										MapData[TX + dx][TY + dy] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+										MapData[TX + dx][TY + dy] = (short)(40 + TIndex * 20);
 									}
 									if (MapSame(TX + dx + 1, TY + dy, 1, roadData) == 1) {
 										MapData[TX + dx][TY + dy] = (short)(41 + TIndex * 20);
@@ -415,15 +415,15 @@ namespace form
 				offset -= 15 * (MapTakasa[HumanX[human] / 600][HumanY[human] / 600] / 20);
 				// Shapes 1 to 4 add a ramp that grows across the tile. Shapes 1 and 2 are highest
 				// at the low edge of Y or X, and shapes 3 and 4 are highest at the high edge. The
-				// sub-tile distance is scaled by PINCH_SACLE_PADDING.
+				// sub-tile distance is scaled by 40.
 				if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 1) {
-					offset -= (600 - HumanY[human] % 600) / PINCH_SACLE_PADDING;
+					offset -= (600 - HumanY[human] % 600) / 40;
 				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 2) {
-					offset -= (600 - HumanX[human] % 600) / PINCH_SACLE_PADDING;
+					offset -= (600 - HumanX[human] % 600) / 40;
 				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 3) {
-					offset -= HumanY[human] % 600 / PINCH_SACLE_PADDING;
+					offset -= HumanY[human] % 600 / 40;
 				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 4) {
-					offset -= HumanX[human] % 600 / PINCH_SACLE_PADDING;
+					offset -= HumanX[human] % 600 / 40;
 				}
 			}
 			return offset;

@@ -119,7 +119,7 @@ namespace form {
 						if (HumanJobIndex[t] == 0) {
 							if (t2 >= 3) {
 								array[0] = 39;
-								array[1] = PINCH_SACLE_PADDING;
+								array[1] = 40;
 							} else {
 								array[0] = 15;
 								array[1] = 12;

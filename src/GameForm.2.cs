@@ -789,7 +789,7 @@ namespace form
                             }
 
                             else if (ObjecSyurui[ObjecUpDown[i]] >= 30 &&
-                                ObjecSyurui[ObjecUpDown[i]] < PINCH_SACLE_PADDING)
+                                ObjecSyurui[ObjecUpDown[i]] < 40)
                             {
                                 //動物
                                 if (ObjecSyurui[ObjecUpDown[i]] == 30)
@@ -835,11 +835,11 @@ namespace form
                                         // steps. Example: BillKaziTime 17 gives 17/5 = 3, and 3 %
                                         // 8 = 3, so the frame at source x 48 is drawn; 22 gives
                                         // step 4, so there is no smoke. The vertical wobble comes
-                                        // from AnimeKemuriY at BillKaziTime % PINCH_SACLE_PADDING.
+                                        // from AnimeKemuriY at BillKaziTime % 40.
                                         if (BillKaziTime[ObjecBill[ObjecUpDown[i]]] / 5 % 8 < 4)
                                         {
                                             g.DrawImage(imgKazi, -CameraX + ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2 - 4 + 1 - 8,
-                                                        -CameraY + ObjecY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] - 39 - 10 + AnimeKemuriY[BillKaziTime[ObjecBill[ObjecUpDown[i]]] % PINCH_SACLE_PADDING],
+                                                        -CameraY + ObjecY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] - 39 - 10 + AnimeKemuriY[BillKaziTime[ObjecBill[ObjecUpDown[i]]] % 40],
                                                         0 + 16 * (BillKaziTime[ObjecBill[ObjecUpDown[i]]] / 5 % 8), 0,
                                                         16, 21);
                                         }
@@ -1411,7 +1411,7 @@ namespace form
                                     int xx = KentikuY - i;
                                     // The highlight sprite depends on the slope shape. Flat tiles
                                     // use 60x29 from (180, 29). Shapes 1 and 2 are raised 12 px
-                                    // and drawn from row 60 with height PINCH_SACLE_PADDING. Shape
+                                    // and drawn from row 60 with height 40. Shape
                                     // 3 (raised 1 px) and shape 4 use 60x14 strips from row 58.
                                     // Other shapes draw nothing.
                                     if (MapTakasa[yy][xx] % 20 == 0)
@@ -1422,12 +1422,12 @@ namespace form
                                     else if (MapTakasa[yy][xx] % 20 == 1)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    0, 60, 60, PINCH_SACLE_PADDING);
+                                                    0, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 2)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    60, 60, 60, PINCH_SACLE_PADDING);
+                                                    60, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 3)
                                     {
@@ -1465,12 +1465,12 @@ namespace form
                                     else if (MapTakasa[yy][xx] % 20 == 1)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    0, 60, 60, PINCH_SACLE_PADDING);
+                                                    0, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 2)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    60, 60, 60, PINCH_SACLE_PADDING);
+                                                    60, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 3)
                                     {
@@ -1507,12 +1507,12 @@ namespace form
                                     else if (MapTakasa[yy][xx] % 20 == 1)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    0, 60, 60, PINCH_SACLE_PADDING);
+                                                    0, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 2)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    60, 60, 60, PINCH_SACLE_PADDING);
+                                                    60, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 3)
                                     {
@@ -1549,12 +1549,12 @@ namespace form
                                     else if (MapTakasa[yy][xx] % 20 == 1)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    0, 60, 60, PINCH_SACLE_PADDING);
+                                                    0, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 2)
                                     {
                                         g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                                    60, 60, 60, PINCH_SACLE_PADDING);
+                                                    60, 60, 60, 40);
                                     }
                                     else if (MapTakasa[yy][xx] % 20 == 3)
                                     {
@@ -1584,12 +1584,12 @@ namespace form
                             else if (MapTakasa[yy][xx] % 20 == 1)
                             {
                                 g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                            0, 60, 60, PINCH_SACLE_PADDING);
+                                            0, 60, 60, 40);
                             }
                             else if (MapTakasa[yy][xx] % 20 == 2)
                             {
                                 g.DrawImage(imgComTouch_, -CameraX + (yy * 30) - (xx * 30), -CameraY + (yy * 15) + (xx * 15) - ((15 * (MapTakasa[yy][xx] / 20))) - 12,
-                                            60, 60, 60, PINCH_SACLE_PADDING);
+                                            60, 60, 60, 40);
                             }
                             else if (MapTakasa[yy][xx] % 20 == 3)
                             {

@@ -748,25 +748,25 @@ namespace form
                                         {
                                             // ef and ed record whether any of the four cells next
                                             // to the home's BillPoint is a MapIndex 1 cell with
-                                            // MapData in [PINCH_SACLE_PADDING, 60) or [140, 160)
+                                            // MapData in [40, 60) or [140, 160)
                                             // respectively. They gate the last two upgrade steps.
                                             int ef = (int)(0);
                                             int ed = (int)(0);
                                             int ss = (int)(BillPointX[((HumanHome[((int)(I))]))]);
                                             int sw = (int)(BillPointY[((HumanHome[((int)(I))]))]);
-                                            if (MapIndex[ss][sw - 1] == 1 && MapData[ss][sw - 1] >= PINCH_SACLE_PADDING && MapData[ss][sw - 1] < 60)
+                                            if (MapIndex[ss][sw - 1] == 1 && MapData[ss][sw - 1] >= 40 && MapData[ss][sw - 1] < 60)
                                             {
                                                 ef = (int)(1);
                                             }
-                                            if (MapIndex[ss + 1][sw] == 1 && MapData[ss + 1][sw] >= PINCH_SACLE_PADDING && MapData[ss + 1][sw] < 60)
+                                            if (MapIndex[ss + 1][sw] == 1 && MapData[ss + 1][sw] >= 40 && MapData[ss + 1][sw] < 60)
                                             {
                                                 ef = (int)(1);
                                             }
-                                            if (MapIndex[ss][sw + 1] == 1 && MapData[ss][sw + 1] >= PINCH_SACLE_PADDING && MapData[ss][sw + 1] < 60)
+                                            if (MapIndex[ss][sw + 1] == 1 && MapData[ss][sw + 1] >= 40 && MapData[ss][sw + 1] < 60)
                                             {
                                                 ef = (int)(1);
                                             }
-                                            if (MapIndex[ss - 1][sw] == 1 && MapData[ss - 1][sw] >= PINCH_SACLE_PADDING && MapData[ss - 1][sw] < 60)
+                                            if (MapIndex[ss - 1][sw] == 1 && MapData[ss - 1][sw] >= 40 && MapData[ss - 1][sw] < 60)
                                             {
                                                 ef = (int)(1);
                                             }
@@ -1460,30 +1460,30 @@ namespace form
                                     int oz = (int)(costbl[(int)(((int)(HumanDegree[((int)(I))]) + 90 + 360) * 2 / 3 % 240)] * on / 100);
                                     // Exact step values of 38, -38, 51 and -51 are replaced. The
                                     // position is first truncated to a multiple of
-                                    // PINCH_SACLE_PADDING or 50, then 38 becomes
-                                    // PINCH_SACLE_PADDING, -38 becomes -40 and ±51 becomes ±50.
+                                    // 40 or 50, then 38 becomes
+                                    // 40, -38 becomes -40 and ±51 becomes ±50.
                                     if ((int)(om) == 38)
                                     {
-                                        HumanX[I] = (short)(HumanX[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[I] = (short)(HumanY[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        om = (int)(PINCH_SACLE_PADDING);
+                                        HumanX[I] = (short)(HumanX[I] / 40 * 40);
+                                        HumanY[I] = (short)(HumanY[I] / 40 * 40);
+                                        om = (int)(40);
                                     }
                                     if ((int)(om) == -38)
                                     {
-                                        HumanX[I] = (short)(HumanX[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[I] = (short)(HumanY[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[I] = (short)(HumanX[I] / 40 * 40);
+                                        HumanY[I] = (short)(HumanY[I] / 40 * 40);
                                         om = -40;
                                     }
                                     if ((int)(oz) == 38)
                                     {
-                                        HumanX[I] = (short)(HumanX[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[I] = (short)(HumanY[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        oz = (int)(PINCH_SACLE_PADDING);
+                                        HumanX[I] = (short)(HumanX[I] / 40 * 40);
+                                        HumanY[I] = (short)(HumanY[I] / 40 * 40);
+                                        oz = (int)(40);
                                     }
                                     if ((int)(oz) == -38)
                                     {
-                                        HumanX[I] = (short)(HumanX[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[I] = (short)(HumanY[I] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[I] = (short)(HumanX[I] / 40 * 40);
+                                        HumanY[I] = (short)(HumanY[I] / 40 * 40);
                                         oz = -40;
                                     }
                                     if ((int)(om) == 51)

@@ -35,7 +35,7 @@ namespace form
 						g.DrawImage(imgEvent[0], x, y + 20, 0, 132, 180, 21);
 					}
 					g.DrawImage(imgEvent[0], x + 24, y + EventTime / 10 % 2, 124, 80, 34, 43);
-					if (EventTime / PINCH_SACLE_PADDING % 2 == 0)
+					if (EventTime / 40 % 2 == 0)
 					{
 						g.DrawImage(imgEvent[0], x + 155, y + 3, 180, 70, 16, 25);
 					}

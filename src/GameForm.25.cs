@@ -103,7 +103,7 @@ namespace form
 							{
 								PointerY = 0;
 							}
-							PointerTime = PINCH_SACLE_PADDING;
+							PointerTime = 40;
 
 							//タッチ判定
 							int i;
@@ -417,7 +417,7 @@ namespace form
 								{
 									PointerY = 0;
 								}
-								PointerTime = PINCH_SACLE_PADDING;
+								PointerTime = 40;
 							}
 						}
 					}
@@ -457,7 +457,7 @@ namespace form
 					int sc = pinchScaleValue_;
 					if (sc > 100)
 					{
-						sc = AppData.ClampMin(sc - PINCH_SACLE_PADDING, 100);
+						sc = AppData.ClampMin(sc - 40, 100);
 					}
 					SetScale(sc);
 					touchDragCamera_ = false;

@@ -91,7 +91,7 @@ namespace form
             if (ModeForm != 0 || ModeMenu != 0)
             {
                 SoftLabelTemp1 = " "; SoftLabelTemp2 = " ";
-                return Push(new SubForm(9));
+                return Push(new SubForm(SubForm.TYPE_DEFAULT));
             }
             else
             {

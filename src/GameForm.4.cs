@@ -53,7 +53,7 @@ namespace form
                             if (ObjecFukidasiTime[idx][sub] > 0)
                             {
                                 ObjecFukidasiTime[idx][sub]++;
-                                if (ObjecFukidasiTime[idx][sub] >= PINCH_SACLE_PADDING)
+                                if (ObjecFukidasiTime[idx][sub] >= 40)
                                 {
                                     ObjecFukidasiTime[idx][sub] = 0;
                                 }
@@ -560,7 +560,7 @@ namespace form
                             {
                                 newsFlags[3] = 1;
                             }
-                            if (NewsTalk[4] == 0 && kentikuCount[PINCH_SACLE_PADDING] > 0)
+                            if (NewsTalk[4] == 0 && kentikuCount[40] > 0)
                             {
                                 newsFlags[4] = 1;
                             }
@@ -673,9 +673,9 @@ namespace form
                             {
                                 newsFlags[61] = 1;
                             }
-                            if (NewsTalk[PINCH_SACLE_PADDING] == 0 && KentikuEnabled[(int)KentikuPointIndex[120]] == 3)
+                            if (NewsTalk[40] == 0 && KentikuEnabled[(int)KentikuPointIndex[120]] == 3)
                             {
-                                newsFlags[PINCH_SACLE_PADDING] = 1;
+                                newsFlags[40] = 1;
                             }
                             if (NewsTalk[41] == 0 && KentikuEnabled[(int)KentikuPointIndex[35]] >= 2)
                             {

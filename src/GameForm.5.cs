@@ -199,7 +199,7 @@ namespace form
 					// Key moves let CameraControl bring the camera after the pointer, while
 					// edge-drag moves have already shifted it. In both cases leftover touch
 					// momentum is cancelled so it does not add to the move.
-					PointerTime=PINCH_SACLE_PADDING;
+					PointerTime=40;
 					if(!isTouch){
 						CameraControl();
 					}

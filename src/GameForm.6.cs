@@ -233,29 +233,29 @@ public partial class GameForm : MyFormBase {
           // drawn. For DYY 3, only the units digit is drawn, at x 30; for DYY 123, digits are
           // drawn at x 30, 38 and 46.
           if (DYY >= 1000) {
-            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 1000 % 10), PINCH_SACLE_PADDING, 8, 12);
+            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 1000 % 10), 40, 8, 12);
             POBI += 8;
           }
           if (DYY >= 100) {
-            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 100 % 10), PINCH_SACLE_PADDING, 8, 12);
+            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 100 % 10), 40, 8, 12);
             POBI += 8;
           }
           if (DYY >= 10) {
-            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 10 % 10), PINCH_SACLE_PADDING, 8, 12);
+            g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 10 % 10), 40, 8, 12);
             POBI += 8;
           }
-          g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 1 % 10), PINCH_SACLE_PADDING, 8, 12);
+          g.DrawImage(GameForm.imgNum, 10 + POBI, 7, 0 + 8 * (DYY / 1 % 10), 40, 8, 12);
           g.DrawImage(GameForm.imgMain, 22 + POBI, 6, 78, 23, 13, 13);
           // A value of 10..12 first draws digit 1 (source x 8) and shifts POBI by 8, then draws
           // value%10. For 12, that gives 1 at 36+POBI and 2 at 37+POBI+8.
           if (GameForm.TimeDay / 4 % 12 + 1 >= 10) {
-            g.DrawImage(GameForm.imgNum, 36 + POBI, 7, 8, PINCH_SACLE_PADDING, 8, 12);
+            g.DrawImage(GameForm.imgNum, 36 + POBI, 7, 8, 40, 8, 12);
             POBI += 8;
           }
-          g.DrawImage(GameForm.imgNum, 37 + POBI, 7, 0 + 8 * ((GameForm.TimeDay / 4 % 12 + 1) % 10), PINCH_SACLE_PADDING, 8, 12);
+          g.DrawImage(GameForm.imgNum, 37 + POBI, 7, 0 + 8 * ((GameForm.TimeDay / 4 % 12 + 1) % 10), 40, 8, 12);
           g.DrawImage(GameForm.imgMain, 47 + POBI, 7, 91, 24, 13, 12);
           // The last field is TimeDay%4+1, always 1..4, so a single digit is enough.
-          g.DrawImage(GameForm.imgNum, 63 + POBI, 7, 0 + 8 * (GameForm.TimeDay % 4 + 1), PINCH_SACLE_PADDING, 8, 12);
+          g.DrawImage(GameForm.imgNum, 63 + POBI, 7, 0 + 8 * (GameForm.TimeDay % 4 + 1), 40, 8, 12);
           g.DrawImage(GameForm.imgMain, 74 + POBI, 7, 104, 24, 14, 12);
           // This marker differs from any normal Shikin, so the funds text is repainted over the
           // freshly drawn header in the same frame.

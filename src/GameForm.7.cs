@@ -475,9 +475,9 @@ namespace form
                                             x = -CameraX + (ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2);
                                             y = -CameraY + ((ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]])) - 14;
                                             // The sprite width comes from the constant
-                                            // PINCH_SACLE_PADDING, and the sprite is centred 3 px
+                                            // 40, and the sprite is centred 3 px
                                             // right of x.
-                                            int plusX = PINCH_SACLE_PADDING;
+                                            int plusX = 40;
 
                                             // The drawn lift uses the previous step, timer - 1, so
                                             // timer 1 draws at table[0] = 0 and timer 7 at the
@@ -586,8 +586,8 @@ namespace form
                                                             if (ObjecFukidasiPlus[ObjecUpDown[i]][3] >= 10)
                                                             {
                                                                 // Values of 10 or more widen the bubble from 32 to
-                                                                // the constant PINCH_SACLE_PADDING.
-                                                                qqb = PINCH_SACLE_PADDING;
+                                                                // the constant 40.
+                                                                qqb = 40;
                                                             }
 
                                                             //吹き出し

@@ -553,7 +553,7 @@ public partial class GameForm : MyFormBase
 
 		//   1マス目
 		if (MapIndex[PointX][PointY] == 0 || (MapIndex[PointX][PointY] == 1 &&
-				(  (MapData[PointX][PointY] >= PINCH_SACLE_PADDING && MapData[PointX][PointY] < 60)
+				(  (MapData[PointX][PointY] >= 40 && MapData[PointX][PointY] < 60)
 				 ||(MapData[PointX][PointY] >= 60 && MapData[PointX][PointY] < 80)
 				 ||(MapData[PointX][PointY] >= 100 && MapData[PointX][PointY] < 120)
 				 ||(MapData[PointX][PointY] >= 120 && MapData[PointX][PointY] < 140)
@@ -561,7 +561,7 @@ public partial class GameForm : MyFormBase
 				)))
 		{
 			// A tile is free when MapIndex is 0, or MapIndex is 1 with MapData from
-			// PINCH_SACLE_PADDING to 79 or from 100 to 159. Its height must also be a multiple of
+			// 40 to 79 or from 100 to 159. Its height must also be a multiple of
 			// 20, e.g. 40 passes and 30 gives 2. For the pointer tile itself the equality test
 			// always holds.
 			if (MapTakasa[PointX][PointY] % 20 != 0
@@ -583,7 +583,7 @@ public partial class GameForm : MyFormBase
 			if (PointX - 1 >= 2 && PointY >= 2 && PointX - 1 < MapMaxX - 2 && PointY < MapMaxY - 2)
 			{
 				if (MapIndex[PointX - 1][PointY] == 0 || (MapIndex[PointX - 1][PointY] == 1
-						&& (  (MapData[PointX - 1][PointY] >= PINCH_SACLE_PADDING && MapData[PointX - 1][PointY] < 60)
+						&& (  (MapData[PointX - 1][PointY] >= 40 && MapData[PointX - 1][PointY] < 60)
 								||(MapData[PointX - 1][PointY] >= 60 && MapData[PointX - 1][PointY] < 80)
 								||(MapData[PointX - 1][PointY] >= 100 && MapData[PointX - 1][PointY] < 120)
 								||(MapData[PointX - 1][PointY] >= 120 && MapData[PointX - 1][PointY] < 140)
@@ -612,7 +612,7 @@ public partial class GameForm : MyFormBase
 			if (PointX >= 2 && PointY - 1 >= 2 && PointX < MapMaxX - 2 && PointY - 1 < MapMaxY - 2)
 			{
 				if (MapIndex[PointX][PointY - 1] == 0 || (MapIndex[PointX][PointY - 1] == 1
-						&& (  (MapData[PointX][PointY - 1] >= PINCH_SACLE_PADDING && MapData[PointX][PointY - 1] < 60)
+						&& (  (MapData[PointX][PointY - 1] >= 40 && MapData[PointX][PointY - 1] < 60)
 								||(MapData[PointX][PointY - 1] >= 60 && MapData[PointX][PointY - 1] < 80)
 								||(MapData[PointX][PointY - 1] >= 100 && MapData[PointX][PointY - 1] < 120)
 								||(MapData[PointX][PointY - 1] >= 120 && MapData[PointX][PointY - 1] < 140)
@@ -641,7 +641,7 @@ public partial class GameForm : MyFormBase
 			if (PointX - 1 >= 2 && PointY - 1 >= 2 && PointX - 1 < MapMaxX - 2 && PointY - 1 < MapMaxY - 2)
 			{
 				if (MapIndex[PointX - 1][PointY - 1] == 0 || (MapIndex[PointX - 1][PointY - 1] == 1
-						&& (  (MapData[PointX - 1][PointY - 1] >= PINCH_SACLE_PADDING && MapData[PointX - 1][PointY - 1] < 60)
+						&& (  (MapData[PointX - 1][PointY - 1] >= 40 && MapData[PointX - 1][PointY - 1] < 60)
 								||(MapData[PointX - 1][PointY - 1] >= 60 && MapData[PointX - 1][PointY - 1] < 80)
 								||(MapData[PointX - 1][PointY - 1] >= 100 && MapData[PointX - 1][PointY - 1] < 120)
 								||(MapData[PointX - 1][PointY - 1] >= 120 && MapData[PointX - 1][PointY - 1] < 140)

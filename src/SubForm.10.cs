@@ -397,7 +397,7 @@ namespace form
 							// Names are stored per gender in ZyuminNewName, so switching gender
 							// shows and edits a separate name.
 							var panel = new panel.MainPanel("名前", GameForm.ZyuminNewName[GameForm.ZyuminSeibetu[0]],
-								TYPE_SAVE_MENU);
+								12);
 							panel.Show(canvas_, name =>
 							{
 								GameForm.ModeFormZenkai = -1;

@@ -80,16 +80,16 @@ namespace form
 					{
 						if (canvas_.CheckKeyRepeat(Key.RIGHT))
 						{
-							// Steps by 3. A value above TYPE_SAVE_MENU resets to 0, and a value
-							// below 0 jumps to TYPE_SAVE_MENU itself, so the values reached going
+							// Steps by 3. A value above 12 resets to 0, and a value
+							// below 0 jumps to 12 itself, so the values reached going
 							// left and right can differ.
 							GameForm.DebugHumanFire += 3;
-							if (GameForm.DebugHumanFire > TYPE_SAVE_MENU) { GameForm.DebugHumanFire = 0; }
+							if (GameForm.DebugHumanFire > 12) { GameForm.DebugHumanFire = 0; }
 						}
 						if (canvas_.CheckKeyRepeat(Key.LEFT))
 						{
 							GameForm.DebugHumanFire -= 3;
-							if (GameForm.DebugHumanFire < 0) { GameForm.DebugHumanFire = TYPE_SAVE_MENU; }
+							if (GameForm.DebugHumanFire < 0) { GameForm.DebugHumanFire = 12; }
 						}
 					}
 					if (GameForm.DebugStatusY == 3)
@@ -169,25 +169,25 @@ namespace form
 
 			if (GameForm.ModeForm == 99) //10.06.22 通常はここで実行
 			{
-				// DebugFormY selects page 0, 1 or 2. Each page lists rows 0..TYPE_TEST in
+				// DebugFormY selects page 0, 1 or 2. Each page lists rows 0..10 in
 				// DebugStatusY.
 				if (GameForm.DebugFormY == 0)
 				{
 					if (canvas_.CheckKeyRepeat(Key.UP))
 					{
 						// UP from row 0 goes to the last row of the previous page. On page 0 the
-						// page stays 0 but the row still becomes TYPE_TEST, so UP wraps within the
+						// page stays 0 but the row still becomes 10, so UP wraps within the
 						// first page.
 						GameForm.DebugStatusY--;
 						if (GameForm.DebugStatusY < 0)
 						{
 
-							GameForm.DebugStatusY = TYPE_TEST;
+							GameForm.DebugStatusY = 10;
 
 							GameForm.DebugFormY--;
 							if (GameForm.DebugFormY < 0)
 							{
-								GameForm.DebugStatusY = TYPE_TEST;
+								GameForm.DebugStatusY = 10;
 								GameForm.DebugFormY = 0;
 							}
 							else
@@ -198,8 +198,8 @@ namespace form
 					if (canvas_.CheckKeyRepeat(Key.DOWN))
 					{
 						GameForm.DebugStatusY++;
-						// DOWN past TYPE_TEST opens row 0 of page 1.
-						if (GameForm.DebugStatusY > TYPE_TEST)
+						// DOWN past 10 opens row 0 of page 1.
+						if (GameForm.DebugStatusY > 10)
 						{
 							GameForm.DebugStatusY = 0;
 							GameForm.DebugFormY++;
@@ -452,7 +452,7 @@ namespace form
 							GameForm.ModeForm = 98; GameForm.DebugStatusY = 0;
 							return true;
 						}
-						if (GameForm.DebugStatusY == TYPE_TEST)//街一覧　住民
+						if (GameForm.DebugStatusY == 10)//街一覧　住民
 						{
 							// Rebuilds List from the indexes of enabled residents, with ListMax as
 							// the count. For example, flags 1,0,2 give List 0,2 and ListMax 2. The
@@ -507,11 +507,11 @@ namespace form
 							GameForm.DebugStatusY--;
 							if (GameForm.DebugStatusY < 0)
 							{
-								GameForm.DebugStatusY = TYPE_TEST;
+								GameForm.DebugStatusY = 10;
 								GameForm.DebugFormY--;
 								if (GameForm.DebugFormY < 0)
 								{
-									GameForm.DebugStatusY = TYPE_TEST;
+									GameForm.DebugStatusY = 10;
 									GameForm.DebugFormY = 0;
 								}
 								else
@@ -522,7 +522,7 @@ namespace form
 						if (canvas_.CheckKeyRepeat(Key.DOWN))
 						{
 							GameForm.DebugStatusY++;
-							if (GameForm.DebugStatusY > TYPE_TEST)
+							if (GameForm.DebugStatusY > 10)
 							{
 								GameForm.DebugStatusY = 0;
 								GameForm.DebugFormY++;
@@ -589,11 +589,11 @@ namespace form
 										if (GameForm.MapIndex[a][b] == 0)
 										{
 											GameForm.MapTakasa[a][b] = 0;
-											// Rndm(100) chooses the tile: a result below TYPE_TEST
+											// Rndm(100) chooses the tile: a result below 10
 											// gives 20, below 20 gives 21, and anything else gives
 											// 1.
 											int c1 = GameForm.Rndm(100);
-											if (c1 < TYPE_TEST) { GameForm.MapData[a][b] = 20; }
+											if (c1 < 10) { GameForm.MapData[a][b] = 20; }
 											else if (c1 < 20) { GameForm.MapData[a][b] = 21; }
 											else { GameForm.MapData[a][b] = 1; }
 											// SimFence is called per cell right after its new data
@@ -654,7 +654,7 @@ namespace form
 								GameForm.Print(s1);
 								// temp2 marks buildings already printed, so each appears once.
 								// Print order is KentikuMode 6 first, then mode 1, then
-								// KentikuPoint equal to TYPE_TEST2, then the rest.
+								// KentikuPoint equal to 11, then the rest.
 								var temp2 = new int[GameForm.BillMax];
 								for (int a = 0; a < GameForm.BillMax; a++)
 								{
@@ -677,7 +677,7 @@ namespace form
 								}
 								for (int a = 0; a < GameForm.BillMax; a++)
 								{
-									if (GameForm.BillEnabled[a] > 0 && GameForm.KentikuPoint[GameForm.BillKentiku[a]] == TYPE_TEST2 && temp2[a] == 0)
+									if (GameForm.BillEnabled[a] > 0 && GameForm.KentikuPoint[GameForm.BillKentiku[a]] == 11 && temp2[a] == 0)
 									{
 										temp2[a] = 1;
 										GameForm.Print("SimKentiku(" + GameForm.KentikuPoint[GameForm.BillKentiku[a]] + "," + GameForm.BillPointX[a] + "," + GameForm.BillPointY[a] + ",0,1," + GameForm.ObjecHanten[GameForm.BillObjec[a]] + ");//" + GameForm.KentikuName[GameForm.BillKentiku[a]]);
@@ -694,7 +694,7 @@ namespace form
 							if (GameForm.DebugStatusY == 9)		//アニメーション
 							{
 							}
-							if (GameForm.DebugStatusY == TYPE_TEST)		//街状態表示
+							if (GameForm.DebugStatusY == 10)		//街状態表示
 							{
 							}
 							// Any C action on this page that has not already returned, except row
@@ -735,11 +735,11 @@ namespace form
 							GameForm.DebugStatusY--;
 							if (GameForm.DebugStatusY < 0)
 							{
-								GameForm.DebugStatusY = TYPE_TEST;
+								GameForm.DebugStatusY = 10;
 								GameForm.DebugFormY--;
 								if (GameForm.DebugFormY < 0)
 								{
-									GameForm.DebugStatusY = TYPE_TEST;
+									GameForm.DebugStatusY = 10;
 									GameForm.DebugFormY = 0;
 								}
 								else
@@ -750,7 +750,7 @@ namespace form
 						if (canvas_.CheckKeyRepeat(Key.DOWN))
 						{
 							GameForm.DebugStatusY++;
-							if (GameForm.DebugStatusY > TYPE_TEST)
+							if (GameForm.DebugStatusY > 10)
 							{
 								GameForm.DebugStatusY = 0;
 								GameForm.DebugFormY++;
@@ -784,7 +784,7 @@ namespace form
 										if (GameForm.MapIndex[a][b] == 0)
 										{
 											int c = GameForm.Rndm(100);
-											if (c < TYPE_TEST) { GameForm.MapData[a][b] = 20; }
+											if (c < 10) { GameForm.MapData[a][b] = 20; }
 											else if (c < 20) { GameForm.MapData[a][b] = 21; }
 											else { GameForm.MapData[a][b] = 1; }
 										}
@@ -812,7 +812,7 @@ namespace form
 										if (GameForm.MapIndex[a][b] == 0)
 										{
 											int c1 = GameForm.Rndm(100);
-											if (c1 < TYPE_TEST) { GameForm.MapData[a][b] = 20; }
+											if (c1 < 10) { GameForm.MapData[a][b] = 20; }
 											else if (c1 < 20) { GameForm.MapData[a][b] = 21; }
 											else { GameForm.MapData[a][b] = 1; }
 										}

@@ -129,11 +129,11 @@ namespace form
 				case 18:
 					if (e.type == 5)
 					{
-						// The swipe direction comes from comparing c.value with TITLE_HEIGHT. That
+						// The swipe direction comes from comparing c.value with 16. That
 						// comparison picks the effect kind, its horizontal speed and a step of -1
 						// or +1.
-						surface.TouchEffect fx = view_.AddEffect(0, c.paintX, c.paintY, c.value == SubForm.TITLE_HEIGHT ? 2 : 3, c);
-						if (c.value == SubForm.TITLE_HEIGHT)
+						surface.TouchEffect fx = view_.AddEffect(0, c.paintX, c.paintY, c.value == 16 ? 2 : 3, c);
+						if (c.value == 16)
 						{
 							fx.vx_ = -10;
 							i = -1;

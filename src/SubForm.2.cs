@@ -10,10 +10,10 @@ namespace form
 
 			if (GameForm.ModeForm == 7)
 			{
-				GameForm.DrawWindow(g, 180, 180, TYPE_TEST2, LT("遊び方") + " " + (GameForm.HelpX + 1) + "/25");
+				GameForm.DrawWindow(g, 180, 180, 11, LT("遊び方") + " " + (GameForm.HelpX + 1) + "/25");
 				GameForm.DrawBox(g, 37, 66, 203, 213);
 
-				GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 200 + GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 1, 18);
 
                 g.SetColor(0, 0, 60);
@@ -261,11 +261,11 @@ namespace form
 					{
 						if (game_help.Length > GameForm.HelpX * 7 + i)
 						{
-							g.DrawString(game_help[GameForm.HelpX * 7 + i], 48, 79 + 18 * i + TYPE_TEST2 - TYPE_SAVE_MENU);
+							g.DrawString(game_help[GameForm.HelpX * 7 + i], 48, 79 + 18 * i + 11 - 12);
 						}
 						else if (i == 0)
 						{
-							g.DrawString("遊び方は工事中です", 48, 79 + 18 * i + TYPE_TEST2 - TYPE_SAVE_MENU);
+							g.DrawString("遊び方は工事中です", 48, 79 + 18 * i + 11 - 12);
 						}
 					}
 				}
@@ -295,8 +295,8 @@ namespace form
 					200, 200, 51, 221, 176, 19,
 				};
 
-				int left = windowret[WNDRET_BOX_LEFT] + TYPE_TEST;
-				int top = windowret[WNDRET_BOX_TOP] + TYPE_TEST;
+				int left = windowret[WNDRET_BOX_LEFT] + 10;
+				int top = windowret[WNDRET_BOX_TOP] + 10;
 				int middle = left + 65;
 				int right = windowret[WNDRET_BOX_RIGHT] - 15;
 
@@ -342,7 +342,7 @@ namespace form
 					{
 						//数値
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(value, middle - TYPE_SAVE_MENU, top, 4);
+						g.DrawString(value, middle - 12, top, 4);
 						GameView.AddTouch(g, 21, body_left, top - 6, middle + 20 - body_left, 24, 131072 | j,
 							TouchOption.Create().ExtendValues(65552));
 						GameView.AddTouch(g, 20, right - 20, top - 6, 240, 24, 131072 | j,
@@ -389,7 +389,7 @@ namespace form
 
 
 							g.SetColor(30, 30, 30);
-							if (j == CONFIG_SPEED && k == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+							if (j == CONFIG_SPEED && k == 0 && apdat_.sysSave_.ints[11] == 0)
 							{
 								g.SetColor(128, 128, 128);
 							}
@@ -427,7 +427,7 @@ namespace form
 								//遅いを選んで元に戻すが動かないので調整
 								if (j == CONFIG_SPEED
 									&& k == 0
-									&& apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+									&& apdat_.sysSave_.ints[11] == 0)
 								{
 									tochi_value = 0;
 								}
@@ -488,19 +488,19 @@ namespace form
 					}
 				}
 			}
-			if (GameForm.ModeForm == TYPE_TEST)
+			if (GameForm.ModeForm == 10)
 			{
 				if (GameForm.FormPageNow == 0)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("住民情報") + "  " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.HumanIndex]]);
+					GameForm.DrawWindow(g, 220, 170, 11, LT("住民情報") + "  " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.HumanIndex]]);
 				}
 				else
 				{
 					GameForm.HumanIndex = GameForm.List[GameForm.StatusX];
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("職人が制作に挑戦") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+					GameForm.DrawWindow(g, 220, 170, 11, LT("職人が制作に挑戦") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 					if (GameForm.ListMax > 1)
 					{
-						GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+						GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 						GameView.AddTouch(g, 1, 214 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 					}
 
@@ -512,7 +512,7 @@ namespace form
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
+				GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
 				if (GameForm.FormY == 0)
 				{
 					g.SetColor(255, 255, 220);
@@ -558,7 +558,7 @@ namespace form
 						}
 						g.SetColor(255, 177, 159);
 						g.FillRect(33 + 96 * GameForm.StatusX, 171, 78, 14);
-						g.DrawImage(GameForm.imgMain, 33 + 96 * GameForm.StatusX + 72 + 6 - GameForm.KeyAnimeT / 5 % 3, 173, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 33 + 96 * GameForm.StatusX + 72 + 6 - GameForm.KeyAnimeT / 5 % 3, 173, 66, 0, 16, 10);
 
 						GameView.AddTouch(g, 3, 33, 171, 78, 14, 196608 * 5);
 						GameView.AddTouch(g, 3, 129, 171, 78, 14, 196608 * 5 | 1);
@@ -578,7 +578,7 @@ namespace form
 						g.DrawString(LT("<0>さんが挑戦します", LT(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])), 120, 172, 2);
 						g.SetColor(255, 177, 159);
 						g.FillRect(52, 197, 136, 14);
-						g.DrawImage(GameForm.imgMain, 185 + GameForm.KeyAnimeT / 6 % 2, 200, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 185 + GameForm.KeyAnimeT / 6 % 2, 200, 66, 0, 16, 10);
 						g.SetColor(30, 30, 30);
 						if (GameForm.KougeiLevel[GameForm.KougeiIndex] == 0)
 						{
@@ -596,10 +596,10 @@ namespace form
 					for (int i = 0; i < 4; i++)
 					{
 						g.SetColor(60, 100, 200);
-						g.DrawString(GameForm.ParaName[i], 148, 107 + 18 * i - TYPE_SAVE_MENU);
-						g.DrawImage(GameForm.imgDataIcon, 128, 108 + i * 18 - TYPE_TEST - 4, TITLE_HEIGHT * i, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+						g.DrawString(GameForm.ParaName[i], 148, 107 + 18 * i - 12);
+						g.DrawImage(GameForm.imgDataIcon, 128, 108 + i * 18 - 10 - 4, 16 * i, 0, 16, 16);
 						g.SetColor(30, 30, 30);
-						GameForm.DrawYen(g, 202, 108 + 18 * i - TYPE_TEST2, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex], i), 0, 1);
+						GameForm.DrawYen(g, 202, 108 + 18 * i - 11, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex], i), 0, 1);
 					}
 					//総合石高
 					g.SetColor(60, 100, 200);
@@ -618,9 +618,9 @@ namespace form
 
 					//職業 Lv
 					g.DrawString(GameForm.JobName[GameForm.HumanJobIndex[GameForm.HumanIndex]], 32, 70);
-					g.DrawImage(GameForm.imgMain, 79, 72, 77, TYPE_TEST, TITLE_HEIGHT, TYPE_TEST);
-					g.DrawImage(GameForm.imgMain, 96, 71, 131 + TYPE_TEST * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]],
-						20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] / 5 * TYPE_SAVE_MENU, TYPE_TEST, TYPE_SAVE_MENU);
+					g.DrawImage(GameForm.imgMain, 79, 72, 77, 10, 16, 10);
+					g.DrawImage(GameForm.imgMain, 96, 71, 131 + 10 * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]],
+						20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] / 5 * 12, 10, 12);
 
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("11,-12,+1"), "財布", 130, 70);
@@ -639,31 +639,31 @@ namespace form
 						if (GameForm.HumanJobIndex[GameForm.HumanIndex] == i)
 						{
 							g.SetColor(168, 255, 168);
-							g.FillRect(23, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 2 - 1, 76, 18);
+							g.FillRect(23, 90 + 19 * (1 + i) - 12 - 2 - 1, 76, 18);
 						}
 						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i] == 0)
 						{
 							if (i <= 3)
 							{
 								g.SetColor(255, 245, 255);
-								g.FillRect(24, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 2, 74, 16);
+								g.FillRect(24, 90 + 19 * (1 + i) - 12 - 2, 74, 16);
 								g.SetColor(200, 200, 200);
-								g.DrawString(GameForm.JobName[i], 26, 90 + 19 * (1 + i) - TYPE_SAVE_MENU);
+								g.DrawString(GameForm.JobName[i], 26, 90 + 19 * (1 + i) - 12);
 							}
 						}
 						else
 						{
 							g.SetColor(255, 245, 255);
-							g.FillRect(24, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 2, 74, 16);
+							g.FillRect(24, 90 + 19 * (1 + i) - 12 - 2, 74, 16);
 							g.SetColor(60, 100, 200);
-							g.DrawString(GameForm.JobName[i], 26, 90 + 19 * (1 + i) - TYPE_SAVE_MENU);
+							g.DrawString(GameForm.JobName[i], 26, 90 + 19 * (1 + i) - 12);
 						}
 						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i] > 0)
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawImage(GameForm.imgMain, 72, 90 + 19 * (1 + i) - TYPE_SAVE_MENU + 2, 77, TYPE_TEST, 13, TYPE_TEST);
-							g.DrawImage(GameForm.imgMain, 86, 90 + 19 * (1 + i) - TYPE_SAVE_MENU + 1, 131 + TYPE_TEST * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i],
-								20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i] / 5 * TYPE_SAVE_MENU, TYPE_TEST, TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgMain, 72, 90 + 19 * (1 + i) - 12 + 2, 77, 10, 13, 10);
+							g.DrawImage(GameForm.imgMain, 86, 90 + 19 * (1 + i) - 12 + 1, 131 + 10 * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i],
+								20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i] / 5 * 12, 10, 12);
 						}
 					}
 					int share_max = 0;
@@ -720,11 +720,11 @@ namespace form
 						GameForm.DrawYen(g, 127, 200, GameForm.SubHumanWalk(GameForm.HumanIndex, 0), 0, 1, 0);
 						if (Jp())
 						{
-							g.DrawImage(GameForm.imgMain, 128, 201, 94, TYPE_TEST, TITLE_HEIGHT, 9);
+							g.DrawImage(GameForm.imgMain, 128, 201, 94, 10, 16, 9);
 						}
 						else
 						{
-							g.DrawImage(GameForm.imgMain, 128, 201, 44, 72, TITLE_HEIGHT, 9);
+							g.DrawImage(GameForm.imgMain, 128, 201, 44, 72, 16, 9);
 						}
 
 						int max_length = share_max;
@@ -744,17 +744,17 @@ namespace form
 							GameForm.DrawYen(g, 195, 200, max_length, 0, 1, 0);
 							if (Jp())
 							{
-								g.DrawImage(GameForm.imgMain, 196, 201, 94, TYPE_TEST, TITLE_HEIGHT, 9);
+								g.DrawImage(GameForm.imgMain, 196, 201, 94, 10, 16, 9);
 							}
 							else
 							{
-								g.DrawImage(GameForm.imgMain, 196, 201, 44, 72, TITLE_HEIGHT, 9);
+								g.DrawImage(GameForm.imgMain, 196, 201, 44, 72, 16, 9);
 							}
 						}
 					}
 				}
 			}
-			if (GameForm.ModeForm == TYPE_TEST2)
+			if (GameForm.ModeForm == 11)
 			{
 				GameForm.SenmonListMax = 0;
 				for (int i = 0; i < GameForm.SenmonMax; i++)
@@ -766,11 +766,11 @@ namespace form
 				}
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]) + " " + LT("Lv.<0>", GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]]));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]) + " " + LT("Lv.<0>", GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]]));
 				}
 				else
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("建物情報") + " " + LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]]));
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 3)
@@ -797,7 +797,7 @@ namespace form
 				{
 					GameForm.FormScrollMax = 1;
 				}
-				else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST)
+				else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 10)
 				{
 					GameForm.FormScrollMax = 1;
 				}
@@ -814,7 +814,7 @@ namespace form
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.FormScrollMax, 1, 131072 }).Flag(4));
+				GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.FormScrollMax, 1, 131072 }).Flag(4));
 				if (GameForm.FormY <= 1)
 				{
 					if (GameForm.FormY == 0 || GameForm.FormY == 1 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] != 4)
@@ -831,7 +831,7 @@ namespace form
 						if (GameForm.KentikuHanbai[GameForm.BillKentiku[GameForm.BillIndex]][0] < GameForm.CallHanbai(0, GameForm.BillIndex))
 						{
 							int width = GameForm.DrawYen(g, 216, 72, GameForm.CallHanbai(0, GameForm.BillIndex), 1, 1, 3);
-							g.DrawImage(GameForm.imgNum, 196 - width, 72, 100, 0, 8, TYPE_TEST);
+							g.DrawImage(GameForm.imgNum, 196 - width, 72, 100, 0, 8, 10);
 							GameForm.DrawYen(g, 196 - width - 2, 72, GameForm.KentikuHanbai[GameForm.BillKentiku[GameForm.BillIndex]][0], 0, 1);
 						}
 						else
@@ -842,7 +842,7 @@ namespace form
 						{
 							g.SetColor(255, 177, 159);
 							g.FillRect(63, 197, 114, 14);
-							g.DrawImage(GameForm.imgMain, 177 - GameForm.KeyAnimeT / 5 % 3, 199, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, 177 - GameForm.KeyAnimeT / 5 % 3, 199, 66, 0, 16, 10);
 							GameView.AddTouch(g, 3, 63, 197, 114, 14, 131072);
 							g.SetColor(30, 30, 30);
 							g.DrawString("工芸品を使用する", 120, 198, 2);
@@ -908,7 +908,7 @@ namespace form
 						g.DrawString(LF("11,-8,+1"), "基本石高", 28, 198);
 						g.DrawString(LF("11,-2,+1"), "石高ｱｯﾌﾟ", 120, 198);
 						GameForm.DrawYen(g, 112, 200, GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1, 0);
-						GameForm.DrawYen(g, 208 + (Jp() ? 0 : TYPE_TEST), 200, GameForm.CallBillKokudaka(GameForm.BillIndex) - GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1, 1);
+						GameForm.DrawYen(g, 208 + (Jp() ? 0 : 10), 200, GameForm.CallBillKokudaka(GameForm.BillIndex) - GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1, 1);
 					}
 					else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5)
 					{
@@ -935,7 +935,7 @@ namespace form
 						g.SetColor(60, 100, 200);
 						g.DrawString("周囲の建物から工芸品も発見", 120, 198, 2);
 					}
-					else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST)
+					else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 10)
 					{
 						base_y = 84;
 						g.DrawString("住民たちが集まり能力を高めます", 120, 174, 2);
@@ -964,8 +964,8 @@ namespace form
 						for (int i = 0; i < 4; i++)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(GameForm.ParaName[i], 148, 107 + 18 * i - TYPE_SAVE_MENU);
-							g.DrawImage(GameForm.imgDataIcon, 128, 108 + i * 18 - TYPE_TEST - 4, TITLE_HEIGHT * i, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+							g.DrawString(GameForm.ParaName[i], 148, 107 + 18 * i - 12);
+							g.DrawImage(GameForm.imgDataIcon, 128, 108 + i * 18 - 10 - 4, 16 * i, 0, 16, 16);
 							int num = GameForm.CallSeikakuPower(GameForm.SubKentikuPara(0, GameForm.BillIndex, i));
 							if (num >= 0)
 							{
@@ -973,11 +973,11 @@ namespace form
 								{
 									if (j >= 3)
 									{
-										g.DrawImage(GameForm.imgNum, 175 + TYPE_TEST * (j - 3), 107 + i * 18 - 9, 92, 31, 8, 9);
+										g.DrawImage(GameForm.imgNum, 175 + 10 * (j - 3), 107 + i * 18 - 9, 92, 31, 8, 9);
 									}
 									else
 									{
-										g.DrawImage(GameForm.imgNum, 175 + TYPE_TEST * j, 107 + i * 18 - 9, 92, TYPE_TEST2, 8, 9);
+										g.DrawImage(GameForm.imgNum, 175 + 10 * j, 107 + i * 18 - 9, 92, 11, 8, 9);
 									}
 								}
 							}
@@ -985,7 +985,7 @@ namespace form
 							{
 								for (int j = 0; j < -num; j++)
 								{
-									g.DrawImage(GameForm.imgNum, 175 + TYPE_TEST * j, 107 + i * 18 - 9, 100, 21, 8, 9);
+									g.DrawImage(GameForm.imgNum, 175 + 10 * j, 107 + i * 18 - 9, 100, 21, 8, 9);
 								}
 							}
 						}
@@ -1005,7 +1005,7 @@ namespace form
 							//メモ：あと使用できないとあとに送れる準備
 							if (Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN")
 							{
-								left_len = TYPE_TEST;
+								left_len = 10;
 							}
 							g.DrawString(LF(",-12"), LT("<>", all_people), 208 + left_len , 172, 4);
 							if (Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN")
@@ -1072,7 +1072,7 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString("石高", base_y - 8, 150);
 					int kokudaka = GameForm.CallBillKokudaka(GameForm.BillIndex);
-					GameForm.DrawYen(g, base_y - TYPE_SAVE_MENU + 78, 152, kokudaka, 0, 1, 3);
+					GameForm.DrawYen(g, base_y - 12 + 78, 152, kokudaka, 0, 1, 3);
 				}
 				else if (GameForm.FormY == 1 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] != 4)
 				{
@@ -1109,7 +1109,7 @@ namespace form
 								}
 								for (int j = 0; j < gakusyu; j++)
 								{
-									g.DrawImage(GameForm.imgDataIcon, 128 + TITLE_HEIGHT * j, 108 + (1 + i) * 18 - TYPE_TEST - 4, TITLE_HEIGHT * i, 17, TITLE_HEIGHT, 15);
+									g.DrawImage(GameForm.imgDataIcon, 128 + 16 * j, 108 + (1 + i) * 18 - 10 - 4, 16 * i, 17, 16, 15);
 								}
 							}
 						}
@@ -1138,14 +1138,14 @@ namespace form
 						if ((GameForm.FormY - max_sub) * 6 + i < GameForm.SenmonListMax)
 						{
 							int squares = GameForm.SenmonList[(GameForm.FormY - max_sub) * 6 + i];
-							g.DrawString(LF("11,,+1"), GameForm.SenmonName[squares] + "", 28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+							g.DrawString(LF("11,,+1"), GameForm.SenmonName[squares] + "", 28, 106 + 16 * i - 12);
 							if (GameForm.SenmonUpPara[squares][0] > 0)
 							{
-								g.DrawString(LF("11,+10,+1"), LT("<0>%ｱｯﾌﾟ", GameForm.SenmonUpPara[squares][0]), 156, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+								g.DrawString(LF("11,+10,+1"), LT("<0>%ｱｯﾌﾟ", GameForm.SenmonUpPara[squares][0]), 156, 106 + 16 * i - 12, 4);
 							}
 							if (GameForm.SenmonUpPara[squares][1] > 0)
 							{
-								g.DrawString(LF("11,,+1"), LT("<0>%ｱｯﾌﾟ", GameForm.SenmonUpPara[squares][1]), 210, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+								g.DrawString(LF("11,,+1"), LT("<0>%ｱｯﾌﾟ", GameForm.SenmonUpPara[squares][1]), 210, 106 + 16 * i - 12, 4);
 							}
 						}
 					}

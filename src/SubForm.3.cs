@@ -38,7 +38,7 @@ namespace form
 			// chance, 2 timed result, 3 closing message.
 			if (GameForm.ModeForm == 20)
 			{
-				GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, LT("<0>さん", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
+				GameForm.DrawWindow(g, 214, 176, 11, LT("<0>さん", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 				GameForm.DrawBox(g, 20, 66, 220, 212);
 				g.DrawImage(GameForm.imgEvent[0], 30f, 72f, 0, 0, 180, 80);
 				g.DrawImage(GameForm.imgEvent[0], 110f, 132f, 205, 77, 25, 15);
@@ -304,7 +304,7 @@ namespace form
 			// List[StatusX].
 			if (GameForm.ModeForm == 21)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("横丁図鑑") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+				GameForm.DrawWindow(g, 220, 170, 11, LT("横丁図鑑") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 				// The page arrows bob by up to 2 px every 4 ticks; the left one moves left and the
 				// right one moves right.
 				surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
@@ -548,11 +548,11 @@ namespace form
 			{
 				if (GameForm.FormPageNow == 0)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("工芸品の制作") + " " + (GameForm.StatusX + 1) + "/2");
+					GameForm.DrawWindow(g, 220, 170, 11, LT("工芸品の制作") + " " + (GameForm.StatusX + 1) + "/2");
 				}
 				else if (GameForm.FormPageNow == 1)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "工芸品を使う");
+					GameForm.DrawWindow(g, 220, 170, 11, "工芸品を使う");
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				// Keeps select_ and scrollValue_ in step with the GameForm cursor: when StatusY or
@@ -634,7 +634,7 @@ namespace form
 					{
 						// The addition binds tighter than |, so each row's value is 131072 OR-ed
 						// with its absolute index scrollValue_ + i.
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + 16 * i - 13, 189, 14, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0));
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13, 189, 14, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0));
 						g.DrawImage(GameForm.imgDataIcon2, 28f, (float)(106 + 16 * i - 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] % 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] / 14), 16, 16);
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.KougeiName[GameForm.KougeiList[GameForm.FormY + i]], 48f, (float)(106 + 16 * i - 12));
@@ -695,15 +695,15 @@ namespace form
 			{
 				if (GameForm.StatusX == 0)
 				{
-					GameForm.DrawWindow(g, 218, 180, TYPE_TEST2, " " + LT("収支情報(本年度)") + " " + (GameForm.StatusX + 1) + "/3");
+					GameForm.DrawWindow(g, 218, 180, 11, " " + LT("収支情報(本年度)") + " " + (GameForm.StatusX + 1) + "/3");
 				}
 				else if (GameForm.StatusX == 1)
 				{
-					GameForm.DrawWindow(g, 218, 180, TYPE_TEST2, " " + LT("収支情報(月間)") + " " + (GameForm.StatusX + 1) + "/3");
+					GameForm.DrawWindow(g, 218, 180, 11, " " + LT("収支情報(月間)") + " " + (GameForm.StatusX + 1) + "/3");
 				}
 				else if (GameForm.StatusX == 2)
 				{
-					GameForm.DrawWindow(g, 218, 180, TYPE_TEST2, " " + LT("収支情報(週間)") + " " + (GameForm.StatusX + 1) + "/3");
+					GameForm.DrawWindow(g, 218, 180, 11, " " + LT("収支情報(週間)") + " " + (GameForm.StatusX + 1) + "/3");
 				}
 				surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 214 + GameForm.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 1, 18);
@@ -716,7 +716,7 @@ namespace form
 				while (i < 7)
 				{
 					g.SetColor(248, 234, 218);
-					g.FillRect(26f, (float)(90 + 15 * i + TYPE_TEST2), 185f, 1f);
+					g.FillRect(26f, (float)(90 + 15 * i + 11), 185f, 1f);
 					g.SetColor(30, 30, 230);
 					// SyusiList is indexed [category][0 income, 1 expense][period]; amounts are
 					// right-aligned at x 148 and x 211, and rows are 15 px apart.
@@ -757,7 +757,7 @@ namespace form
 			// animation that ends in success or failure.
 			if (GameForm.ModeForm == 24)
 			{
-				GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, "工芸品の制作");
+				GameForm.DrawWindow(g, 214, 176, 11, "工芸品の制作");
 				GameForm.DrawBox(g, 20, 66, 220, 212);
 				g.DrawImage(GameForm.imgEvent[0], 30f, 72f, 0, 0, 180, 80);
 				g.DrawImage(GameForm.imgEvent[0], 110f, 132f, 205, 77, 25, 15);
@@ -1208,7 +1208,7 @@ namespace form
 			{
 				cap = "イベント";
 			}
-			GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, cap);
+			GameForm.DrawWindow(g, 214, 176, 11, cap);
 			GameForm.DrawBox(g, 20, 66, 220, 212);
 			GameForm.DrawEvent(g, 30, 72, GameForm.EventGraphic);
 			// With at most two pages of text (KaiwaMax - 1) / 3 <= 1 and a yes/no choice present,

@@ -9,7 +9,7 @@ namespace form {
 			// お店の研究
 			if(GameForm.ModeForm == 26)
 			{
-				GameForm.DrawWindow(g,214,176,TYPE_TEST2,"お店の研究");
+				GameForm.DrawWindow(g,214,176,11,"お店の研究");
 				GameForm.DrawBox(g,20,66,220,212);
 				GameForm.DrawEvent(g,30,72,GameForm.EventGraphic);
 				g.SetColor(30,30,30);
@@ -22,7 +22,7 @@ namespace form {
 				g.FillRect(70+60*GameForm.StatusX,191,40,14);
 				GameView.AddTouch(g,3,70,191,40,14,983040);
 				GameView.AddTouch(g,3,130,191,40,14,983041);
-				g.DrawImage(GameForm.imgMain,108+60*GameForm.StatusX-1+GameForm.KeyAnimeT/6%2,194,66,0,TITLE_HEIGHT,TYPE_TEST);
+				g.DrawImage(GameForm.imgMain,108+60*GameForm.StatusX-1+GameForm.KeyAnimeT/6%2,194,66,0,16,10);
 				g.SetColor(30,30,30);
 				g.DrawString("はい",90,192,2);
 				g.DrawString("いいえ",150,192,2);
@@ -30,7 +30,7 @@ namespace form {
 			// 転職会場
 			if(GameForm.ModeForm == 27)
 			{
-				GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("<0>さん",GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
+				GameForm.DrawWindow(g,220,170,11,LT("<0>さん",GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 				GameForm.DrawBox(g,17,85,106,195);
 				GameForm.DrawBox(g,112,85,223,173);
 				g.SetColor(60,100,200);
@@ -46,32 +46,32 @@ namespace form {
 				GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)b;
 				for(a=0;a<4;a++) {
 					g.SetColor(60,100,200);
-					g.DrawImage(GameForm.imgDataIcon,120,108+a*18-TYPE_TEST-4,TITLE_HEIGHT*a,0,TITLE_HEIGHT,TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgDataIcon,120,108+a*18-10-4,16*a,0,16,16);
 					g.SetColor(30,30,30);
-					GameForm.DrawYen(g,168,108+18*a-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
+					GameForm.DrawYen(g,168,108+18*a-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
 				}
 				if(GameForm.FormY+GameForm.StatusY<GameForm.ListMax) {
 					g.SetColor(30, 30, 30);
 					g.DrawString(YEN((long)GameForm.JobHiyou[GameForm.List[GameForm.FormY+GameForm.StatusY]]),212,70,4);
 					for(a=0;a<4;a++) {
 						g.SetColor(60,100,200);
-						g.DrawImage(GameForm.imgDataIcon,120,108+a*18-TYPE_TEST-4,TITLE_HEIGHT*a,0,TITLE_HEIGHT,TITLE_HEIGHT);
+						g.DrawImage(GameForm.imgDataIcon,120,108+a*18-10-4,16*a,0,16,16);
 						g.SetColor(30,30,30);
-						GameForm.DrawYen(g,168,108+18*a-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
+						GameForm.DrawYen(g,168,108+18*a-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
 						int paraBefore=GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a);
 						b=GameForm.HumanJobIndex[GameForm.HumanIndex];
 						GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)GameForm.List[GameForm.FormY+GameForm.StatusY];
 						if(paraBefore<GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a)) {
-							g.DrawImage(GameForm.imgMain,172,108+a*18-TYPE_TEST2,46,TYPE_TEST,TYPE_TEST,TYPE_TEST);
-							GameForm.DrawYen(g,212,108+18*a-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1,1);
+							g.DrawImage(GameForm.imgMain,172,108+a*18-11,46,10,10,10);
+							GameForm.DrawYen(g,212,108+18*a-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1,1);
 						}
 						else if(paraBefore>GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a)) {
-							g.DrawImage(GameForm.imgMain,172,108+a*18-TYPE_TEST2,56,TYPE_TEST,TYPE_TEST,TYPE_TEST);
-							GameForm.DrawYen(g,212,108+18*a-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1,2);
+							g.DrawImage(GameForm.imgMain,172,108+a*18-11,56,10,10,10);
+							GameForm.DrawYen(g,212,108+18*a-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1,2);
 						}
 						else {
-							g.DrawImage(GameForm.imgMain,172,108+a*18-TYPE_TEST2,66,TYPE_TEST,TYPE_TEST,TYPE_TEST);
-							GameForm.DrawYen(g,212,108+18*a-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
+							g.DrawImage(GameForm.imgMain,172,108+a*18-11,66,10,10,10);
+							GameForm.DrawYen(g,212,108+18*a-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],a),0,1);
 						}
 						GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)b;
 					}
@@ -85,30 +85,30 @@ namespace form {
 					if(GameForm.FormY+a<GameForm.ListMax) {
 						if(GameForm.HumanJobIndex[GameForm.HumanIndex]==GameForm.List[a]) {
 							g.SetColor(168,255,168);
-							g.FillRect(24-1,90+19*(1+a)-TYPE_SAVE_MENU-2-1,76,18);
+							g.FillRect(24-1,90+19*(1+a)-12-2-1,76,18);
 						}
 						g.SetColor(255,245,255);
-						g.FillRect(24,90+19*(1+a)-TYPE_SAVE_MENU-2,74,16);
-						GameView.AddTouch(g,TYPE_TEST2,24,90+19*(1+a)-TYPE_SAVE_MENU-2,74,TITLE_HEIGHT,131072|scrollValue_+a,TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
+						g.FillRect(24,90+19*(1+a)-12-2,74,16);
+						GameView.AddTouch(g,11,24,90+19*(1+a)-12-2,74,16,131072|scrollValue_+a,TouchOption.Create(16).Margin(20,20,0,0));
 						if(GameForm.StatusY==a) {
 							g.SetColor(255,177,159);
 							g.FillRect(24,90+19*(1+a)-14,74,16);
 						}
 						g.SetColor(60,100,200);
-						g.DrawString(GameForm.JobName[a],26,90+19*(1+a)-TYPE_SAVE_MENU);
+						g.DrawString(GameForm.JobName[a],26,90+19*(1+a)-12);
 						if(GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]]>0) {
 							g.SetColor(30,30,30);
-							g.DrawImage(GameForm.imgMain,72,90+19*(1+a)-TYPE_SAVE_MENU+2,77,TYPE_TEST,13,TYPE_TEST);
-							g.DrawImage(GameForm.imgMain,86,90+19*(1+a)-TYPE_SAVE_MENU+1,131+TYPE_TEST*GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]],
-								20+GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]]/5*TYPE_SAVE_MENU,TYPE_TEST,TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgMain,72,90+19*(1+a)-12+2,77,10,13,10);
+							g.DrawImage(GameForm.imgMain,86,90+19*(1+a)-12+1,131+10*GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]],
+								20+GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]]/5*12,10,12);
 						}
 						else {
 							g.SetColor(30,30,255);
-							g.DrawString("初",90,90+19*(1+a)-TYPE_SAVE_MENU,4);
+							g.DrawString("初",90,90+19*(1+a)-12,4);
 						}
 					}
 				}
-				g.DrawImage(GameForm.imgMain,96-GameForm.KeyAnimeT/5%3,90+19*(1+GameForm.StatusY)-14+3,66,0,TITLE_HEIGHT,TYPE_TEST);
+				g.DrawImage(GameForm.imgMain,96-GameForm.KeyAnimeT/5%3,90+19*(1+GameForm.StatusY)-14+3,66,0,16,10);
 				c=170;
 				d=168;
 				e=38;
@@ -120,10 +120,10 @@ namespace form {
 			if(GameForm.ModeForm == 28)
 			{
 				if(GameForm.ItemHuman>=0) {
-					GameForm.DrawWindow(g,214,176,TYPE_TEST2,GameForm.Seibetu(GameForm.HumanZyumin[GameForm.ItemHuman]));
+					GameForm.DrawWindow(g,214,176,11,GameForm.Seibetu(GameForm.HumanZyumin[GameForm.ItemHuman]));
 				}
 				else if(GameForm.ItemBill>=0) {
-					GameForm.DrawWindow(g,214,176,TYPE_TEST2,LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.ItemBill]])+" "+GameForm.BillName[GameForm.ItemBill]);
+					GameForm.DrawWindow(g,214,176,11,LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.ItemBill]])+" "+GameForm.BillName[GameForm.ItemBill]);
 				}
 				GameForm.DrawBox(g,20,66,220,212);
 				int baseX=30,baseY=72;
@@ -162,7 +162,7 @@ namespace form {
 				g.ClearClip();
 				g.SetClip(baseX,baseY,180,80);
 				int[] dropY=new int[] {
-					3, 6, 9, TYPE_SAVE_MENU,
+					3, 6, 9, 12,
 					15, 18, 21, 24, 27, 30, 33, 36, 39, 42,
 					44, 46, 48, 50, 51, 52, 53 };
 				b=GameForm.FormTime;
@@ -171,7 +171,7 @@ namespace form {
 				}
 				if(GameForm.FormTime<20) {
 					g.DrawImage(GameForm.imgDataIcon2,113,baseY-15+dropY[b],
-						TITLE_HEIGHT*(GameForm.KougeiGraph[GameForm.KougeiIndex]%14),TITLE_HEIGHT*(GameForm.KougeiGraph[GameForm.KougeiIndex]/14),TITLE_HEIGHT,TITLE_HEIGHT);
+						16*(GameForm.KougeiGraph[GameForm.KougeiIndex]%14),16*(GameForm.KougeiGraph[GameForm.KougeiIndex]/14),16,16);
 				}
 				if(GameForm.FormTime==20) {
 					GameForm.SoundPlay(1,0);
@@ -222,37 +222,37 @@ namespace form {
 					}
 					if(effectCount==0) {
 						g.SetColor(30,30,30);
-						g.DrawString("特に効果がありませんでした…",120,lineY-TYPE_SAVE_MENU,2);
+						g.DrawString("特に効果がありませんでした…",120,lineY-12,2);
 					}
 					if(GameForm.ItemHuman>=0) {
 						if(GameForm.KougeiUseHanbai!=0) {
 							g.SetColor(30,30,255);
-							g.DrawString(LT("財布の中身が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+TITLE_HEIGHT*line-TYPE_SAVE_MENU,2);
+							g.DrawString(LT("財布の中身が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
 							line++;
 						}
 					}
 					else if(GameForm.ItemBill>=0) {
 						if(GameForm.KougeiUseHanbai!=0) {
 							g.SetColor(30,30,255);
-							g.DrawString(LT("最大商品価格が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+TITLE_HEIGHT*line-TYPE_SAVE_MENU,2);
+							g.DrawString(LT("最大商品価格が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
 							line++;
 						}
 					}
 					for(a=0;a<4;a++) {
 						if(GameForm.KougeiUsePara[a]!=0) {
 							g.SetColor(30,30,255);
-							g.DrawString(LT("<0>が <1>アップしました!!",LT(GameForm.ParaName[a])+"\t"+GameForm.KougeiUsePara[a]),120,lineY+TITLE_HEIGHT*line-TYPE_SAVE_MENU,2);
+							g.DrawString(LT("<0>が <1>アップしました!!",LT(GameForm.ParaName[a])+"\t"+GameForm.KougeiUsePara[a]),120,lineY+16*line-12,2);
 							line++;
 						}
 					}
 					if(GameForm.KougeiUseKokudaka!=0) {
 						g.SetColor(30,30,255);
-						g.DrawString(LT("石高が <0>アップしました!!",(long)GameForm.KougeiUseKokudaka),120,lineY+TITLE_HEIGHT*line-TYPE_SAVE_MENU,2);
+						g.DrawString(LT("石高が <0>アップしました!!",(long)GameForm.KougeiUseKokudaka),120,lineY+16*line-12,2);
 						line++;
 					}
 					if(GameForm.ItemHuman>=0) {
 						if(GameForm.FormTime>70&&effectCount>0) {
-							GameForm.DrawFukidashi(g,120+22,92+20,TYPE_SAVE_MENU,0,0);
+							GameForm.DrawFukidashi(g,120+22,92+20,12,0,0);
 						}
 					}
 					GameForm.FormUnload=1;
@@ -265,13 +265,13 @@ namespace form {
 			// 年貢
 			if(GameForm.ModeForm == 29)
 			{
-				GameForm.DrawWindow(g,220,170,TYPE_TEST2,"年貢収入");
+				GameForm.DrawWindow(g,220,170,11,"年貢収入");
 				GameForm.DrawBox(g,17,85,219,195);
 				if(GameForm.StatusY!=select_-scrollValue_||GameForm.FormY!=scrollValue_) {
 					scrollValue_=GameForm.FormY;
 					select_=GameForm.StatusY+scrollValue_;
 				}
-				GameView.AddTouch(g,TYPE_SAVE_MENU,220,85,3,110,262144,TouchOption.Create(GameForm.ListMax,3,131072).Flag(4));
+				GameView.AddTouch(g,12,220,85,3,110,262144,TouchOption.Create(GameForm.ListMax,3,131072).Flag(4));
 				g.SetColor(60,100,200);
 				g.DrawString("住宅の種類",28,70);
 				int humanCount=0;
@@ -287,8 +287,8 @@ namespace form {
 							{
 								income+=GameForm.CallHumanKokudaka(b)*GameForm.KentikuShort[GameForm.List[GameForm.FormY+a]][0]/100;
 								if(drawn<6) {
-									g.SetClip(0,106+TITLE_HEIGHT*(a*2+0)-15,240,17);
-									GameForm.DrawHuman(g,118+drawn*TITLE_HEIGHT,106+TITLE_HEIGHT*(a*2+0)-15,GameForm.HumanFace[b],GameForm.HumanBody(b),3);
+									g.SetClip(0,106+16*(a*2+0)-15,240,17);
+									GameForm.DrawHuman(g,118+drawn*16,106+16*(a*2+0)-15,GameForm.HumanFace[b],GameForm.HumanBody(b),3);
 									g.ClearClip();
 								}
 								drawn++;
@@ -296,12 +296,12 @@ namespace form {
 							}
 						}
 						g.SetColor(60,100,200);
-						g.DrawString(LF("11,-2,+1"),"▼"+LT(GameForm.KentikuName[GameForm.List[GameForm.FormY+a]]),28,106+TITLE_HEIGHT*(a*2+0)-TYPE_SAVE_MENU);
+						g.DrawString(LF("11,-2,+1"),"▼"+LT(GameForm.KentikuName[GameForm.List[GameForm.FormY+a]]),28,106+16*(a*2+0)-12);
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("11,,+1"),LT("石高の <0>%",(long)GameForm.KentikuShort[GameForm.List[GameForm.FormY+a]][0]),110,106+TITLE_HEIGHT*(a*2+1)-TYPE_SAVE_MENU,4);
-						g.DrawString(LF("11,,+1"),"=",158,106+TITLE_HEIGHT*(a*2+1)-TYPE_SAVE_MENU,4);
-						g.DrawString(LF("11,,+1"),LT("<0>人",(long)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+a]]]),140,106+TITLE_HEIGHT*(a*2+1)-TYPE_SAVE_MENU,4);
-						g.DrawString(LF("11,,+1"),YEN((long)income),212,106+TITLE_HEIGHT*(a*2+1)-TYPE_SAVE_MENU,4);
+						g.DrawString(LF("11,,+1"),LT("石高の <0>%",(long)GameForm.KentikuShort[GameForm.List[GameForm.FormY+a]][0]),110,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),"=",158,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),LT("<0>人",(long)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+a]]]),140,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),YEN((long)income),212,106+16*(a*2+1)-12,4);
 					}
 				}
 				g.SetColor(30, 30, 30);
@@ -312,9 +312,9 @@ namespace form {
 			// エンディング
 			if(GameForm.ModeForm == 30)
 			{
-				GameForm.DrawWindow(g,220,170,TYPE_TEST2,"エンディング");
+				GameForm.DrawWindow(g,220,170,11,"エンディング");
 				GameForm.DrawBox(g,17,85,219,195);
-				GameView.AddTouch(g,TYPE_SAVE_MENU,220,67,3,130,1048576,TouchOption.Create(1,1,0).Flag(2));
+				GameView.AddTouch(g,12,220,67,3,130,1048576,TouchOption.Create(1,1,0).Flag(2));
 				int revealHeight=0;
 				revealHeight=GameForm.FormTime*3;
 				if(revealHeight>=135) {
@@ -346,7 +346,7 @@ namespace form {
 					g.DrawString(YENP(GameForm.ClearPoint[0]+GameForm.ClearPoint[1]+GameForm.ClearPoint[2]+GameForm.ClearPoint[3]+GameForm.ClearPoint[4])+"点",128,93+105,4);
 					g.SetColor(255,177,159);
 					g.FillRect(222-56,197-0,46,14);
-					g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,TYPE_TEST);
+					g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,16,10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("次へ >>",222-54,197-0+1);
 				}
@@ -375,7 +375,7 @@ namespace form {
 					g.DrawString(YENP(GameForm.ClearPointTotal)+"点",128,93+105,4);
 					g.SetColor(255,177,159);
 					g.FillRect(222-86,197-0,76,14);
-					g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,TYPE_TEST);
+					g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,16,10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("おつかれさま",222-48,197-0+1,2);
 				}
@@ -386,23 +386,23 @@ namespace form {
 			if(GameForm.ModeForm == 31)
 			{
 				if(GameForm.FormX==0) {
-					GameForm.DrawWindow(g,214,182,TYPE_TEST2,"はじめから");
+					GameForm.DrawWindow(g,214,182,11,"はじめから");
 				}
 				if(GameForm.FormX==1) {
 					if(GameForm.StatusY==0) {
-						GameForm.DrawWindow(g,214,182,TYPE_TEST2,"上下で移動 決定で名前変更");
+						GameForm.DrawWindow(g,214,182,11,"上下で移動 決定で名前変更");
 					}
 					else if(GameForm.StatusY==1) {
-						GameForm.DrawWindow(g,214,182,TYPE_TEST2,"決定で名前を変更");
+						GameForm.DrawWindow(g,214,182,11,"決定で名前を変更");
 					}
 					else if(GameForm.StatusY==2) {
-						GameForm.DrawWindow(g,214,182,TYPE_TEST2,"左右ボタンで性別を変更");
+						GameForm.DrawWindow(g,214,182,11,"左右ボタンで性別を変更");
 					}
 					else if(GameForm.StatusY==3) {
-						GameForm.DrawWindow(g,214,182,TYPE_TEST2,"左右ボタンで 顔 を変更");
+						GameForm.DrawWindow(g,214,182,11,"左右ボタンで 顔 を変更");
 					}
 					else if(GameForm.StatusY==4) {
-						GameForm.DrawWindow(g,214,182,TYPE_TEST2,"決定でゲーム開始");
+						GameForm.DrawWindow(g,214,182,11,"決定でゲーム開始");
 					}
 				}
 				GameForm.DrawBox(g,20,63,220,202);
@@ -416,14 +416,14 @@ namespace form {
 						GameForm.DrawYorokobi(g,180,100,0,2,0);
 						GameForm.DrawHuman(g,40,102,53,51,3);
 						GameForm.DrawHuman(g,54,102,29,51,302);
-						GameForm.DrawHuman(g,100,102,TYPE_TEST2,0,300);
+						GameForm.DrawHuman(g,100,102,11,0,300);
 					}
 					else if(GameForm.StatusY==1) {
 						GameForm.DrawHuman(g,40,103,39,0,190);
 						GameForm.DrawYorokobi(g,116,101,1,2,0);
 						GameForm.DrawHuman(g,182,102,53,51,6);
 						GameForm.DrawHuman(g,146,102,0,0,303);
-						GameForm.DrawHuman(g,80,102,TYPE_TEST2,0,127);
+						GameForm.DrawHuman(g,80,102,11,0,127);
 					}
 					else if(GameForm.StatusY==2) {
 						GameForm.DrawHuman(g,36,102,102,0,3);
@@ -440,20 +440,20 @@ namespace form {
 					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄ",208,69-0-1,4);
 					g.SetColor(255,177,159);
 					g.FillRect(222-192,190-29+18*GameForm.StatusY-13-4,180,14);
-					g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,190-29+18*GameForm.StatusY-13+2-4,66,0,TITLE_HEIGHT,TYPE_TEST);
+					g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,190-29+18*GameForm.StatusY-13+2-4,66,0,16,10);
 					for(a=0;a<3;a++) {
 						g.SetColor(30, 30, 30);
-						g.DrawString(1+a+"."+LT(GameForm.MapFieldName[a]),32,190-29+18*a-TYPE_SAVE_MENU-4);
+						g.DrawString(1+a+"."+LT(GameForm.MapFieldName[a]),32,190-29+18*a-12-4);
 						if(GameForm.MapFieldClear[a]==0) {
 							g.SetColor(255,30,30);
-							g.DrawString("未ｸﾘｱ ",208,190-29+18*a-TYPE_SAVE_MENU-4,4);
+							g.DrawString("未ｸﾘｱ ",208,190-29+18*a-12-4,4);
 						}
 						else {
 							g.DrawImage(GameForm.imgDataIcon,222-100,190-29+18*a-15+1-4,129-15*GameForm.MapFieldToro[a],77,15,15);
 							g.SetColor(30, 30, 30);
-							g.DrawString(YENP(GameForm.MapFieldClear[a])+"点",208,190-29+18*a-TYPE_SAVE_MENU-4,4);
+							g.DrawString(YENP(GameForm.MapFieldClear[a])+"点",208,190-29+18*a-12-4,4);
 						}
-						GameView.AddTouch(g,TYPE_TEST2,222-192,190-29+18*a-13-4,180,14,131072|a,TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+						GameView.AddTouch(g,11,222-192,190-29+18*a-13-4,180,14,131072|a,TouchOption.Create(16).Margin(20,20,1,1));
 						if(Config.TRIAL_VERSION) {
 							g.SetColor(60,100,200);
 							g.DrawString("このLite版では一番上の",120,161+4,2);
@@ -470,28 +470,28 @@ namespace form {
 					g.DrawString(LF("11,-15,+1"),"第一移住者",44,141);
 					g.DrawString(LF("11,-27,+1"),"性別変更",56,162);
 					g.DrawString(LF("11,-27,+1"),"顔を変更",56,183);
-					GameForm.DrawFukidashi(g,120,103,TITLE_HEIGHT,0,0);
+					GameForm.DrawFukidashi(g,120,103,16,0,0);
 					GameForm.DrawHuman(g,112,104,GameForm.ZyuminFace[0],GameForm.ZyuminSeibetu[0],3+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4]);
 					g.SetColor(255,177,159);
 					if(GameForm.StatusY==0) {
 						g.FillRect(110,67,100,14);
-						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,69,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,69,66,0,16,10);
 					}
 					else if(GameForm.StatusY==1) {
 						g.FillRect(110,139,100,14);
-						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,141,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,141,66,0,16,10);
 					}
 					else if(GameForm.StatusY==2) {
 						g.FillRect(130,160,60,14);
-						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,162,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,162,66,0,16,10);
 					}
 					else if(GameForm.StatusY==3) {
 						g.FillRect(130,181,60,14);
-						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,183,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,183,66,0,16,10);
 					}
 					else if(GameForm.StatusY==4) {
 						g.FillRect(70,205,100,14);
-						g.DrawImage(GameForm.imgMain,169-GameForm.KeyAnimeT/5%3,207,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,169-GameForm.KeyAnimeT/5%3,207,66,0,16,10);
 					}
 					g.SetColor(255,177,159);
 					GameForm.DrawFillTouch(g,110,67,100,14,GameForm.KeyAnimeT);
@@ -522,9 +522,9 @@ namespace form {
 			// 歴史グラフ
 			if(GameForm.ModeForm == 32)
 			{
-				GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("<0> 年間推移",GameForm.TownName));
+				GameForm.DrawWindow(g,220,170,11,LT("<0> 年間推移",GameForm.TownName));
 				GameForm.DrawBox(g,17,85,219,195);
-				GameView.AddTouch(g,1,20-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,TITLE_HEIGHT);
+				GameView.AddTouch(g,1,20-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,16);
 				GameView.AddTouch(g,1,220+GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],1,18);
 				g.SetColor(60,100,200);
 				if(GameForm.TownKakoKokudaka[GameForm.StatusX]>0) {
@@ -548,31 +548,31 @@ namespace form {
 				g.FillRect(38,120,163,1);
 				g.FillRect(38,160,163,1);
 				for(a=0;a<GameForm.TownKakoKokudaka.Length;a++) {
-					GameView.AddTouch(g,29,194-a*TYPE_TEST2,100,7,80,983040|a,TouchOption.Create().Margin(2,2,15,35));
+					GameView.AddTouch(g,29,194-a*11,100,7,80,983040|a,TouchOption.Create().Margin(2,2,15,35));
 					g.SetColor(30,255,30);
 					b=80*GameForm.TownKakoKokudaka[a]/maxKokudaka;
-					g.DrawImage(GameForm.imgMain,194-a*TYPE_TEST2,180-b,123,TYPE_TEST,7,b);
+					g.DrawImage(GameForm.imgMain,194-a*11,180-b,123,10,7,b);
 					if(GameForm.TownKakoUriage[a]>0) {
 						c=80*GameForm.TownKakoUriage[a]/maxUriage;
 						g.SetColor(30, 30, 255);
-						g.FillRect(194-a*TYPE_TEST2+2,179-c,3,3);
+						g.FillRect(194-a*11+2,179-c,3,3);
 						g.SetColor(255,255,255);
-						g.FillRect(194-a*TYPE_TEST2+2+1,179-c+1,1,1);
+						g.FillRect(194-a*11+2+1,179-c+1,1,1);
 					}
 				}
 				for(a=0;a<GameForm.TownKakoKokudaka.Length;a++) {
 					g.SetColor(30,64,255);
 					if(a<GameForm.TownKakoKokudaka.Length-1&&GameForm.TownKakoUriage[a+1]!=0) {
-						g.DrawLine(194-a*TYPE_TEST2+2+1,179-80*GameForm.TownKakoUriage[a]/maxUriage+1,
-							(194-(a+1)*TYPE_TEST2)+2+1,179-80*GameForm.TownKakoUriage[a+1]/maxUriage+1,2);
+						g.DrawLine(194-a*11+2+1,179-80*GameForm.TownKakoUriage[a]/maxUriage+1,
+							(194-(a+1)*11)+2+1,179-80*GameForm.TownKakoUriage[a+1]/maxUriage+1,2);
 					}
 				}
-				g.DrawImage(GameForm.imgMain,195-GameForm.StatusX*TYPE_TEST2,84-GameForm.KeyAnimeT/4%3,131,0,TYPE_TEST,TITLE_HEIGHT);
-				g.DrawImage(GameForm.imgMain,194-GameForm.StatusX*TYPE_TEST2-1,183+GameForm.KeyAnimeT/5%3,82,4,8,4);
+				g.DrawImage(GameForm.imgMain,195-GameForm.StatusX*11,84-GameForm.KeyAnimeT/4%3,131,0,10,16);
+				g.DrawImage(GameForm.imgMain,194-GameForm.StatusX*11-1,183+GameForm.KeyAnimeT/5%3,82,4,8,4);
 				g.DrawImage(GameForm.imgDataIcon,32,68,53,58,15,15);
 				g.SetColor(30, 30, 30);
 				g.FillRect(51,68+4,9,9);
-				g.DrawImage(GameForm.imgMain,52,68+5,123,TYPE_TEST,7,7);
+				g.DrawImage(GameForm.imgMain,52,68+5,123,10,7,7);
 				g.SetColor(60,100,200);
 				if(GameForm.StatusX==0) {
 					g.DrawString("現在の総石高",68,68+2);
@@ -609,9 +609,9 @@ namespace form {
 			{
 				int ryokoIndex=0;
 				ryokoIndex=GameForm.List[GameForm.StatusX];
-				GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("旅客名簿")+" "+(GameForm.StatusX+1)+"/"+GameForm.ListMax);
+				GameForm.DrawWindow(g,220,170,11,LT("旅客名簿")+" "+(GameForm.StatusX+1)+"/"+GameForm.ListMax);
 				GameForm.DrawBox(g,17,85,219+4,195);
-				GameView.AddTouch(g,1,24-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,TITLE_HEIGHT);
+				GameView.AddTouch(g,1,24-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,16);
 				GameView.AddTouch(g,1,214+GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],1,18);
 				g.SetColor(30, 30, 30);
 				g.DrawString(LT("訪問  <0>回",(long)GameForm.RyokoVisit[ryokoIndex]),210,70,4);

@@ -48,8 +48,8 @@ namespace form
 						{
 							// Rows stack upward from the bottom, 14 px per resident. For example,
 							// resident 3 is drawn 42 px above resident 0, at DisplayY - 42 -
-							// TYPE_SAVE_MENU.
-							g.DrawString(index + " " + GameForm.ZyuminName[GameForm.HumanZyumin[index]], 1f, (float) ((GameForm.DisplayY - (14 * index)) - TYPE_SAVE_MENU));
+							// 12.
+							g.DrawString(index + " " + GameForm.ZyuminName[GameForm.HumanZyumin[index]], 1f, (float) ((GameForm.DisplayY - (14 * index)) - 12));
 							// Only residents that currently hold path points get the second column
 							// of mode, stop, time and object values, which starts at x 80.
 							if (GameForm.HumanPMax[index] >= 1)
@@ -63,7 +63,7 @@ namespace form
 									GameForm.HumanTime[index],
 									" ",
 									GameForm.ObjecSY[GameForm.HumanObjec[index]]
-								}), 80f, (float) ((GameForm.DisplayY - (14 * index)) - TYPE_SAVE_MENU));
+								}), 80f, (float) ((GameForm.DisplayY - (14 * index)) - 12));
 							}
 						}
 					}
@@ -100,7 +100,7 @@ namespace form
 								GameForm.HumanGoTime[index],
 								" RCl",
 								GameForm.HumanRoadCancel[index]
-							}), 1f, (float) ((GameForm.DisplayY + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+							}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
 							g.DrawString(string.Concat(new object[]
 							{
 								"ｵｰﾗ",
@@ -119,14 +119,14 @@ namespace form
 								GameForm.HumanStop[index],
 								" an",
 								GameForm.HumanAnime[index]
-							}), 1f, (float) ((GameForm.DisplayY + 0x18) - TYPE_SAVE_MENU));
+							}), 1f, (float) ((GameForm.DisplayY + 0x18) - 12));
 							// A negative HumanGoMeet means the human is not heading to a meeting.
 							// Otherwise every member of that meeting is listed by name, mode,
 							// meeting and host flag.
 							if (GameForm.HumanGoMeet[index] >= 0)
 							{
 								// Each member index comes from MeetHumanMaxList[meeting][i], and
-								// the rows climb upward TYPE_SAVE_MENU px apart from the bottom
+								// the rows climb upward 12 px apart from the bottom
 								// edge.
 								for (int i = 0; i < GameForm.MeetHumanMax[GameForm.HumanGoMeet[index]]; i++)
 								{
@@ -139,7 +139,7 @@ namespace form
 										GameForm.HumanGoMeet[GameForm.MeetHumanMaxList[GameForm.HumanGoMeet[index]][i]],
 										" ",
 										GameForm.HumanMeetHost[GameForm.MeetHumanMaxList[GameForm.HumanGoMeet[index]][i]]
-									}), 1f, (float) ((GameForm.DisplayY - (TYPE_SAVE_MENU * i)) - TYPE_SAVE_MENU));
+									}), 1f, (float) ((GameForm.DisplayY - (12 * i)) - 12));
 								}
 							}
 							// Path tracing needs the debug toggle and at least one stored path
@@ -152,28 +152,28 @@ namespace form
 									g.SetColor(0xff, 0, 0);
 									// Map coordinates are projected to the screen isometrically.
 									// The x is (PX - PY) scaled by 60, the y is (PX + PY) scaled
-									// by 30, each term divides by TYPE_SAVE_MENU and then by 100
+									// by 30, each term divides by 12 and then by 100
 									// with integer truncation, and TakasaY lifts y for terrain
 									// height. For example, with PX equal to PY the two x terms
 									// cancel and the dot lands at -CameraX + 30.
-									g.FillRect((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 3f, 3f);
+									g.FillRect((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 3f, 3f);
 									g.SetColor(0xff, 0xff, 0xff);
 									// The index label is drawn four times in white, shifted 1 px
 									// left, right, up and down, and then once in black on top.
 									// This gives the number a white outline so it stays readable
 									// over any terrain.
-									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30) - 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)) - TYPE_SAVE_MENU));
-									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30) + 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)) - TYPE_SAVE_MENU));
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)) - 1) - TYPE_SAVE_MENU));
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)) + 1) - TYPE_SAVE_MENU));
+									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) - 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
+									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) + 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
+									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 1) - 12));
+									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) + 1) - 12));
 									g.SetColor(0, 0, 0);
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)) - TYPE_SAVE_MENU));
+									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
 									// Point 0 has no predecessor, so the blue segment joining
 									// consecutive waypoints starts from the second point.
 									if (j > 0)
 									{
 										g.SetColor(0, 0, 0xff);
-										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j - 1] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j - 1] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j - 1] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j - 1] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][j] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][j] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 1f);
+										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j - 1] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j - 1] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j - 1] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j - 1] * 30) / 12) / 100)) + GameForm.TakasaY(index)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
 									}
 									g.SetColor(0, 0xff, 0);
 									// A green line runs from the human's current position to the
@@ -181,13 +181,13 @@ namespace form
 									// term, unlike the path points.
 									if (GameForm.HumanPMax[index] > 1)
 									{
-										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanY[index] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanY[index] * 30) / TYPE_SAVE_MENU) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 1f);
+										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
 									}
 									g.SetColor(0xff, 0, 0);
 									// A red line runs from the current position to the waypoint
 									// selected by HumanPNow, the point the human is walking toward
 									// now.
-									g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanY[index] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanY[index] * 30) / TYPE_SAVE_MENU) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 60) / TYPE_SAVE_MENU) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 60) / TYPE_SAVE_MENU) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 30) / TYPE_SAVE_MENU) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 30) / TYPE_SAVE_MENU) / 100)) + GameForm.TakasaY(index)), 1f);
+									g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
 								}
 								g.SetColor(0xff, 0xff, 0xff);
 								// A white 72×48 box at x 168 reaches x 240 and holds three
@@ -197,9 +197,9 @@ namespace form
 								// The rows show the current map position, the HumanPNow waypoint
 								// and the final waypoint at HumanPMax - 1, so the route's progress
 								// can be checked against the drawn lines.
-								g.DrawString(GameForm.HumanX[index] + "," + GameForm.HumanY[index], 240f, (float) (((GameForm.DisplayY + TYPE_SAVE_MENU) - 0x30) - TYPE_SAVE_MENU), 4);
-								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPNow[index]] + "," + GameForm.HumanPY[index][GameForm.HumanPNow[index]], 240f, (float) (((GameForm.DisplayY + TYPE_SAVE_MENU) - 0x24) - TYPE_SAVE_MENU), 4);
-								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPMax[index] - 1] + "," + GameForm.HumanPY[index][GameForm.HumanPMax[index] - 1], 240f, (float) (((GameForm.DisplayY + TYPE_SAVE_MENU) - 0x18) - TYPE_SAVE_MENU), 4);
+								g.DrawString(GameForm.HumanX[index] + "," + GameForm.HumanY[index], 240f, (float) (((GameForm.DisplayY + 12) - 0x30) - 12), 4);
+								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPNow[index]] + "," + GameForm.HumanPY[index][GameForm.HumanPNow[index]], 240f, (float) (((GameForm.DisplayY + 12) - 0x24) - 12), 4);
+								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPMax[index] - 1] + "," + GameForm.HumanPY[index][GameForm.HumanPMax[index] - 1], 240f, (float) (((GameForm.DisplayY + 12) - 0x18) - 12), 4);
 							}
 						}
 						else if (GameForm.PointerBill >= 0)
@@ -223,7 +223,7 @@ namespace form
 								GameForm.BillPlusObjecMax[index],
 								" ms",
 								GameForm.BillMast[index]
-							}), 1f, (float) ((GameForm.DisplayY + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+							}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
 						}
 						else
 						{
@@ -244,7 +244,7 @@ namespace form
 									GameForm.SerchFence(GameForm.PointX, GameForm.PointY)[2],
 									" ",
 									GameForm.SerchFence(GameForm.PointX, GameForm.PointY)[3]
-								}), 1f, (float) ((GameForm.DisplayY + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+								}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
 							}
 							// Counts live objects by scanning the whole ObjecEnabled array every
 							// frame, where only the value 1 counts as enabled. With 120 of 300
@@ -263,7 +263,7 @@ namespace form
 								objecCount,
 								"/",
 								GameForm.ObjecEnabled.Length
-							}), 240f, (float) ((GameForm.DisplayY + TYPE_SAVE_MENU) - TYPE_SAVE_MENU), 4);
+							}), 240f, (float) ((GameForm.DisplayY + 12) - 12), 4);
 						}
 					}
 					g.SetColor(0, 0, 0);
@@ -312,10 +312,10 @@ namespace form
 							GameForm.PointY
 						}), 239f, -12f, 4);
 					}
-					// The experience line appears only in the TYPE_TEST form while the selected
+					// The experience line appears only in the 10 form while the selected
 					// resident's job level is below 5. The threshold comes from JobLevelKeiken at
 					// level - 1, so for example level 3 reads JobLevelKeiken[job][2].
-					if ((GameForm.ModeForm == TYPE_TEST) && (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] < 5))
+					if ((GameForm.ModeForm == 10) && (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] < 5))
 					{
 						g.SetColor(30, 30, 30);
 						g.DrawString(string.Concat(new object[]
@@ -324,7 +324,7 @@ namespace form
 							GameForm.HumanJobKeiken[GameForm.HumanIndex],
 							"/",
 							GameForm.JobLevelKeiken[GameForm.HumanJobIndex[GameForm.HumanIndex]][(GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] - 1)]
-						}), 1f, (float) ((GameForm.DisplayY + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
 					}
 					// 0x62 is the pose-gallery form drawn further down. Its debug body and fish
 					// coordinates share the y -12 row, at x 0 and x 120.
@@ -382,13 +382,13 @@ namespace form
 				int ryokoIndex = 0;
 				ryokoIndex = GameForm.List[GameForm.StatusX];
 				// The title shows a one-based page count. StatusX 0 with ListMax 5 reads "1/5".
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "旅行者の確認 " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+				GameForm.DrawWindow(g, 220, 170, 11, "旅行者の確認 " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 				GameForm.DrawBox(g, 0x11, 0x55, 0xdb, 0xc3);
 				// (KeyAnimeT / 6) % 3 steps through 0, 1 and 2, advancing every 6 ticks, and moves
 				// the left arrow outward. For example, KeyAnimeT 13 gives 2, placing the left
 				// arrow at x 22 and the right arrow at x 210.
-				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, TYPE_SAVE_MENU);
-				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, TYPE_SAVE_MENU);
+				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, 12);
 				g.SetColor(30, 30, 30);
 				g.DrawString(GameForm.RyokoName[ryokoIndex], 120f, 70f, 2);
 				// Each party member goes through two lookups: RyokoZyuminPoint gives a slot, and
@@ -400,7 +400,7 @@ namespace form
 					// advancing every 6 ticks.
 					GameForm.DrawHuman(g, 0x24 + (20 * index), 0x72, GameForm.ZyuminFace[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], GameForm.ZyuminBody[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 3 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
 					g.SetColor(30, 30, 30);
-					g.DrawString(GameForm.ZyuminName[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 130f, (float) ((0x6c + (0x12 * index)) - TYPE_SAVE_MENU));
+					g.DrawString(GameForm.ZyuminName[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 130f, (float) ((0x6c + (0x12 * index)) - 12));
 				}
 				g.DrawString("決定で空いてる宿に宿泊", 120f, 198f, 2);
 			}
@@ -410,10 +410,10 @@ namespace form
 			{
 				int npcNumber = 0;
 				npcNumber = GameForm.List[GameForm.StatusX];
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "住民の確認 " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+				GameForm.DrawWindow(g, 220, 170, 11, "住民の確認 " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 				GameForm.DrawBox(g, 0x11, 0x55, 0xdb, 0xc3);
-				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, TYPE_SAVE_MENU);
-				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, TYPE_SAVE_MENU);
+				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, 12);
 				g.SetColor(30, 30, 30);
 				g.DrawString(GameForm.ZyuminName[npcNumber], 120f, 70f, 2);
 				GameForm.DrawHuman(g, 0x2e, 0x72, GameForm.ZyuminFace[npcNumber], GameForm.ZyuminBody[npcNumber], 3 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
@@ -434,15 +434,15 @@ namespace form
 					g.DrawString("旅客", 90f, 132f);
 				}
 				// Four parameter rows, 18 px apart. Each row draws the parameter name, a square
-				// icon cut from imgDataIcon at column TITLE_HEIGHT × index, and the value from
+				// icon cut from imgDataIcon at column 16 × index, and the value from
 				// ZyuminParaNow_ through DrawYen.
 				for (index = 0; index < 4; index++)
 				{
 					g.SetColor(60, 100, 200);
-					g.DrawString(GameForm.ParaName[index], 148f, (float) ((0x6b + (0x12 * index)) - TYPE_SAVE_MENU));
-					g.DrawImage(GameForm.imgDataIcon, 128f, (float) (((0x6c + (index * 0x12)) - TYPE_TEST) - 4), TITLE_HEIGHT * index, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawString(GameForm.ParaName[index], 148f, (float) ((0x6b + (0x12 * index)) - 12));
+					g.DrawImage(GameForm.imgDataIcon, 128f, (float) (((0x6c + (index * 0x12)) - 10) - 4), 16 * index, 0, 16, 16);
 					g.SetColor(30, 30, 30);
-					GameForm.DrawYen(g, 0xca, (0x6c + (0x12 * index)) - TYPE_TEST2, GameForm.ZyuminParaNow_(npcNumber, index), 0, 1);
+					GameForm.DrawYen(g, 0xca, (0x6c + (0x12 * index)) - 11, GameForm.ZyuminParaNow_(npcNumber, index), 0, 1);
 				}
 			}
 			// The pose gallery has eight pages, selected by DebugScrollBar 0 to 7, which is why
@@ -457,18 +457,18 @@ namespace form
 				{
 					// A three-column grid where index % 3 picks the column and index / 3 the row,
 					// 29 px per row. For example, index 4 is column 1, row 1, drawn at x
-					// TITLE_HEIGHT × 2, y 69.
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					// 16 × 2, y 69.
+					for (index = 0; index < 12; index++)
 					{
-						GameForm.DrawHuman(g, TITLE_HEIGHT + (TITLE_HEIGHT * (index % 3)), 40 + (0x1d * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, index, GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 16 + (16 * (index % 3)), 40 + (0x1d * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, index, GameForm.DebugHumanFire, 0);
 					}
 					// Four columns at x 0x44, 0x54 and 100 show the poses that follow the grid,
-					// from TYPE_SAVE_MENU through 0x17, four per column at y 40, 69, 98 and 127.
-					GameForm.DrawHuman(g, 0x44, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, TYPE_SAVE_MENU, GameForm.DebugHumanFire, 0);
+					// from 12 through 0x17, four per column at y 40, 69, 98 and 127.
+					GameForm.DrawHuman(g, 0x44, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 12, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x44, 0x45, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 13, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x44, 0x62, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 14, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x44, 0x7f, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 15, GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, 0x54, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, TITLE_HEIGHT, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 0x54, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 16, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x54, 0x45, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x11, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x54, 0x62, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x54, 0x7f, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x13, GameForm.DebugHumanFire, 0);
@@ -479,7 +479,7 @@ namespace form
 					// Direction × 3 plus the walk frame animates walking in the chosen direction.
 					// For example, direction 2 cycles through 6 plus the WalkAnime values.
 					GameForm.DrawHuman(g, 0xce, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, (GameForm.DebugHumanDirec * 3) + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4], GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 0xa4, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5a, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 0xa4, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5a, GameForm.DebugHumanFire, 0);
 					int x = 180;
 					int y = 0x86;
 					g.SetColor(0xff, 0xb1, 0x9f);
@@ -487,20 +487,20 @@ namespace form
 					// 134 and run face, body, aura, direction, numbers, alpha, so DebugStatusY 3
 					// puts the bar at y 176.
 					g.FillRect((float) (x - 2), (float) (y + (GameForm.DebugStatusY * 14)), 40f, 14f);
-					g.DrawImage(GameForm.imgInterface0, (float) (((x - 4) - 7) - ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 0, 0x59, 8, TYPE_SAVE_MENU);
-					g.DrawImage(GameForm.imgInterface0, (float) ((x + 0x24) + 4 + ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 8, 0x59, 8, TYPE_SAVE_MENU);
+					g.DrawImage(GameForm.imgInterface0, (float) (((x - 4) - 7) - ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 0, 0x59, 8, 12);
+					g.DrawImage(GameForm.imgInterface0, (float) ((x + 0x24) + 4 + ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 8, 0x59, 8, 12);
 					g.SetColor(0, 0, 0);
-					g.DrawString("顔 " + GameForm.DebugFaceIndex, (float) x, (float) ((y + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
-					g.DrawString("体 " + GameForm.DebugBodyIndex, (float) x, (float) (((y + 14) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+					g.DrawString("顔 " + GameForm.DebugFaceIndex, (float) x, (float) ((y + 12) - 12));
+					g.DrawString("体 " + GameForm.DebugBodyIndex, (float) x, (float) (((y + 14) + 12) - 12));
 					if (GameForm.DebugHumanFire == 0)
 					{
-						g.DrawString("ｵｰﾗ ﾅｼ ", (float) x, (float) (((y + 0x1c) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("ｵｰﾗ ﾅｼ ", (float) x, (float) (((y + 0x1c) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, (float) x, (float) (((y + 0x1c) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, (float) x, (float) (((y + 0x1c) + 12) - 12));
 					}
-					g.DrawString("向き " + GameForm.DebugHumanDirec, (float) x, (float) (((y + 0x2a) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+					g.DrawString("向き " + GameForm.DebugHumanDirec, (float) x, (float) (((y + 0x2a) + 12) - 12));
 					g.DrawString("体", 16f, 202f);
 					// BodySeibetu 0, 1 and 2 print 男, 女 and 特殊. Any other value leaves the space
 					// blank, and the same applies to BodySyurui below with 0 and 1.
@@ -526,42 +526,42 @@ namespace form
 					}
 					if (GameForm.DebugVisNumber == 0)
 					{
-						g.DrawString("数字ｵﾌ", (float) x, (float) (((y + 0x38) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("数字ｵﾌ", (float) x, (float) (((y + 0x38) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("数字ON", (float) x, (float) (((y + 0x38) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("数字ON", (float) x, (float) (((y + 0x38) + 12) - 12));
 					}
 					if (GameForm.DebugHumanAlpha == 0)
 					{
-						g.DrawString("ｱﾙﾌｧｵﾌ", (float) x, (float) (((y + 70) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("ｱﾙﾌｧｵﾌ", (float) x, (float) (((y + 70) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("ｱﾙﾌｧON", (float) x, (float) (((y + 70) + TYPE_SAVE_MENU) - TYPE_SAVE_MENU));
+						g.DrawString("ｱﾙﾌｧON", (float) x, (float) (((y + 70) + 12) - 12));
 					}
 				}
 				else if (GameForm.DebugScrollBar == 1)
 				{
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
 						// Two grids side by side show poses 100 onward on the left and 120 onward
 						// on the right. Rows here are 36 px apart.
-						GameForm.DrawHuman(g, TITLE_HEIGHT + (0x1e * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 100 + index, GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 16 + (0x1e * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 100 + index, GameForm.DebugHumanFire, 0);
 					}
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
 						GameForm.DrawHuman(g, 0x74 + (0x28 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 120 + index, GameForm.DebugHumanFire, 0);
 					}
 					// Two rows of four fixed poses, 0x5b to 0x5e at y 180 and 0x5f to 0x62 at y
 					// 210. A fifth sprite in each row cycles through those same four, changing
 					// every 7 ticks.
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5b, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5b, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x38, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5c, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x60, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5d, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x88, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5e, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0xb0, 180, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5b + ((GameForm.KeyAnimeT / 7) % 4), GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 210, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5f, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 210, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x5f, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x38, 210, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x60, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x60, 210, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x61, GameForm.DebugHumanFire, 0);
 					GameForm.DrawHuman(g, 0x88, 210, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x62, GameForm.DebugHumanFire, 0);
@@ -569,30 +569,30 @@ namespace form
 				}
 				else if (GameForm.DebugScrollBar == 2)
 				{
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
 						GameForm.DrawHuman(g, 20 + (0x24 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 140 + index, GameForm.DebugHumanFire, 0);
 					}
-					// By this point the loop has left index equal to TYPE_SAVE_MENU, so the
+					// By this point the loop has left index equal to 12, so the
 					// animated sprite takes the next free grid slot. It steps through every third
 					// pose from 140: 140, 143, 146 and 149.
-					if ((GameForm.KeyAnimeT / TYPE_TEST) % 4 == 0)
+					if ((GameForm.KeyAnimeT / 10) % 4 == 0)
 					{
 						GameForm.DrawHuman(g, 20 + (0x24 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 140, GameForm.DebugHumanFire, 0);
 					}
-					else if ((GameForm.KeyAnimeT / TYPE_TEST) % 4 == 1)
+					else if ((GameForm.KeyAnimeT / 10) % 4 == 1)
 					{
 						GameForm.DrawHuman(g, 20 + (0x24 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x8f, GameForm.DebugHumanFire, 0);
 					}
-					else if ((GameForm.KeyAnimeT / TYPE_TEST) % 4 == 2)
+					else if ((GameForm.KeyAnimeT / 10) % 4 == 2)
 					{
 						GameForm.DrawHuman(g, 20 + (0x24 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x92, GameForm.DebugHumanFire, 0);
 					}
-					else if ((GameForm.KeyAnimeT / TYPE_TEST) % 4 == 3)
+					else if ((GameForm.KeyAnimeT / 10) % 4 == 3)
 					{
 						GameForm.DrawHuman(g, 20 + (0x24 * (index % 3)), 40 + (0x24 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x95, GameForm.DebugHumanFire, 0);
 					}
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
 						// A second grid on the right shows poses 250 onward, with 38 px columns
 						// and 46 px rows.
@@ -601,7 +601,7 @@ namespace form
 				}
 				else if (GameForm.DebugScrollBar == 3)
 				{
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
 						GameForm.DrawHuman(g, 0x24 + (60 * (index % 3)), 0x2c + (0x2e * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 160 + index, GameForm.DebugHumanFire, 0);
 					}
@@ -609,7 +609,7 @@ namespace form
 					// poses 160 onward, so the two sets appear to flash in turn.
 					if ((GameForm.KeyAnimeT / 20) % 2 == 0)
 					{
-						for (index = 0; index < TYPE_SAVE_MENU; index++)
+						for (index = 0; index < 12; index++)
 						{
 							GameForm.DrawHuman(g, 0x24 + (60 * (index % 3)), 0x2c + (0x2e * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, index, GameForm.DebugHumanFire, 0);
 						}
@@ -640,49 +640,49 @@ namespace form
 						GameForm.DrawHuman(g, 30 + (40 * (index % 5)), 0xb4, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 200 + index, GameForm.DebugHumanFire, 0);
 					}
 					// Each animated preview holds pose 6 in phase 0 and then steps through its
-					// group. For example, phase 2 of (KeyAnimeT / TYPE_SAVE_MENU) % 4 shows 181
+					// group. For example, phase 2 of (KeyAnimeT / 12) % 4 shows 181
 					// here.
-					if (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) == 0)
+					if (((GameForm.KeyAnimeT / 12) % 4) == 0)
 					{
 						GameForm.DrawHuman(g, 150, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6, GameForm.DebugHumanFire, 0);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, 150, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 180 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) - 1), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 150, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 180 + (((GameForm.KeyAnimeT / 12) % 4) - 1), GameForm.DebugHumanFire, 0);
 					}
-					if (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) == 0)
+					if (((GameForm.KeyAnimeT / 12) % 4) == 0)
 					{
 						GameForm.DrawHuman(g, 180, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6, GameForm.DebugHumanFire, 0);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, 180, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0xb9 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) - 1), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 180, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0xb9 + (((GameForm.KeyAnimeT / 12) % 4) - 1), GameForm.DebugHumanFire, 0);
 					}
-					if (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) == 0)
+					if (((GameForm.KeyAnimeT / 12) % 4) == 0)
 					{
 						GameForm.DrawHuman(g, 210, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6, GameForm.DebugHumanFire, 0);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, 210, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 190 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) - 1), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 210, 0x24, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 190 + (((GameForm.KeyAnimeT / 12) % 4) - 1), GameForm.DebugHumanFire, 0);
 					}
-					if (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) == 0)
+					if (((GameForm.KeyAnimeT / 12) % 4) == 0)
 					{
 						GameForm.DrawHuman(g, 150, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6, GameForm.DebugHumanFire, 0);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, 150, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0xc3 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) - 1), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 150, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0xc3 + (((GameForm.KeyAnimeT / 12) % 4) - 1), GameForm.DebugHumanFire, 0);
 					}
 					// This preview cycles over six phases instead of four, so after pose 6 it
 					// shows 200 through 204.
-					if (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 6) == 0)
+					if (((GameForm.KeyAnimeT / 12) % 6) == 0)
 					{
 						GameForm.DrawHuman(g, 180, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6, GameForm.DebugHumanFire, 0);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, 180, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 200 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 6) - 1), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 180, 90, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 200 + (((GameForm.KeyAnimeT / 12) % 6) - 1), GameForm.DebugHumanFire, 0);
 					}
 				}
 				else if (GameForm.DebugScrollBar == 5)
@@ -691,20 +691,20 @@ namespace form
 					{
 						// Poses 210 to 229 sit in five columns and four rows. This grid alone
 						// passes 1 as the last DrawHuman argument.
-						GameForm.DrawHuman(g, TYPE_SAVE_MENU + (0x26 * (index % 5)), 50 + (0x2e * (index / 5)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 210 + index, GameForm.DebugHumanFire, 1);
+						GameForm.DrawHuman(g, 12 + (0x26 * (index % 5)), 50 + (0x2e * (index / 5)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 210 + index, GameForm.DebugHumanFire, 1);
 					}
 					for (index = 0; index < 4; index++)
 					{
 						// Each row's preview steps through that row's five poses. For example, row
 						// 2 cycles through 220 to 224.
-						GameForm.DrawHuman(g, 200, 50 + (0x2e * index), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 210 + (index * 5) + ((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 5), GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 200, 50 + (0x2e * index), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 210 + (index * 5) + ((GameForm.KeyAnimeT / 12) % 5), GameForm.DebugHumanFire, 0);
 					}
 				}
 				else if (GameForm.DebugScrollBar == 6)
 				{
-					for (index = 0; index < TYPE_SAVE_MENU; index++)
+					for (index = 0; index < 12; index++)
 					{
-						GameForm.DrawHuman(g, TITLE_HEIGHT + (0x1c * (index % 3)), 0x22 + (30 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 270 + index, GameForm.DebugHumanFire, 0);
+						GameForm.DrawHuman(g, 16 + (0x1c * (index % 3)), 0x22 + (30 * (index / 3)), GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 270 + index, GameForm.DebugHumanFire, 0);
 					}
 					for (index = 0; index < 8; index++)
 					{
@@ -713,13 +713,13 @@ namespace form
 					// The upper preview steps forward through 290, 292, 294 and 296. The lower one
 					// starts at 0x128, which is 296, and steps back through the same four poses in
 					// reverse.
-					GameForm.DrawHuman(g, 0xae, 0x22, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 290 + (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) * 2), GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, 0xae, 0x4a, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x128 - (((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 4) * 2), GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 0xae, 0x22, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 290 + (((GameForm.KeyAnimeT / 12) % 4) * 2), GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 0xae, 0x4a, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x128 - (((GameForm.KeyAnimeT / 12) % 4) * 2), GameForm.DebugHumanFire, 0);
 					for (index = 0; index < 2; index++)
 					{
 						// Two rows of DrawYorokobi samples, 30 px apart, with the type argument
 						// ordered 7, 5, 3, 1, 0, 2, 4, 6 from left to right.
-						GameForm.DrawYorokobi(g, TITLE_HEIGHT, 0xa2 + (30 * index), 7, index, GameForm.KeyAnimeT);
+						GameForm.DrawYorokobi(g, 16, 0xa2 + (30 * index), 7, index, GameForm.KeyAnimeT);
 						GameForm.DrawYorokobi(g, 0x22, 0xa2 + (30 * index), 5, index, GameForm.KeyAnimeT);
 						GameForm.DrawYorokobi(g, 0x34, 0xa2 + (30 * index), 3, index, GameForm.KeyAnimeT);
 						GameForm.DrawYorokobi(g, 70, 0xa2 + (30 * index), 1, index, GameForm.KeyAnimeT);
@@ -732,10 +732,10 @@ namespace form
 				else if (GameForm.DebugScrollBar == 7)
 				{
 					// The last page stacks poses 300 to 303 in one column.
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 0x22, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 300, GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12d, GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 0x6a, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12e, GameForm.DebugHumanFire, 0);
-					GameForm.DrawHuman(g, TITLE_HEIGHT, 0x8e, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12f, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 0x22, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 300, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12d, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 0x6a, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12e, GameForm.DebugHumanFire, 0);
+					GameForm.DrawHuman(g, 16, 0x8e, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0x12f, GameForm.DebugHumanFire, 0);
 				}
 			}
 			// The debug menu clears the whole 240×240 screen to dark grey. The page number in its
@@ -763,7 +763,7 @@ namespace form
 						// memory and log labels.
 						g.FillRect((float) (0x8b + (0x24 * (1 - GameForm.DM_On[index]))), (float) (50 + (15 * index)), 24f, 15f);
 						g.SetColor(0xff, 0xff, 0xff);
-						g.DrawString("ON    OFF", 142f, (float) ((0x41 + (15 * index)) - TYPE_SAVE_MENU));
+						g.DrawString("ON    OFF", 142f, (float) ((0x41 + (15 * index)) - 12));
 					}
 					// A DM_On[4] of 0 shows the off label. Any other value shows a zero-based
 					// track number, so 3 reads "bgm2". The sound-effect row uses DM_On[5] the same

@@ -31,7 +31,7 @@ namespace form
 			{	//ビル建設の全画面フォームの後ろに、何か表示されている必要があるので、全画面フォームだとわかってる時は最初に表示する
 				formMan_.DrawAllForms();
 			}
-			if (GameForm.ModeForm == TITLE_HEIGHT)
+			if (GameForm.ModeForm == 16)
 			{	//オプションの全画面フォームの後ろに、何か表示されている必要があるので、全画面フォームだとわかってる時は最初に表示する
 				formMan_.DrawAllForms();
 			}
@@ -49,12 +49,12 @@ namespace form
 					|| GameForm.ModeForm == 6
 					|| GameForm.ModeForm == 8
 					|| GameForm.ModeForm == 9
-					|| GameForm.ModeForm == TYPE_TEST
-					|| GameForm.ModeForm == TYPE_SAVE_MENU
+					|| GameForm.ModeForm == 10
+					|| GameForm.ModeForm == 12
 					|| GameForm.ModeForm == 13
 					|| GameForm.ModeForm == 14
 					|| GameForm.ModeForm == 15
-					|| GameForm.ModeForm == TITLE_HEIGHT
+					|| GameForm.ModeForm == 16
 					|| GameForm.ModeForm == 18
 					|| GameForm.ModeForm == 19
 					|| GameForm.ModeForm == 20
@@ -102,7 +102,7 @@ namespace form
 					GameForm.KeyPress = 0;
 				}
 
-				if (apdat_.IsPushSoftLabel(TYPE_TEST2))
+				if (apdat_.IsPushSoftLabel(11))
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
@@ -201,7 +201,7 @@ namespace form
 					if (GameForm.MenuSubY == 4)
 					{	//オプション
 						GameForm.RefreshMode = 0;
-						GameForm.ModeForm = TITLE_HEIGHT;
+						GameForm.ModeForm = 16;
 					}
 					if (GameForm.MenuSubY == 5)
 					{	//セーブ、ロード、ヘルプ
@@ -384,7 +384,7 @@ namespace form
 							|| GameForm.KentikuMode[i] == 6
 							|| GameForm.KentikuMode[i] == 7
 							|| GameForm.KentikuMode[i] == 8
-							|| GameForm.KentikuMode[i] == TYPE_TEST
+							|| GameForm.KentikuMode[i] == 10
 							|| GameForm.KentikuPoint[i] == 47)
 						{
 							GameForm.KentikuIndex = GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX];
@@ -643,7 +643,7 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if (apdat_.IsPushSoftLabel(TYPE_TEST2))
+				if (apdat_.IsPushSoftLabel(11))
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
@@ -796,7 +796,7 @@ namespace form
 								GameForm.List[GameForm.ListMax++] = i;
 							}
 						}
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 					}
 					else if (GameForm.StatusY == 1)
 					{	//資産
@@ -819,7 +819,7 @@ namespace form
 						GameForm.FormPageNow = 1;
 						GameForm.ListMax = 0;
 						// The data list keeps buildings whose KentikuPointMax entry is positive,
-						// except modes 1 and 5. It reuses TYPE_SAVE_MENU with FormPageNow starting
+						// except modes 1 and 5. It reuses 12 with FormPageNow starting
 						// at 1.
 						for (i = 0; i < GameForm.KentikuMax; i++)
 						{
@@ -830,7 +830,7 @@ namespace form
 								GameForm.List[GameForm.ListMax++] = i;
 							}
 						}
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 					}
 					else if (GameForm.StatusY == 3)
 					{	//進化メニューへ

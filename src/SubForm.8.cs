@@ -26,7 +26,7 @@ namespace form
 		{
 			// Resident status screen: page 0 is the resident's own panel, and page 1 is a
 			// horizontal pick from GameForm.List that leads on to mode 20.
-			if (GameForm.ModeForm == TYPE_TEST) {
+			if (GameForm.ModeForm == 10) {
 				if (GameForm.FormPageNow == 0) {
 					// FormY 0 is the top row, where StatusX switches between two actions. StatusY
 					// has only the value 0 there, so moving past it hands focus to FormY 1.
@@ -242,7 +242,7 @@ namespace form
 				return true;
 			}
 			// Building detail screen. FormY scrolls from 0 to FormScrollMax - 1 without wrapping.
-			if (GameForm.ModeForm == TYPE_TEST2) {
+			if (GameForm.ModeForm == 11) {
 				if (this.canvas_.CheckKeyRepeat(131072)) {
 					GameForm.FormY--;
 					if (GameForm.FormY < 0) {
@@ -259,7 +259,7 @@ namespace form
 				// the panel's callback runs.
 				if (this.canvas_.CheckKeyPulse(2097152)) {
 					GameForm.PanelMode = 2;
-					panel.MainPanel mp = new panel.MainPanel("建物の名前", GameForm.BillName[GameForm.BillIndex], TYPE_TEST);
+					panel.MainPanel mp = new panel.MainPanel("建物の名前", GameForm.BillName[GameForm.BillIndex], 10);
 					// The callback redraws all forms and clears PanelMode even when the panel was
 					// cancelled. A null name leaves BillName unchanged.
 					mp.Show(this.canvas_, delegate(string name) {
@@ -308,7 +308,7 @@ namespace form
 			// Scrolling list screen; FormPageNow chooses what GameForm.List holds. Page 0 holds
 			// residents, 1 building types, 2 the buildings of one type, 3 the resident ranking and
 			// 4 the building ranking.
-			if (GameForm.ModeForm == TYPE_SAVE_MENU) {
+			if (GameForm.ModeForm == 12) {
 				if (GameForm.FormPageNow == 0) {
 					// On pages 0 and 1 the horizontal keys toggle FormX between 0 and 1. On page
 					// 0, FormX decides what confirm does.
@@ -395,7 +395,7 @@ namespace form
 							}
 							i++;
 						}
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 						GameForm.LoadForm(GameForm.ModeForm);
 					} else if (GameForm.FormPageNow == 3) {
 						GameForm.ModeForm = 13;
@@ -489,7 +489,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormPageNow = 2;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						} else if (GameForm.FormPageNow == 2) {
 							// The chosen building gets the same isometric jump as the resident's
 							// home above.
@@ -608,16 +608,16 @@ namespace form
 								}
 								i++;
 							}
-							// Only the first TYPE_TEST entries of the sorted list are kept.
-							if (GameForm.ListMax > TYPE_TEST) {
-								GameForm.ListMax = TYPE_TEST;
+							// Only the first 10 entries of the sorted list are kept.
+							if (GameForm.ListMax > 10) {
+								GameForm.ListMax = 10;
 							}
 							GameForm.StatusX = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormX = 0;
 							GameForm.FormY = 0;
 							GameForm.FormPageNow = 3;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						} else if (GameForm.StatusY == 2) {
 							GameForm.SaveForm(GameForm.ModeForm);
 							GameForm.ListMax = 0;
@@ -655,15 +655,15 @@ namespace form
 								}
 								i++;
 							}
-							if (GameForm.ListMax > TYPE_TEST) {
-								GameForm.ListMax = TYPE_TEST;
+							if (GameForm.ListMax > 10) {
+								GameForm.ListMax = 10;
 							}
 							GameForm.StatusX = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormX = 0;
 							GameForm.FormY = 0;
 							GameForm.FormPageNow = 4;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						}
 					}
 				} else if (GameForm.StatusX == 2 && this.canvas_.CheckKeyPulse(4194304)) {
@@ -722,9 +722,9 @@ namespace form
 									// KentikuPointIndex maps 50 or 26 to.
 									GameForm.AddEvent(5, 1, GameForm.KentikuPointIndex[50]);
 								} else if (action == 3) {
-									// Action 3 sets EventCall[TYPE_TEST] and shows an announcement
+									// Action 3 sets EventCall[10] and shows an announcement
 									// on mode 25.
-									GameForm.EventCall[TYPE_TEST] = 1;
+									GameForm.EventCall[10] = 1;
 									GameForm.SoundPlay(1, 3);
 									string message = "工芸品の制作が|出来るようになりました!!";
 									GameForm.EventStringCenter = -1;
@@ -751,7 +751,7 @@ namespace form
 										GameForm.EventStringCenter = -1;
 										string message = MyFormBase.LT("全国ランキング <0>位でした!!|", (long)GameForm.TownRank[0]);
 										// The reward depends on the rank band: 2000 for rank 1,
-										// 1800 for ranks 2–5, 1400 up to TYPE_TEST and 1300 up to
+										// 1800 for ranks 2–5, 1400 up to 10 and 1300 up to
 										// 40. Each of these also gives 40, 30, 25 or 20 research
 										// points to one randomly chosen field.
 										int reward = 100;
@@ -764,7 +764,7 @@ namespace form
 											message += MyFormBase.LT("なんとトップ 5に入りました!!|もうすぐ 1位ですね");
 											reward = 1800;
 											points[GameForm.Rndm(4)] = 30;
-										} else if (GameForm.TownRank[0] <= TYPE_TEST) {
+										} else if (GameForm.TownRank[0] <= 10) {
 											message += MyFormBase.LT("全国トップ10に入りました!!|とてもいい調子ですね");
 											reward = 1400;
 											points[GameForm.Rndm(4)] = 25;
@@ -816,7 +816,7 @@ namespace form
 										if (GameForm.TownRank[0] <= 28 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[71]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[71];
 										}
-										if (GameForm.TownRank[0] <= TITLE_HEIGHT && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[71]] < 99) {
+										if (GameForm.TownRank[0] <= 16 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[71]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[71];
 										}
 										if (GameForm.TownRank[0] <= 1 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[103]] < 99) {
@@ -930,7 +930,7 @@ namespace form
 				}
 			}
 			// Free map scrolling moves GameForm.PointerX and PointerY while keys are held.
-			if (GameForm.ModeForm == TITLE_HEIGHT) {
+			if (GameForm.ModeForm == 16) {
 				int step = 30;
 				int diagonalStep = 20;
 				// Diagonals move 20 in X and 10 in Y, the same 2:1 ratio as the 30 by 15 tile

@@ -61,7 +61,7 @@ namespace form
 					{
 					case 0:
 						GameForm.ModeMenu = 0;
-						if (GameForm.EventCall[TYPE_TEST] == 0)
+						if (GameForm.EventCall[10] == 0)
 						{
 							GameForm.AddKaiwa("職人がいないため工芸品は取り扱えません…早く職人がやってくる町になると良いですね!!", 0);
 						}
@@ -188,7 +188,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyPulse(Input.Key.CANCEL))
 					{
-						GameForm.ModeForm = TYPE_TEST;
+						GameForm.ModeForm = 10;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
 					if (canvas_.CheckKeyPulse(Input.Key.DO))
@@ -228,7 +228,7 @@ namespace form
 						{
 							GameForm.ChosenSuccess = 1;
 						}
-						if (GameForm.ChosenSuccess == 0 && GameForm.EventCall[TITLE_HEIGHT] >= 1 && rate >= 87)
+						if (GameForm.ChosenSuccess == 0 && GameForm.EventCall[16] >= 1 && rate >= 87)
 						{
 							GameForm.ChosenSuccess = 1;
 							GameForm.Print("補正で成功");
@@ -259,11 +259,11 @@ namespace form
 							{
 								GameForm.AddMessage(0, 0, LT("<0>の石高が <1> ｱｯﾌﾟ!!", LT(GameForm.KougeiName[GameForm.KougeiIndex]) + "\t" + (GameForm.KougeiKokudaka(GameForm.KougeiIndex) - num5)));
 							}
-							GameForm.EventCall[TITLE_HEIGHT] = 0;
+							GameForm.EventCall[16] = 0;
 						}
 						else
 						{
-							GameForm.EventCall[TITLE_HEIGHT]++;
+							GameForm.EventCall[16]++;
 						}
 						GameForm.FormTime = 0;
 						GameForm.FormX = 2;
@@ -371,12 +371,12 @@ namespace form
 					{
 						if (GameForm.ItemHuman >= 0)
 						{
-							GameForm.ModeForm = TYPE_TEST;
+							GameForm.ModeForm = 10;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
 						else if (GameForm.ItemBill >= 0)
 						{
-							GameForm.ModeForm = TYPE_TEST2;
+							GameForm.ModeForm = 11;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
 					}
@@ -424,7 +424,7 @@ namespace form
 								GameForm.FormY = 0;
 								GameForm.FormZyuminBack = GameForm.ModeForm;
 								GameForm.FormPageNow = 1;
-								GameForm.ModeForm = TYPE_TEST;
+								GameForm.ModeForm = 10;
 							}
 						}
 					}
@@ -479,11 +479,11 @@ namespace form
 									}
 									else if (num3 >= 30)
 									{
-										rise = 15 + GameForm.Rndm(TYPE_TEST);
+										rise = 15 + GameForm.Rndm(10);
 									}
 									else if (num3 > 0)
 									{
-										rise = TYPE_TEST + GameForm.Rndm(6);
+										rise = 10 + GameForm.Rndm(6);
 									}
 									num = GameForm.HumanChokin[GameForm.ItemHuman];
 									GameForm.HumanChokin[GameForm.ItemHuman] += rise;
@@ -502,11 +502,11 @@ namespace form
 									}
 									else if (num6 >= 50)
 									{
-										rise = 20 + GameForm.Rndm(TYPE_TEST);
+										rise = 20 + GameForm.Rndm(10);
 									}
 									else if (num6 >= 20)
 									{
-										rise = TYPE_TEST + GameForm.Rndm(6);
+										rise = 10 + GameForm.Rndm(6);
 									}
 									else if (num6 > 0)
 									{
@@ -546,7 +546,7 @@ namespace form
 									}
 									else if (num7 >= 100)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(TYPE_TEST);
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(10);
 									}
 									else if (num7 >= 50)
 									{
@@ -629,7 +629,7 @@ namespace form
 					//:【I】ｷｬﾝｾﾙキー☆（＾▽＾）
 					if (canvas_.CheckKeyPulse(Input.Key.CANCEL))
 					{
-						GameForm.ModeForm = TYPE_TEST;
+						GameForm.ModeForm = 10;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
 					//:【Z】実行キー☆（＾▽＾）
@@ -888,12 +888,12 @@ namespace form
 					}
 					else if (GameForm.JobPoint[GameForm.JobIndex] == 3)
 					{
-						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] == 0 && num < TYPE_SAVE_MENU)
+						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] == 0 && num < 12)
 						{
 							num2 = 1;
 						}
 					}
-					else if (GameForm.JobPoint[GameForm.JobIndex] == 4 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][4] == 0 && num < TITLE_HEIGHT)
+					else if (GameForm.JobPoint[GameForm.JobIndex] == 4 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][4] == 0 && num < 16)
 					{
 						num2 = 1;
 					}

@@ -9,7 +9,7 @@ namespace form {
 			int i, t, a, x, y, n;
 
 			// メニュー: 左から出て、選んだ行の右にサブメニュー(TSubMenuX,Y)を開く
-			if (GameForm.ModeMenu == 1 && GameForm.ModeForm != TITLE_HEIGHT) {
+			if (GameForm.ModeMenu == 1 && GameForm.ModeForm != 16) {
 				if (GameForm.MenuTime[0] < 4) {
 					GameForm.MenuTime[0]++;
 				}
@@ -19,7 +19,7 @@ namespace form {
 				x = 6 - (4 - GameForm.MenuTime[0]) * 20;
 				a = DrawMenu(g, TOWN_MENU, x, 30, GameForm.MenuSubY);
 				for (i = 0; i < TOWN_MENU.Length; i++) {
-					GameView.AddTouch(g, TYPE_TEST2, x + 4, 34 + 16 * i, a - 8, 14, 0xC0000 | i, TouchOption.Create(16));
+					GameView.AddTouch(g, 11, x + 4, 34 + 16 * i, a - 8, 14, 0xC0000 | i, TouchOption.Create(16));
 				}
 				TSubMenuX = x + a + 2 - (4 - GameForm.MenuSubTime) * 6;
 				TSubMenuY = 30 + 16 * GameForm.MenuSubY;
@@ -67,12 +67,12 @@ namespace form {
 				}
 				apdat_.resCom_.DrawSeb(g, 3 - GameForm.KeyAnimeT / 4 % 3, 24, 0, 3);
 				apdat_.resCom_.DrawSeb(g, 226 + GameForm.KeyAnimeT / 4 % 3, 24, 0, 1);
-				GameView.AddTouch(g, 18, 3 - GameForm.KeyAnimeT / 4 % 3, 24, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				GameView.AddTouch(g, 18, 3 - GameForm.KeyAnimeT / 4 % 3, 24, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 18, 226 + GameForm.KeyAnimeT / 4 % 3, 24, apdat_.resCom_.seb[0], 1, 18);
 
 				GameForm.DrawBox(g, 6, 42, 226, 202);
 				GameForm.DrawScrollBarY(g, 229, 46, 152, 3, GameForm.FormPageNow, n);
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 228, 46, 3, 152, 262144, TouchOption.Create(new int[] { n, 3, 131072 }).Flag(4));
+				GameView.AddTouch(g, 12, 228, 46, 3, 152, 262144, TouchOption.Create(new int[] { n, 3, 131072 }).Flag(4));
 				if (GameForm.ListMax == 0) {
 					g.SetColor(60, 100, 200);
 					g.DrawString("建てられる建物がありません", 116, 114, 2);
@@ -87,7 +87,7 @@ namespace form {
 							g.SetColor(255, 177, 159);
 							g.FillRect(x, n, 104, 49);
 						}
-						GameView.AddTouch(g, TYPE_TEST2, x, n, 104, 49, 131072 | i, TouchOption.Create(16));
+						GameView.AddTouch(g, 11, x, n, 104, 49, 131072 | i, TouchOption.Create(16));
 						g.SetClip(x, n + 14, 50, 34);
 						GameForm.DrawBillSample(g, x - 5, n + 18, a);
 						g.ClearClip();
@@ -108,15 +108,15 @@ namespace form {
 
 			// 研究所: FormX 0 は研究ﾎﾟｲﾝﾄ、1 は研究費用と進み具合。足りないものはKenkyuNoTimeの間点滅して知らせる
 			if (GameForm.ModeForm == 3) {
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("研究所") + " " + (GameForm.FormX + 1) + "/2");
-				GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				GameForm.DrawWindow(g, 220, 170, 11, LT("研究所") + " " + (GameForm.FormX + 1) + "/2");
+				GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 214 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				if ((GameForm.StatusY != select_ - scrollValue_) || (GameForm.FormY != scrollValue_)) {
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+				GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 
 				g.SetColor(60, 100, 200);
 				g.DrawString("建物", 28, 70);
@@ -130,13 +130,13 @@ namespace form {
 				}
 
 				g.SetColor(255, 177, 159);
-				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
-				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, 106 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
+				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, 106 + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
 				for (t = 0; t < 6; t++) {
 					if ((GameForm.FormY + t) < GameForm.ListMax) {
 						a = GameForm.List[GameForm.FormY + t];
-						y = 106 + TITLE_HEIGHT * t - 12;
-						GameView.AddTouch(g, TYPE_TEST2, 24, y - 1, 189, 14, 131072 | (scrollValue_ + t), TouchOption.Create(16).Margin(20, 20, 0, 0));
+						y = 106 + 16 * t - 12;
+						GameView.AddTouch(g, 11, 24, y - 1, 189, 14, 131072 | (scrollValue_ + t), TouchOption.Create(16).Margin(20, 20, 0, 0));
 						g.SetColor(30, 30, 30);
 						g.DrawString(LT(GameForm.KentikuName[a]), 28, y);
 						if (GameForm.FormX == 0) {
@@ -203,15 +203,15 @@ namespace form {
 			w += 32;
 			// A menu that would run off the screen is moved back onto it.
 			x = Math.Min(x, view_.GetGameWidth() - g.GetOriginX() - w);
-			y = Math.Min(y, view_.GetGameHeight() - g.GetOriginY() - 8 - TITLE_HEIGHT * items.Length);
-			GameForm.DrawBox(g, x, y, x + w, y + 8 + TITLE_HEIGHT * items.Length);
+			y = Math.Min(y, view_.GetGameHeight() - g.GetOriginY() - 8 - 16 * items.Length);
+			GameForm.DrawBox(g, x, y, x + w, y + 8 + 16 * items.Length);
 			g.SetColor(255, 177, 159);
-			g.FillRect(x + 4, y + 4 + TITLE_HEIGHT * sel, w - 8, 14);
-			g.DrawImage(GameForm.imgMain, x + w - 20 - GameForm.KeyAnimeT / 5 % 3, y + 6 + TITLE_HEIGHT * sel, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+			g.FillRect(x + 4, y + 4 + 16 * sel, w - 8, 14);
+			g.DrawImage(GameForm.imgMain, x + w - 20 - GameForm.KeyAnimeT / 5 % 3, y + 6 + 16 * sel, 66, 0, 16, 10);
 			for (i = 0; i < items.Length; i++) {
-				GameView.AddTouch(g, TYPE_TEST2, x + 4, y + 4 + TITLE_HEIGHT * i, w - 8, 14, 131072 | i, TouchOption.Create(16));
+				GameView.AddTouch(g, 11, x + 4, y + 4 + 16 * i, w - 8, 14, 131072 | i, TouchOption.Create(16));
 				g.SetColor(30, 30, 30);
-				g.DrawString(items[i], x + 8, y + 5 + TITLE_HEIGHT * i);
+				g.DrawString(items[i], x + 8, y + 5 + 16 * i);
 			}
 			return w;
 		}

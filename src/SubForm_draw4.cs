@@ -16,24 +16,24 @@ namespace form {
 
 			font = g.GetFont(null);
 
-			if (GameForm.ModeForm == TYPE_SAVE_MENU) {
+			if (GameForm.ModeForm == 12) {
 				t = 0; t2 = 0;
 				if (GameForm.FormPageNow == 0) {
 					t = 1;
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("住民一覧") + " " + (GameForm.FormX + 1) + "/2");
+					GameForm.DrawWindow(g, 220, 170, 11, LT("住民一覧") + " " + (GameForm.FormX + 1) + "/2");
 				} else if (GameForm.FormPageNow == 1) {
 					t = 1;
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("建物の種類") + " " + (GameForm.FormX + 1) + "/2");
+					GameForm.DrawWindow(g, 220, 170, 11, LT("建物の種類") + " " + (GameForm.FormX + 1) + "/2");
 				} else if (GameForm.FormPageNow == 2) {
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>一覧", LT(GameForm.KentikuName[GameForm.KentikuIndex])));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("<0>一覧", LT(GameForm.KentikuName[GameForm.KentikuIndex])));
 				} else if (GameForm.FormPageNow == 3) {
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "住民の石高トップ10");
+					GameForm.DrawWindow(g, 220, 170, 11, "住民の石高トップ10");
 				} else if (GameForm.FormPageNow == 4) {
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "お店の石高トップ10");
+					GameForm.DrawWindow(g, 220, 170, 11, "お店の石高トップ10");
 				}
 
 				if (t == 1) {
-					GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					GameView.AddTouch(g, 1, 214 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 
@@ -45,9 +45,9 @@ namespace form {
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 					} else {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 					}
 					
 					if (GameForm.FormX == 0) {
@@ -73,7 +73,7 @@ namespace form {
 							g.DrawString(GameForm.ParaName[3 - t2], 212 - 28 * t2, 70, 4);
 						}
 
-						g.DrawImage(GameForm.imgMain, 79, 71, 77, TYPE_TEST, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 79, 71, 77, 10, 16, 10);
 
 						if ((GameForm.FormY + GameForm.StatusY) < GameForm.ListMax) {
 							if (GameForm.KaishaPListMax[26] == 0) {
@@ -91,9 +91,9 @@ namespace form {
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 					} else {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 					}
 
 						g.SetColor(60, 100, 200);
@@ -136,9 +136,9 @@ namespace form {
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 					} else {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 					}
 					
 						g.SetColor(60, 100, 200);
@@ -155,9 +155,9 @@ namespace form {
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 					} else {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 					}
 					
 						g.SetColor(60, 100, 200);
@@ -175,9 +175,9 @@ namespace form {
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }).Flag(4));
 					} else {
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+						GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 					}
 					
 					g.SetColor(60, 100, 200);					
@@ -190,44 +190,44 @@ namespace form {
 				}
 				
 				g.SetColor(255, 177, 159);
-				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
-				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, 106 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
+				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, 106 + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
 
 				for (t = 0; t < 6; t++) {
 					if ((GameForm.FormY + t) < GameForm.ListMax) {
-						GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * t - 13, 189, 14, 131072 | (scrollValue_ + t), TouchOption.Create().Margin(20, 20, 0, 0));
+						GameView.AddTouch(g, 11, 24, 106 + 16 * t - 13, 189, 14, 131072 | (scrollValue_ + t), TouchOption.Create().Margin(20, 20, 0, 0));
 						
 						if (GameForm.FormPageNow == 0) {
-							g.SetClip(27, 94 + TITLE_HEIGHT * t - 13 + 12 - 4, 16, 18);
-							GameForm.DrawHuman(g, 27, 89 + TITLE_HEIGHT * t, GameForm.HumanFace[GameForm.List[GameForm.FormY + t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + t]), 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + t]]);
+							g.SetClip(27, 94 + 16 * t - 13 + 12 - 4, 16, 18);
+							GameForm.DrawHuman(g, 27, 89 + 16 * t, GameForm.HumanFace[GameForm.List[GameForm.FormY + t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + t]), 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + t]]);
 							g.ClearClip();
 
 							if (GameForm.FormX == 0) {
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]], 48, 106 + TITLE_HEIGHT * t - 12);
-								GameForm.DrawYen(g, 164, 106 + TITLE_HEIGHT * t - 13, GameForm.HumanChokin[GameForm.List[GameForm.FormY + t]], 1, 1);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]], 48, 106 + 16 * t - 12);
+								GameForm.DrawYen(g, 164, 106 + 16 * t - 13, GameForm.HumanChokin[GameForm.List[GameForm.FormY + t]], 1, 1);
 								if (GameForm.HumanHome[GameForm.List[GameForm.FormY + t]] >= 0) {
-									GameForm.DrawYen(g, 212, 106 + TITLE_HEIGHT * t - 13, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
+									GameForm.DrawYen(g, 212, 106 + 16 * t - 13, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
 								} else {
-									g.DrawString("--", 164, 106 + TITLE_HEIGHT * t - 12, 4);
+									g.DrawString("--", 164, 106 + 16 * t - 12, 4);
 								}
 							} else if (GameForm.FormX == 1) {
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.JobName[GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]], 48, 106 + TITLE_HEIGHT * t - 12);
-								g.DrawImage(GameForm.imgMain, 83, 106 + TITLE_HEIGHT * t - 12 - 2, 131 + TYPE_TEST * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]], 20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]] / 5 * TYPE_SAVE_MENU, TYPE_TEST, TYPE_SAVE_MENU);
+								g.DrawString(GameForm.JobName[GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]], 48, 106 + 16 * t - 12);
+								g.DrawImage(GameForm.imgMain, 83, 106 + 16 * t - 12 - 2, 131 + 10 * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]], 20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + t]]] / 5 * 12, 10, 12);
 								for (t2 = 0; t2 < 4; t2++) {
 									
 									if (GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]], 3 - t2) >= 80) {
-										GameForm.DrawYen(g, 212 - t2 * 28 - 2, 106 + TITLE_HEIGHT * t - 14, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]], 3 - t2), 0, 1, 1);
+										GameForm.DrawYen(g, 212 - t2 * 28 - 2, 106 + 16 * t - 14, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]], 3 - t2), 0, 1, 1);
 									} else {
-										GameForm.DrawYen(g, 212 - t2 * 28 - 2, 106 + TITLE_HEIGHT * t - 14, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]], 3 - t2), 0, 1);
+										GameForm.DrawYen(g, 212 - t2 * 28 - 2, 106 + 16 * t - 14, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]], 3 - t2), 0, 1);
 									}
 								}
 							} else if (GameForm.FormX == 2) {
 							}
 						} else if (GameForm.FormPageNow == 1) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + t]], 28, 106 + TITLE_HEIGHT * t - 12);
+							g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + t]], 28, 106 + 16 * t - 12);
 
 							if (GameForm.FormX == 0) {
 								a = 0;
@@ -239,38 +239,38 @@ namespace form {
 								} else {
 									g.SetColor(30, 30, 30);
 								}
-								g.DrawString(YEN("両", a), 213 - 5, 106 + TITLE_HEIGHT * t - 12, 4);
+								g.DrawString(YEN("両", a), 213 - 5, 106 + 16 * t - 12, 4);
 								g.SetColor(30, 30, 30);
-								g.DrawString(LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + t]]]), 147 - 1, 106 + TITLE_HEIGHT * t - 12, 4);
+								g.DrawString(LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + t]]]), 147 - 1, 106 + 16 * t - 12, 4);
 							} else {
 								if (GameForm.KentikuMode[GameForm.List[GameForm.FormY + t]] == 2) {
-									g.DrawString(LT("Lv.<0>", GameForm.KentikuLevel[GameForm.List[GameForm.FormY + t]]), 147 - 1, 106 + TITLE_HEIGHT * t - 12, 4);
+									g.DrawString(LT("Lv.<0>", GameForm.KentikuLevel[GameForm.List[GameForm.FormY + t]]), 147 - 1, 106 + 16 * t - 12, 4);
 								}
 								t4 = GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + t]] * GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + t]]];
-								g.DrawString(YEN("両", t4), 213 - 5, 106 + TITLE_HEIGHT * t - 12, 4);
+								g.DrawString(YEN("両", t4), 213 - 5, 106 + 16 * t - 12, 4);
 							}
 						} else if (GameForm.FormPageNow == 2) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + t]], 28, 106 + TITLE_HEIGHT * t - 12);
-							GameForm.DrawYen(g, 146, 106 + TITLE_HEIGHT * t - 13, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
-							g.DrawString(YEN(GameForm.BillRieki[GameForm.List[GameForm.FormY + t]]), 213 - 5, 106 + TITLE_HEIGHT * t - 12, 4);
+							g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + t]], 28, 106 + 16 * t - 12);
+							GameForm.DrawYen(g, 146, 106 + 16 * t - 13, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
+							g.DrawString(YEN(GameForm.BillRieki[GameForm.List[GameForm.FormY + t]]), 213 - 5, 106 + 16 * t - 12, 4);
 						} else if (GameForm.FormPageNow == 3) {
-							g.SetClip(51, 94 + TITLE_HEIGHT * t - 13 + 12 - 4, 16, 18);
-							GameForm.DrawHuman(g, 51, 89 + TITLE_HEIGHT * t, GameForm.HumanFace[GameForm.List[GameForm.FormY + t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + t]), 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + t]]);
+							g.SetClip(51, 94 + 16 * t - 13 + 12 - 4, 16, 18);
+							GameForm.DrawHuman(g, 51, 89 + 16 * t, GameForm.HumanFace[GameForm.List[GameForm.FormY + t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + t]), 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + t]]);
 							g.ClearClip();
 
 							g.SetColor(30, 30, 30);
-							g.DrawString(LT("<0>位", GameForm.FormY + t + 1), 28, 106 + TITLE_HEIGHT * t - 12);
-							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]], 72, 106 + TITLE_HEIGHT * t - 12);
-							GameForm.DrawYen(g, 208, 106 + TITLE_HEIGHT * t - 13, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
+							g.DrawString(LT("<0>位", GameForm.FormY + t + 1), 28, 106 + 16 * t - 12);
+							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + t]]], 72, 106 + 16 * t - 12);
+							GameForm.DrawYen(g, 208, 106 + 16 * t - 13, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
 						} else if (GameForm.FormPageNow == 4) {
 
 							g.SetColor(30, 30, 30);
-							g.DrawString(LT("<0>位", GameForm.FormY + t + 1), 28, 106 + TITLE_HEIGHT * t - 12);
+							g.DrawString(LT("<0>位", GameForm.FormY + t + 1), 28, 106 + 16 * t - 12);
 							g.SetClip(52, 0, 52 + 60 + 8, 240);
-							g.DrawString(LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.List[GameForm.FormY + t]]]) + " " + GameForm.BillName[GameForm.List[GameForm.FormY + t]], 52, 106 + TITLE_HEIGHT * t - 12);
+							g.DrawString(LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.List[GameForm.FormY + t]]]) + " " + GameForm.BillName[GameForm.List[GameForm.FormY + t]], 52, 106 + 16 * t - 12);
 							g.ClearClip();
-							GameForm.DrawYen(g, 208, 106 + TITLE_HEIGHT * t - 13, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
+							GameForm.DrawYen(g, 208, 106 + 16 * t - 13, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + t]), 0, 1, 3);
 						}
 						
 					}
@@ -279,21 +279,21 @@ namespace form {
 			
 			if (GameForm.ModeForm == 13) {
 				if (GameForm.StatusX < 2) {
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("城下町") + " " + LT(GameForm.MapFieldName[GameForm.MapFieldIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("城下町") + " " + LT(GameForm.MapFieldName[GameForm.MapFieldIndex]));
 				} else if (GameForm.StatusX == 2) {
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "石高の詳細");
+					GameForm.DrawWindow(g, 220, 170, 11, "石高の詳細");
 				}
 
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				
 				if (GameForm.StatusX == 0) {
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 1048576, TouchOption.Create(new int[] { 1,1,0 }).Flag(2));
+					GameView.AddTouch(g, 12, 220, 86, 3, 107, 1048576, TouchOption.Create(new int[] { 1,1,0 }).Flag(2));
 					g.DrawImage(GameForm.imgDataIcon, 23, 69, 54, 59, 13, 14);
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("10,-4,+2"), GameForm.TownName, 44, 70);
 
-					g.DrawImage(GameForm.imgMain, 134, 72, 77, TYPE_TEST, 13, TYPE_TEST);
-					g.DrawImage(GameForm.imgMain, 152, 71, 131 + TYPE_TEST * GameForm.TownStar, 20 + TYPE_SAVE_MENU * (GameForm.TownStar / 5), TYPE_TEST, TYPE_SAVE_MENU);
+					g.DrawImage(GameForm.imgMain, 134, 72, 77, 10, 13, 10);
+					g.DrawImage(GameForm.imgMain, 152, 71, 131 + 10 * GameForm.TownStar, 20 + 12 * (GameForm.TownStar / 5), 10, 12);
 					g.SetColor(30, 30, 30);
 					g.DrawString(GameForm.StarName[GameForm.TownStar - 1], 191, 70, 2);
 
@@ -310,7 +310,7 @@ namespace form {
 						
 						g.SetColor(255, 177, 159);
 						g.FillRect(97, 95 + 18 * GameForm.StatusY, 114, 17);
-						g.DrawImage(GameForm.imgMain, 208 - (GameForm.KeyAnimeT / 5) % 3, 95 + 18 * GameForm.StatusY - 13 + 5 + 12, 66, 0, TITLE_HEIGHT, TYPE_TEST); 
+						g.DrawImage(GameForm.imgMain, 208 - (GameForm.KeyAnimeT / 5) % 3, 95 + 18 * GameForm.StatusY - 13 + 5 + 12, 66, 0, 16, 10); 
 
 						GameView.AddTouch(g, 3, 97, 95, 114, 17, 131072);
 						GameView.AddTouch(g, 3, 97, 95 + 18, 114, 17, 131072 | 1);
@@ -423,7 +423,7 @@ namespace form {
 					GameForm.DrawHuman(g, 32, 114, 7, 0, 3);
 					g.ClearClip();
 					g.DrawImage(GameForm.imgDataIcon, 32, 132, 39, 73, 15, 15);
-					g.DrawImage(GameForm.imgMain, 31, 149, 64, 54, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 31, 149, 64, 54, 16, 16);
 					g.DrawImage(GameForm.imgDataIcon, 32, 168, 54, 73, 15, 15);
 					
 					g.SetColor(30, 30, 30);
@@ -482,7 +482,7 @@ namespace form {
 				
 				g.SetColor(90, 50, 30);
 				for (t = 0; t <= 3; t++) {
-					g.DrawString(LF(",-2"), GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t].SubstringJ(0, ttt[t]), 36, 102 + TITLE_HEIGHT * t - 12);
+					g.DrawString(LF(",-2"), GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t].SubstringJ(0, ttt[t]), 36, 102 + 16 * t - 12);
 				}
 				
 				if (StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]) <= GameForm.KaiwaTime) {
@@ -581,7 +581,7 @@ namespace form {
 			gameWidth = main.AppData.ClampMin(view_.GetGameWidth(), 240 + sw * 2);
 			ss = (gameWidth - sw * 2) / 240f;
 
-			if (GameForm.ModeForm == TITLE_HEIGHT) {
+			if (GameForm.ModeForm == 16) {
 				int WX, TMapY;
 				a = g.GetOriginX();
 				b = g.GetOriginY();
@@ -623,7 +623,7 @@ namespace form {
 							}
 						}
 						graphics.DrawImage(GameForm.imgDataIcon, WX - 25 + 6 * 4 - GameForm.PointY * 4 - 1, TMapY + 6 * 2 + GameForm.PointY * 2 - GameForm.MapTakasa[6][GameForm.PointY] / 20 * 2 - 1 - 23, 39, 59, 14, 13);
-						graphics.DrawImage(GameForm.imgMain, view_.GetGameWidth() / 2 - 28, 100, 155, 40 + TITLE_HEIGHT + 30, 7, 7);
+						graphics.DrawImage(GameForm.imgMain, view_.GetGameWidth() / 2 - 28, 100, 155, 40 + 16 + 30, 7, 7);
 
 
 						if (!GameForm.IsMapView_Small()) {
@@ -686,7 +686,7 @@ namespace form {
 				
 				for (t = 0; t < 6; t++) {
 					g.SetColor(0, 0, 0);
-					g.FillRect((47 + 52 * (t % 3)) * ss + sw + (Jp() ? 0 : (-4)), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (t / 3), 9, 9);
+					g.FillRect((47 + 52 * (t % 3)) * ss + sw + (Jp() ? 0 : (-4)), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (t / 3), 9, 9);
 					if (t == 0) {
 						g.SetColor(191, 191, 191);
 					}
@@ -705,16 +705,16 @@ namespace form {
 					if (t == 5) {
 						g.SetColor(240, 98, 20);
 					}
-					g.FillRect((47 + 52 * (t % 3) + 1) * ss + sw + (Jp() ? 0 : (-4)), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (t / 3) + 1, 7, 7);
+					g.FillRect((47 + 52 * (t % 3) + 1) * ss + sw + (Jp() ? 0 : (-4)), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (t / 3) + 1, 7, 7);
 				}
 				
 				g.SetColor(5, 103, 255);
-				g.DrawString(LF("11,,+1"), "道", (47 + 52 * (0 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(LF("11,,+1"), "植物", (47 + 52 * (3 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
-				g.DrawString(LF("11,,+1"), "お店", (47 + 52 * (1 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(LF("11,,+1"), "水路", (47 + 52 * (4 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
-				g.DrawString(LF("11,,+1"), "住居", (47 + 52 * (2 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(LF("11,,+1"), "宿", (47 + 52 * (5 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
+				g.DrawString(LF("11,,+1"), "道", (47 + 52 * (0 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(LF("11,,+1"), "植物", (47 + 52 * (3 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 12);
+				g.DrawString(LF("11,,+1"), "お店", (47 + 52 * (1 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(LF("11,,+1"), "水路", (47 + 52 * (4 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 12);
+				g.DrawString(LF("11,,+1"), "住居", (47 + 52 * (2 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(LF("11,,+1"), "宿", (47 + 52 * (5 % 3) + 13) * ss + sw + (Jp() ? 0 : (-5)), view_.GetGameHeight() - 7 - 12);
 
 				g.SetColor(113, 124, 255);
 				if (touchBuildDrag_) {

@@ -433,7 +433,7 @@ namespace form
 							ContinueGame();
 							return true;
 						}
-						dialog_ = new SubForm(12, 136, 97 + selectSaveType_ * 47);
+						dialog_ = new SubForm(SubForm.TYPE_SAVE_MENU, 136, 97 + selectSaveType_ * 47);
 						dialog_.value1_ = selectSave_;
 						return base.Push(dialog_);
 					} else {
@@ -456,7 +456,7 @@ namespace form
 					GameForm.ResetTown();
 					GameForm.NewGamePara();
 				}
-				return Push(new SubForm(9));
+				return Push(new SubForm(SubForm.TYPE_DEFAULT));
 			}
 			return true;
 		}
@@ -510,7 +510,7 @@ namespace form
 				GameForm.imgRoad[1] = apdat_.resEvent_.img[18];
 				
 				GameForm.ModeForm = 33;
-				base.Push(new SubForm(9));
+				base.Push(new SubForm(SubForm.TYPE_DEFAULT));
 			
 			}
 			catch(Exception ex)
