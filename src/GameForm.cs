@@ -284,7 +284,7 @@ namespace form
         internal static int HumanIndex;
         internal static sbyte[] HumanEnabled;
         internal static readonly int HumanRange;
-        internal static readonly int HumanWidthDistan = 40;		// a step on foot (GameForm.20.cs)
+        internal static readonly int HumanWidthDistan = 40;		// a step on foot (GameForm_HumanMove.cs)
         internal static readonly int HumanCarDistan = 80;		// a step by bicycle or motorbike
         internal static readonly int HumanWidthNearDistan;
         internal static short[] HumanDegree;

@@ -94,9 +94,10 @@ namespace form
 			TownName = "城下町";
 
 			// Values the code reads and nothing sets: a week of 400 ticks (its events fall on
-			// hundredths of it), the end (the help's end of March of year 16, GameForm.4.cs counts
-			// GameEndYear + 1), research time (SubForm.7.cs), the title's walkers, and the title's
-			// mini-game guest, who waits off the right edge of the screen until it walks in.
+			// hundredths of it), the end (the help's end of March of year 16,
+			// GameForm_MainProcess.cs counts GameEndYear + 1), research time (SubForm_update1.cs), the
+			// title's walkers, and the title's mini-game guest, who waits off the right edge of the
+			// screen until it walks in.
 			SaveVersion = 1;
 			TimeDayWidth = 400;
 			GameEndYear = 15;
@@ -104,7 +105,7 @@ namespace form
 			TitleHumanMax = TitleHumanX.Length;
 			TitleBririlinX = Canvas.WIDTH;
 
-			// A turn in 240 steps of 1.5 degrees, times 256 (one step on foot is 38: GameForm.20.cs),
+			// A turn in 240 steps of 1.5 degrees, times 256 (one step on foot is 38: GameForm_HumanMove.cs),
 			// and atantbl[y][x], the angle of (x, y) in 4096ths of a turn.
 			for (int i = 0; i < 240; i++) {
 				sintbl[i] = (short)System.Math.Round(System.Math.Sin(i * System.Math.PI / 120) * 256);
@@ -145,7 +146,7 @@ namespace form
 				MTakasaBox[s] = new sbyte[] { 0, (sbyte)l, 30, (sbyte)t, 30, (sbyte)t, 60, (sbyte)r, 30, (sbyte)b, 30, (sbyte)b };
 			}
 			// Water on a slope: one row of the sheet for each shape, raised and as high as the
-			// cursor's slope pieces (GameForm.2.cs).
+			// cursor's slope pieces (GameForm_Render.cs).
 			TakasaMy3CX = new int[20];
 			TakasaMy3CY = new int[20];
 			TakasaMy3WY = new int[20];
@@ -164,7 +165,7 @@ namespace form
 			}
 			// The letters of an event rise into the window.
 			TEv = new sbyte[][] { new sbyte[] { 52, 39, 26, 13, 0 } };
-			// The ranking's steps of the total kokudaka (GameForm.21.cs): an event with a tenth as bonus.
+			// The ranking's steps of the total kokudaka (GameForm_Event.cs): an event with a tenth as bonus.
 			int[] steps = { 5000, 10000, 30000, 60000, 100000, 120000, 140000, 150000 };
 			EventKokudaka = new int[steps.Length][];
 			for (int i = 0; i < steps.Length; i++) {
@@ -198,7 +199,7 @@ namespace form
 			FukiText[57] = "やるぞ";
 			FukiText[58] = "成功率";
 			FukiText[59] = "観光中";
-			// Bodies: the women's of HumanBody (GameForm.19.cs) and body 1; every body a resident's.
+			// Bodies: the women's of HumanBody (GameForm_Calc.cs) and body 1; every body a resident's.
 			BodySeibetu = new int[DDBodyMax];
 			BodySyurui = new int[DDBodyMax];
 			foreach (int b in new int[] { 1, 12, 20, 21, 32, 34, 35, 36, 38, 40, 41 }) {
