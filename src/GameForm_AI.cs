@@ -37,7 +37,7 @@ namespace form
 				// On a MapIndex 3 cell, MapData holds the building number. That number indexes
 				// BillPointX/BillPointY and the other Bill arrays below.
 				bill = GameForm.MapData[GameForm.HumanX[THumanIndex] / 600][GameForm.HumanY[THumanIndex] / 600];
-				buildingPoint = GameForm.KentikuPoint[GameForm.BillKentiku[(int)GameForm.MapData[GameForm.HumanX[THumanIndex] / 600][GameForm.HumanY[THumanIndex] / 600]]];
+				buildingPoint = GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.MapData[GameForm.HumanX[THumanIndex] / 600][GameForm.HumanY[THumanIndex] / 600]]];
 			}
 			int[] senmonCounts = new int[GameForm.SenmonMax];
 			// Keyed by the KentikuPoint value of a neighbouring building's BillKentiku, not by
@@ -66,9 +66,9 @@ namespace form
 				// anchor cell BillPointX/BillPointY rather than from the resident's own cell.
 				for (int i = 0; i < 25; i++)
 				{
-					if (GameForm.MapIndex[(int)GameForm.BillPointX[bill] + GameForm.AroundX[i]][(int)GameForm.BillPointY[bill] + GameForm.AroundY[i]] == 3)
+					if (GameForm.MapIndex[GameForm.BillPointX[bill] + GameForm.AroundX[i]][GameForm.BillPointY[bill] + GameForm.AroundY[i]] == 3)
 					{
-						int neighbor = (int)GameForm.MapData[(int)GameForm.BillPointX[bill] + GameForm.AroundX[i]][(int)GameForm.BillPointY[bill] + GameForm.AroundY[i]];
+						int neighbor = GameForm.MapData[GameForm.BillPointX[bill] + GameForm.AroundX[i]][GameForm.BillPointY[bill] + GameForm.AroundY[i]];
 						if (GameForm.BillKouzi[neighbor] == 0)
 						{
 							for (int senmonIndex = 0; senmonIndex < GameForm.SenmonMax; senmonIndex++)
@@ -88,11 +88,11 @@ namespace form
 							billSeen[neighbor] = 1;
 							// Unlike the BillSenmon tally above, this count does not depend on
 							// BillKouzi being zero.
-							buildingCounts[GameForm.KentikuPoint[(int)GameForm.BillKentiku[neighbor]]]++;
+							buildingCounts[GameForm.KentikuPoint[GameForm.BillKentiku[neighbor]]]++;
 						}
 					}
-					int x = (int)GameForm.BillPointX[bill] + GameForm.AroundX[i];
-					int y = (int)GameForm.BillPointY[bill] + GameForm.AroundY[i];
+					int x = GameForm.BillPointX[bill] + GameForm.AroundX[i];
+					int y = GameForm.BillPointY[bill] + GameForm.AroundY[i];
 					if (x >= 2 && y >= 2 && x < GameForm.MapMaxX - 2 && y < GameForm.MapMaxY - 2)
 					{
 						if (GameForm.MapTakasa[x][y] % 20 != 0)
@@ -103,7 +103,7 @@ namespace form
 						{
 							roadCount++;
 						}
-						else if (GameForm.MapIndex[x][y] == 3 && GameForm.KentikuMode[(int)GameForm.BillKentiku[(int)GameForm.MapData[x][y]]] == 5)
+						else if (GameForm.MapIndex[x][y] == 3 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[x][y]]] == 5)
 						{
 							shopCount++;
 						}
@@ -387,11 +387,11 @@ namespace form
 				}
 				// Writes a log line with the resident's name and the product name, taken from
 				// KougeiName through the same KougeiPointIndex mapping.
-				Print(GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + " " + GameForm.KougeiName[GameForm.KougeiPointIndex[found]] + "を発見");
+				Print(GameForm.ZyuminName[GameForm.HumanZyumin[THumanIndex]] + " " + GameForm.KougeiName[GameForm.KougeiPointIndex[found]] + "を発見");
 				// The product name is passed through LT on its own. It is then joined to the
 				// resident's name with a tab and given as the single argument that fills the
 				// template's <0> and <1> placeholders.
-				AddMessage(0, 0, MyFormBase.LT("<0>『<1>』を考案", GameForm.ZyuminName[(int)GameForm.HumanZyumin[THumanIndex]] + "\t" + MyFormBase.LT(GameForm.KougeiName[GameForm.KougeiPointIndex[found]])));
+				AddMessage(0, 0, MyFormBase.LT("<0>『<1>』を考案", GameForm.ZyuminName[GameForm.HumanZyumin[THumanIndex]] + "\t" + MyFormBase.LT(GameForm.KougeiName[GameForm.KougeiPointIndex[found]])));
 			}
 		}
 
@@ -423,7 +423,7 @@ namespace form
 			{
 				if (GameForm.BillEnabled[index] > 0 && GameForm.BillKouzi[index] == 0)
 				{
-					billCounts[GameForm.KentikuPoint[(int)GameForm.BillKentiku[index]]]++;
+					billCounts[GameForm.KentikuPoint[GameForm.BillKentiku[index]]]++;
 				}
 				index++;
 			}
@@ -456,7 +456,7 @@ namespace form
 			// never indexes BillKentiku.
 			while (index < GameForm.HumanMax)
 			{
-				if (GameForm.HumanEnabled[index] > 0 && GameForm.HumanHome[index] >= 0 && GameForm.KentikuMode[(int)GameForm.BillKentiku[(int)GameForm.HumanHome[index]]] == 1)
+				if (GameForm.HumanEnabled[index] > 0 && GameForm.HumanHome[index] >= 0 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[index]]] == 1)
 				{
 					residentCount++;
 				}
@@ -471,42 +471,42 @@ namespace form
 			// passes, while 132 (limit 20) and 131 (limit 10) fail.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4 && GameForm.TownRank[0] <= 60)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 123;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 125;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 120;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 124;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 12;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 5 && residentCount >= 20)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -515,119 +515,119 @@ namespace form
 			// means eight distinct types, however many copies of each are built.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 8)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 81;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 33;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 34;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 130;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 7;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && companyShopCount >= 15)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 137;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownRank[0] <= 100)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 132;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownRank[0] <= 20)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 131;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4 && GameForm.TownRank[0] <= 10)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 138;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 5 && GameForm.TownRank[0] <= 50)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 136;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 5 && GameForm.TownRank[0] <= 50)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 9;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 5)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 82;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 7)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 3;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 23;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && companyShopCount >= 14)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 20;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 51;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 8)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 52;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 8)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -635,7 +635,7 @@ namespace form
 			// TownKokudaka thresholds are compared inclusively: a value of exactly 8000 passes.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 8000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -646,14 +646,14 @@ namespace form
 			// placed, before 56 can appear.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && billCounts[66] > 0)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 57;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 38000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -662,56 +662,56 @@ namespace form
 			// eight qualifying shop types.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.Shikin >= 400L && companyShopCount >= 8)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 40;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 13)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 59;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 60;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 4500)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 61;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 20000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 66;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && billCounts[60] > 0)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 68;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.Shikin >= 600L && GameForm.TownKokudaka >= 6000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 69;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 12000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -720,126 +720,126 @@ namespace form
 			// such as 28 or 33 are inclusive week counts.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TimeDay >= 28)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 85;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TimeDay >= 33)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 89;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 24000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 37;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TimeDay >= 29)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 62;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4 && GameForm.TownKokudaka >= 40000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 93;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && companyShopCount >= 13)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 94;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 7000 && companyShopCount >= 12)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 73;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TownKokudaka >= 12000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 74;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TimeDay >= 125)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 41;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 72;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TimeDay >= 29)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 42;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 10000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 83;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 20000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 58;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 43000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 63;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && companyShopCount >= 6)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 64;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 70000 && GameForm.TimeDay >= 77)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 86;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 50000 && GameForm.TimeDay >= 173)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 87;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 150000 && GameForm.TimeDay >= 509)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -848,63 +848,63 @@ namespace form
 			// town state.
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.NewsTalk[6] > 0)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 95;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 82000 && GameForm.TimeDay >= 365)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 96;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4 && GameForm.TownKokudaka >= 78000 && GameForm.TimeDay >= 605)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 97;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 4 && GameForm.TownKokudaka >= 66000 && GameForm.TimeDay >= 269)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 91;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 60000 && GameForm.TimeDay >= 221)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 54;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 1 && GameForm.TownKokudaka >= 30000 && billCounts[26] > 0)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 102;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 5 && GameForm.TimeDay >= 613)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 80;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TimeDay >= 101)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 27;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TimeDay >= 365)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -913,28 +913,28 @@ namespace form
 			// counted under KentikuPoint 26 and TimeDay reaching 317.
 			if (this.KenEnb(kentiku) == 1 && billCounts[26] > 0 && GameForm.TimeDay >= 317)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 45;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 3 && GameForm.TownKokudaka >= 35000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 28;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 15000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
 			kentiku = 32;
 			if (this.KenEnb(kentiku) == 1 && GameForm.TownStar >= 2 && GameForm.TownKokudaka >= 25000)
 			{
-				GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[kentiku]] = 2;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[kentiku]] = 2;
 				foundList[foundCount++] = kentiku;
 				lastFound = kentiku;
 			}
@@ -944,13 +944,13 @@ namespace form
 			{
 				// The KentikuEnabled value just written decides the wording: 3 gives the "added"
 				// message and 2 the "can be researched" message.
-				if (GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[lastFound]] == 3)
+				if (GameForm.KentikuEnabled[GameForm.KentikuPointIndex[lastFound]] == 3)
 				{
-					AddMessage(0, 0, MyFormBase.LT("『<0>』が追加されました!!", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
+					AddMessage(0, 0, MyFormBase.LT("『<0>』が追加されました!!", MyFormBase.LT(GameForm.KentikuName[GameForm.KentikuPointIndex[lastFound]])), 0, 35);
 				}
 				else
 				{
-					AddMessage(0, 0, MyFormBase.LT("『<0>』が研究できます", MyFormBase.LT(GameForm.KentikuName[(int)GameForm.KentikuPointIndex[lastFound]])), 0, 35);
+					AddMessage(0, 0, MyFormBase.LT("『<0>』が研究できます", MyFormBase.LT(GameForm.KentikuName[GameForm.KentikuPointIndex[lastFound]])), 0, 35);
 				}
 			}
 			else if (foundCount >= 2)
@@ -971,7 +971,7 @@ namespace form
 					"月",
 					GameForm.TimeDay % 4 + 1,
 					"週 建物 ",
-					GameForm.KentikuName[(int)GameForm.KentikuPointIndex[foundList[index]]],
+					GameForm.KentikuName[GameForm.KentikuPointIndex[foundList[index]]],
 					"が追加"
 				}));
 				index++;

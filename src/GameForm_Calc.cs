@@ -19,7 +19,7 @@ namespace form {
 				ObjecWY[tempObjec] = 55;
 				ObjecCX[tempObjec] = 0;
 				ObjecSY[tempObjec] = 37;
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 3) {
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 3) {
 					ObjecX[tempObjec] -= 30;
 					ObjecY[tempObjec] -= 30;
 					ObjecWX[tempObjec] = 120;
@@ -36,7 +36,7 @@ namespace form {
 				ObjecCX[tempObjec] = 0;
 				ObjecSY[tempObjec] = 33;
 				ObjecSyurui[tempObjec] = 2;
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 3) {
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 3) {
 					ObjecX[tempObjec] -= 30;
 					ObjecY[tempObjec] -= 30;
 					ObjecWX[tempObjec] = 120;
@@ -53,7 +53,7 @@ namespace form {
 				ObjecWY[tempObjec] = 41;
 				ObjecSY[tempObjec] = 22;
 				ObjecSyurui[tempObjec] = 2;
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 3) {
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 3) {
 					ObjecX[tempObjec] -= 30;
 					ObjecY[tempObjec] -= 30;
 					ObjecWX[tempObjec] = 120;
@@ -70,7 +70,7 @@ namespace form {
 				ObjecWY[tempObjec] = 45;
 				ObjecSY[tempObjec] = 22;
 				ObjecSyurui[tempObjec] = 2;
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 3) {
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 3) {
 					ObjecX[tempObjec] -= 30;
 					ObjecY[tempObjec] -= 30;
 					ObjecWX[tempObjec] = 120;
@@ -87,23 +87,23 @@ namespace form {
 
 			a2 = 0;
 			for (; a2 < BillPlusObjecMax[TBillIndex]; a2++) {
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 1) {
-					ObjecX[(int)BillPlusObjec[TBillIndex][a2]] = (short)(((valX - 1) * 30) - (valY * 30));
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 1) {
+					ObjecX[BillPlusObjec[TBillIndex][a2]] = (short)(((valX - 1) * 30) - (valY * 30));
 					i3 = (ObjecWY[tempObjec] - 29);
-					ObjecY[(int)BillPlusObjec[TBillIndex][a2]] = (short)(((valX - 1) * 15) + (valY * 15) - i3 - ((MapTakasa[valX - 1][valY] / 20) * 15));
+					ObjecY[BillPlusObjec[TBillIndex][a2]] = (short)(((valX - 1) * 15) + (valY * 15) - i3 - ((MapTakasa[valX - 1][valY] / 20) * 15));
 				}
 
-				if (KentikuKatati[(int)BillKentiku[TBillIndex]] == 2) {
-					ObjecX[(int)BillPlusObjec[TBillIndex][a2]] = (short)((valX * 30) - ((valY - 1) * 30));
+				if (KentikuKatati[BillKentiku[TBillIndex]] == 2) {
+					ObjecX[BillPlusObjec[TBillIndex][a2]] = (short)((valX * 30) - ((valY - 1) * 30));
 					i3 = (ObjecWY[tempObjec] - 29);
-					ObjecY[(int)BillPlusObjec[TBillIndex][a2]] = (short)((valX * 15) + ((valY - 1) * 15) - i3 - ((MapTakasa[valX][valY - 1] / 20) * 15));
+					ObjecY[BillPlusObjec[TBillIndex][a2]] = (short)((valX * 15) + ((valY - 1) * 15) - i3 - ((MapTakasa[valX][valY - 1] / 20) * 15));
 				}
 
-				ObjecCX[(int)BillPlusObjec[TBillIndex][a2]] = ObjecCX[tempObjec];
-				ObjecCY[(int)BillPlusObjec[TBillIndex][a2]] = ObjecCY[tempObjec];
-				ObjecWX[(int)BillPlusObjec[TBillIndex][a2]] = ObjecWX[tempObjec];
-				ObjecWY[(int)BillPlusObjec[TBillIndex][a2]] = ObjecWY[tempObjec];
-				ObjecSY[(int)BillPlusObjec[TBillIndex][a2]] = ObjecSY[tempObjec];
+				ObjecCX[BillPlusObjec[TBillIndex][a2]] = ObjecCX[tempObjec];
+				ObjecCY[BillPlusObjec[TBillIndex][a2]] = ObjecCY[tempObjec];
+				ObjecWX[BillPlusObjec[TBillIndex][a2]] = ObjecWX[tempObjec];
+				ObjecWY[BillPlusObjec[TBillIndex][a2]] = ObjecWY[tempObjec];
+				ObjecSY[BillPlusObjec[TBillIndex][a2]] = ObjecSY[tempObjec];
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace form {
 								array[1] = 34;
 							}
 						}
-						ret = array[(int)ZyuminSeibetu[HumanZyumin[t]]];
+						ret = array[ZyuminSeibetu[HumanZyumin[t]]];
 					}
 				} else {
 					ret = ZyuminBody[HumanZyumin[t]];
@@ -493,7 +493,7 @@ namespace form {
 							GyoretuHuman[num][a2] = (short)array[a2];
 							HumanGyoretu[GyoretuHuman[num][a2]] = (sbyte)num;
 						}
-						HumanChokin[(int)GyoretuHuman[num][0]] = RyokoChokin[TRyokoIndex];
+						HumanChokin[GyoretuHuman[num][0]] = RyokoChokin[TRyokoIndex];
 						RyokoVisit[TRyokoIndex]++;
 						RyokoDay[TRyokoIndex] = TimeDay;
 						AddEvent(9, TRyokoIndex, 0);

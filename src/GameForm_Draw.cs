@@ -333,7 +333,7 @@ public partial class GameForm : MyFormBase {
           // When an object is pointed, its human's HumanHome replaces the building index, so the
           // bar describes that human's home.
           if (GameForm.PointerInfoObjec >= 0) {
-            RYOKOBILL = (int)GameForm.HumanHome[GameForm.ObjecHuman[GameForm.PointerInfoObjec]];
+            RYOKOBILL = GameForm.HumanHome[GameForm.ObjecHuman[GameForm.PointerInfoObjec]];
           }
           GG += 21;
           g.DrawScaledImage(GameForm.imgInterface0, 0, 240 - GG, canvasWidth - sideWidth * 2, 21, 0, 25, 240, 21);

@@ -684,13 +684,13 @@ public static  void  DrawFuki(Graphics g, int tx, int ty, int TFuki)
 			// Table values are 4096ths of a turn, converted to degrees. The other quadrants become
 			// 180 - t, 180 + t and 360 - t, and the final %360 turns 360 into 0.
 			if(a >= 0 && b >= 0){
-				c = (int)atantbl[b][a]*360/4096;
+				c = atantbl[b][a]*360/4096;
 			}else if(a < 0 && b >= 0){
-				c = -(int)atantbl[b][-a]*360/4096+180;
+				c = -atantbl[b][-a]*360/4096+180;
 			}else if(a < 0 && b < 0){
-				c = (int)atantbl[-b][-a]*360/4096+180;
+				c = atantbl[-b][-a]*360/4096+180;
 			}else if(a >= 0 && b < 0){
-				c = -(int)atantbl[-b][a]*360/4096+360;
+				c = -atantbl[-b][a]*360/4096+360;
 			}
 			
 			c %= 360;

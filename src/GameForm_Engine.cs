@@ -80,8 +80,8 @@ public partial class GameForm : MyFormBase
 			// is marked 5 and its searchers are delayed one sweep, so the route may leave from any
 			// tile the building covers.
 			if (T_Go <= 1 && MapIndex[X1][Y1] == 3) {
-				int _BuilX = BillPointX[(int)MapData[X1][Y1]];
-				int _BuilY = BillPointY[(int)MapData[X1][Y1]];
+				int _BuilX = BillPointX[MapData[X1][Y1]];
+				int _BuilY = BillPointY[MapData[X1][Y1]];
 
 				if(_RouteCheck[_BuilX][_BuilY]==0)
 				{
@@ -101,7 +101,7 @@ public partial class GameForm : MyFormBase
 				
 				// Shape 1 or 3 also covers the tile at x-1; its seeds test the three sides that do
 				// not face the anchor.
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X1][Y1]]] == 1 || KentikuKatati[(int)BillKentiku[(int)MapData[X1][Y1]]] == 3) {
+				if (KentikuKatati[BillKentiku[MapData[X1][Y1]]] == 1 || KentikuKatati[BillKentiku[MapData[X1][Y1]]] == 3) {
 					if (_RouteCheck[_BuilX - 1][_BuilY] == 0) {
 						_RouteCheck[_BuilX - 1][_BuilY] = 5;
 
@@ -127,7 +127,7 @@ public partial class GameForm : MyFormBase
 					}
 				}
 				// Shape 2 or 3 also covers the tile at y-1.
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X1][Y1]]] == 2 || KentikuKatati[(int)BillKentiku[(int)MapData[X1][Y1]]] == 3) {
+				if (KentikuKatati[BillKentiku[MapData[X1][Y1]]] == 2 || KentikuKatati[BillKentiku[MapData[X1][Y1]]] == 3) {
 
 					if (_RouteCheck[_BuilX][_BuilY - 1] == 0) {
 						_RouteCheck[_BuilX][_BuilY - 1] = 5;
@@ -154,7 +154,7 @@ public partial class GameForm : MyFormBase
 					}
 				}
 				// Shape 3 is a 2x2 block; the diagonal tile's outer sides are at x-2 and y-2.
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X1][Y1]]] == 3 && _RouteCheck[_BuilX - 1][_BuilY - 1] == 0) {
+				if (KentikuKatati[BillKentiku[MapData[X1][Y1]]] == 3 && _RouteCheck[_BuilX - 1][_BuilY - 1] == 0) {
 
 					_RouteCheck[_BuilX - 1][_BuilY - 1] = 5;
 
@@ -179,13 +179,13 @@ public partial class GameForm : MyFormBase
 			// goal tiles. In BuildMode the final step into a goal tile must also pass MapCheck.
 			if (MapIndex[X2][Y2] == 3) {
 				BuildMode = 1;
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X2][Y2]]] == 1 && _RouteCheck[X2 - 1][Y2] == 0) {
+				if (KentikuKatati[BillKentiku[MapData[X2][Y2]]] == 1 && _RouteCheck[X2 - 1][Y2] == 0) {
 					_RouteCheck[X2 - 1][Y2] = 6;
 				}
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X2][Y2]]] == 2 && _RouteCheck[X2][Y2 - 1] == 0) {
+				if (KentikuKatati[BillKentiku[MapData[X2][Y2]]] == 2 && _RouteCheck[X2][Y2 - 1] == 0) {
 					_RouteCheck[X2][Y2 - 1] = 6;
 				}
-				if (KentikuKatati[(int)BillKentiku[(int)MapData[X2][Y2]]] == 3) {
+				if (KentikuKatati[BillKentiku[MapData[X2][Y2]]] == 3) {
 					if (_RouteCheck[X2 - 1][Y2] == 0) {
 						_RouteCheck[X2 - 1][Y2] = 6;
 					}
@@ -576,7 +576,7 @@ public partial class GameForm : MyFormBase
 		}
 				
 		//   2マス目
-		if (KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 1 || KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 3)
+		if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 1 || KentikuKatati[KentikuPointIndex[PointerIndex]] == 3)
 		{
 			// Extra footprint tiles must lie within 2 to Max-3 on both axes, otherwise the result
 			// is 4.
@@ -607,7 +607,7 @@ public partial class GameForm : MyFormBase
 			}
 		}
 		// Shape 2 or 3 also covers the tile at y-1.
-		if (KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 2 || KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 3)
+		if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 2 || KentikuKatati[KentikuPointIndex[PointerIndex]] == 3)
 		{
 			if (PointX >= 2 && PointY - 1 >= 2 && PointX < MapMaxX - 2 && PointY - 1 < MapMaxY - 2)
 			{
@@ -636,7 +636,7 @@ public partial class GameForm : MyFormBase
 			}
 		}
 		// Shape 3 adds the diagonal tile x-1,y-1.
-		if (KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 3)
+		if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 3)
 		{
 			if (PointX - 1 >= 2 && PointY - 1 >= 2 && PointX - 1 < MapMaxX - 2 && PointY - 1 < MapMaxY - 2)
 			{
@@ -667,7 +667,7 @@ public partial class GameForm : MyFormBase
 
 		// A negative KentikuBillMax means no limit; otherwise reaching it gives 5, e.g. a limit of
 		// 3 with KaishaPListMax 3.
-		if (KentikuBillMax[(int)KentikuPointIndex[PointerIndex]] >= 0 && KaishaPListMax[PointerIndex] >= KentikuBillMax[(int)KentikuPointIndex[PointerIndex]])
+		if (KentikuBillMax[KentikuPointIndex[PointerIndex]] >= 0 && KaishaPListMax[PointerIndex] >= KentikuBillMax[KentikuPointIndex[PointerIndex]])
 		{
 			_Result = 5;
 		}
@@ -675,16 +675,16 @@ public partial class GameForm : MyFormBase
 
 		// Mode 6 entries with KentikuPoint 18 may only stand on row 2 or MapMaxY-3, and those with
 		// 19 only on column 2 or MapMaxX-3.
-		if (KentikuMode[(int)KentikuPointIndex[PointerIndex]] == 6)
+		if (KentikuMode[KentikuPointIndex[PointerIndex]] == 6)
 		{
-			if (KentikuPoint[(int)KentikuPointIndex[PointerIndex]] == 18)
+			if (KentikuPoint[KentikuPointIndex[PointerIndex]] == 18)
 			{
 				if (PointY != 2 && PointY != MapMaxY - 3)
 				{
 					_Result = 6;
 				}
 			}else
-			if (KentikuPoint[(int)KentikuPointIndex[PointerIndex]] == 19)
+			if (KentikuPoint[KentikuPointIndex[PointerIndex]] == 19)
 			{
 				if (PointX != 2 && PointX != MapMaxX - 3)
 				{

@@ -32,7 +32,7 @@ namespace form
 					// forward.
 					for (int other = 0; other < form.GameForm.HumanMax; other++)
 					{
-						if (form.GameForm.HumanEnabled[other] == 1 && other != THumanIndex && form.GameForm.HumanNarabuLock[other] == 1 && form.GameForm.HumanBill[other] == form.GameForm.HumanBill[THumanIndex] && form.GameForm.HumanNarabuIndex[other] >= (int)form.GameForm.BillInMax[(int)form.GameForm.HumanBill[other]])
+						if (form.GameForm.HumanEnabled[other] == 1 && other != THumanIndex && form.GameForm.HumanNarabuLock[other] == 1 && form.GameForm.HumanBill[other] == form.GameForm.HumanBill[THumanIndex] && form.GameForm.HumanNarabuIndex[other] >= form.GameForm.BillInMax[form.GameForm.HumanBill[other]])
 						{
 							form.GameForm.HumanNarabuIndex[other] -= 1;
 						}
@@ -42,16 +42,16 @@ namespace form
 			// In mode 2 with an enabled building, this decrements that building's BillInNow count.
 			// If the count drops below zero, it is clamped to 0 and the resident's name is shown
 			// in an error dialog and printed to the log.
-			if (form.GameForm.HumanMode[THumanIndex] == 2 && form.GameForm.HumanBill[THumanIndex] >= 0 && (int)form.GameForm.BillEnabled[(int)form.GameForm.HumanBill[THumanIndex]] > 0)
+			if (form.GameForm.HumanMode[THumanIndex] == 2 && form.GameForm.HumanBill[THumanIndex] >= 0 && form.GameForm.BillEnabled[form.GameForm.HumanBill[THumanIndex]] > 0)
 			{
-				form.GameForm.BillInNow[(int)form.GameForm.HumanBill[THumanIndex]] -= 1;
-				if ((int)form.GameForm.BillInNow[(int)form.GameForm.HumanBill[THumanIndex]] < 0)
+				form.GameForm.BillInNow[form.GameForm.HumanBill[THumanIndex]] -= 1;
+				if (form.GameForm.BillInNow[form.GameForm.HumanBill[THumanIndex]] < 0)
 				{
-					form.GameForm.BillInNow[(int)form.GameForm.HumanBill[THumanIndex]] = 0;
+					form.GameForm.BillInNow[form.GameForm.HumanBill[THumanIndex]] = 0;
 					bririlin.unity.ui.Dialog dialog = new bririlin.unity.ui.Dialog(1, "ｴﾗｰ");
-					dialog.SetText("DelHumanｴﾗｰ " + form.GameForm.ZyuminName[(int)form.GameForm.HumanZyumin[THumanIndex]]);
+					dialog.SetText("DelHumanｴﾗｰ " + form.GameForm.ZyuminName[form.GameForm.HumanZyumin[THumanIndex]]);
 					dialog.Show();
-					form.GameForm.Print("DelHumanｴﾗｰ " + form.GameForm.ZyuminName[(int)form.GameForm.HumanZyumin[THumanIndex]]);
+					form.GameForm.Print("DelHumanｴﾗｰ " + form.GameForm.ZyuminName[form.GameForm.HumanZyumin[THumanIndex]]);
 				}
 			}
 			// Undoes this resident's share of the building's BillWaitMax at most once, because the
@@ -59,30 +59,30 @@ namespace form
 			if (form.GameForm.HumanBillWaitCount[THumanIndex] == 1)
 			{
 				form.GameForm.HumanBillWaitCount[THumanIndex] = 0;
-				form.GameForm.BillWaitMax[(int)form.GameForm.HumanBill[THumanIndex]] -= 1;
+				form.GameForm.BillWaitMax[form.GameForm.HumanBill[THumanIndex]] -= 1;
 			}
 			// When the pointer is in mode 2 on a resident-type object (ObjecSyurui 0) owned by
 			// this resident, PointerMode falls back to 0 so it does not stay on an object that is
 			// about to be freed.
 			if (form.GameForm.PointerMode == 2 && form.GameForm.ObjecSyurui[form.GameForm.PointerObjec] == 0)
 			{
-				if (THumanIndex == (int)form.GameForm.ObjecHuman[form.GameForm.PointerObjec])
+				if (THumanIndex == form.GameForm.ObjecHuman[form.GameForm.PointerObjec])
 				{
 					form.GameForm.PointerMode = 0;
 				}
 			}
 			// Frees the linked object slot and breaks its back-link. NewObjec and AddHuman treat
 			// ObjecEnabled 0 as free, so the slot can be handed out again.
-			form.GameForm.ObjecEnabled[(int)form.GameForm.HumanObjec[THumanIndex]] = 0;
-			form.GameForm.ObjecHuman[(int)form.GameForm.HumanObjec[THumanIndex]] = -1;
+			form.GameForm.ObjecEnabled[form.GameForm.HumanObjec[THumanIndex]] = 0;
+			form.GameForm.ObjecHuman[form.GameForm.HumanObjec[THumanIndex]] = -1;
 			// Zeroes every ObjecFukidasi time, index and plus entry of the object, so the next
 			// owner of the slot starts with none.
 			int index = 0;
-			while (index < form.GameForm.ObjecFukidasiTime[(int)form.GameForm.HumanObjec[THumanIndex]].Length)
+			while (index < form.GameForm.ObjecFukidasiTime[form.GameForm.HumanObjec[THumanIndex]].Length)
 			{
-				form.GameForm.ObjecFukidasiTime[(int)form.GameForm.HumanObjec[THumanIndex]][index] = 0;
-				form.GameForm.ObjecFukidasiIndex[(int)form.GameForm.HumanObjec[THumanIndex]][index] = 0;
-				form.GameForm.ObjecFukidasiPlus[(int)form.GameForm.HumanObjec[THumanIndex]][index] = 0;
+				form.GameForm.ObjecFukidasiTime[form.GameForm.HumanObjec[THumanIndex]][index] = 0;
+				form.GameForm.ObjecFukidasiIndex[form.GameForm.HumanObjec[THumanIndex]][index] = 0;
+				form.GameForm.ObjecFukidasiPlus[form.GameForm.HumanObjec[THumanIndex]][index] = 0;
 				index++;
 			}
 			// HumanFriend is a square matrix, so both this resident's row and its column are
@@ -104,14 +104,14 @@ namespace form
 			// Unlinks the resident record and sets ZyuminEnabled to 2, the state AddHuman requires
 			// before it will place that record again. AddHuman sets the state to 3 while the
 			// record is placed.
-			form.GameForm.ZyuminHuman[(int)form.GameForm.HumanZyumin[THumanIndex]] = -1;
+			form.GameForm.ZyuminHuman[form.GameForm.HumanZyumin[THumanIndex]] = -1;
 			if (form.GameForm.HumanSyurui[THumanIndex] == 0)
 			{
-				form.GameForm.ZyuminEnabled[(int)form.GameForm.HumanZyumin[THumanIndex]] = 2;
+				form.GameForm.ZyuminEnabled[form.GameForm.HumanZyumin[THumanIndex]] = 2;
 			}
 			else
 			{
-				form.GameForm.ZyuminEnabled[(int)form.GameForm.HumanZyumin[THumanIndex]] = 2;
+				form.GameForm.ZyuminEnabled[form.GameForm.HumanZyumin[THumanIndex]] = 2;
 			}
 			// Frees the human slot. HumanMax is not lowered, so it stays a high-water mark, and
 			// ObjecRefresh flags the change in the object list.
@@ -129,7 +129,7 @@ namespace form
 		{
 			if (form.GameForm.HumanZyumin[t] >= 0)
 			{
-				form.GameForm.Print(form.GameForm.ZyuminName[(int)form.GameForm.HumanZyumin[t]] + " 強制送還");
+				form.GameForm.Print(form.GameForm.ZyuminName[form.GameForm.HumanZyumin[t]] + " 強制送還");
 			}
 			// Called while HumanBill[t] still holds the current building. The next line then
 			// clears it to -1.
@@ -145,8 +145,8 @@ namespace form
 			// Places the resident at the centre of the home's BillPoint cell: cell × 600 + 300.
 			// For example, BillPointX 5 gives 5 × 60 × 10 + 300 = 3300. The result is cast to
 			// short, so it stays in range only for cells up to 54 (54 × 600 + 300 = 32700).
-			form.GameForm.HumanX[t] = (short)((int)form.GameForm.BillPointX[(int)form.GameForm.HumanHome[t]] * 60 * 10 + 300);
-			form.GameForm.HumanY[t] = (short)((int)form.GameForm.BillPointY[(int)form.GameForm.HumanHome[t]] * 60 * 10 + 300);
+			form.GameForm.HumanX[t] = (short)(form.GameForm.BillPointX[form.GameForm.HumanHome[t]] * 60 * 10 + 300);
+			form.GameForm.HumanY[t] = (short)(form.GameForm.BillPointY[form.GameForm.HumanHome[t]] * 60 * 10 + 300);
 			form.GameForm.HumanLastPX[t] = 0;
 			form.GameForm.HumanLastPY[t] = 0;
 			form.GameForm.HumanZX[t] = 0;
@@ -173,8 +173,8 @@ namespace form
 			form.GameForm.HumanStatus[t] = 0;
 			// Only hides the object and zeroes its ObjecTakasa. The object stays enabled and
 			// linked to the resident.
-			form.GameForm.ObjecVisible[(int)form.GameForm.HumanObjec[t]] = 0;
-			form.GameForm.ObjecTakasa[(int)form.GameForm.HumanObjec[t]] = 0;
+			form.GameForm.ObjecVisible[form.GameForm.HumanObjec[t]] = 0;
+			form.GameForm.ObjecTakasa[form.GameForm.HumanObjec[t]] = 0;
 		}
 		/// <summary>
 		/// Claims the first free object slot through NewObjec and fills its fields, narrowing each
@@ -220,7 +220,7 @@ namespace form
 			int home = -1;
 			if (THomeBill >= 0)
 			{
-				if ((int)form.GameForm.BillEnabled[THomeBill] > 0)
+				if (form.GameForm.BillEnabled[THomeBill] > 0)
 				{
 					home = THomeBill;
 				}
@@ -232,7 +232,7 @@ namespace form
 			int zyumin = -1;
 			if (TZyuminPoint >= 0)
 			{
-				zyumin = (int)form.GameForm.ZyuminPointIndex[TZyuminPoint];
+				zyumin = form.GameForm.ZyuminPointIndex[TZyuminPoint];
 			}
 			// ObjecIndex and HumanIndex are shared static fields. Each scan leaves them holding
 			// the first free index, or -1, and they keep those values after the method returns.
@@ -258,7 +258,7 @@ namespace form
 			// The resident is placed only when the record is in state 2 or no record was given,
 			// and a free object slot, a free human slot and a home all exist. Otherwise no slot is
 			// marked as used, a failure line is printed and -1 is returned.
-			if ((zyumin >= 0 && (int)form.GameForm.ZyuminEnabled[zyumin] == 2) || zyumin == -1)
+			if ((zyumin >= 0 && form.GameForm.ZyuminEnabled[zyumin] == 2) || zyumin == -1)
 			{
 				if (form.GameForm.ObjecIndex >= 0 && form.GameForm.HumanIndex >= 0 && home >= 0)
 				{
@@ -316,12 +316,12 @@ namespace form
 					// the current job always has at least level 1.
 					if (zyumin >= 0)
 					{
-						form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminJobIndex[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+						form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminJobIndex[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
 					}
 					form.GameForm.HumanJobKeiken[form.GameForm.HumanIndex] = 0;
-					if (zyumin >= 0 && form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][(int)form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] == 0)
+					if (zyumin >= 0 && form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] == 0)
 					{
-						form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][(int)form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] = 1;
+						form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] = 1;
 					}
 					form.GameForm.HumanBillWaitCount[form.GameForm.HumanIndex] = 0;
 					form.GameForm.HumanNarabuNon[form.GameForm.HumanIndex] = 0;
@@ -339,7 +339,7 @@ namespace form
 					}
 					if (zyumin >= 0)
 					{
-						form.GameForm.HumanFace[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminFace[(int)form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+						form.GameForm.HumanFace[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminFace[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
 					}
 					form.GameForm.HumanKigae[form.GameForm.HumanIndex] = 0;
 					form.GameForm.HumanHome[form.GameForm.HumanIndex] = -1;
@@ -348,8 +348,8 @@ namespace form
 					if (THomeBill >= 0 && home >= 0)
 					{
 						form.GameForm.HumanHome[form.GameForm.HumanIndex] = (short)THomeBill;
-						form.GameForm.HumanX[form.GameForm.HumanIndex] = (short)((int)form.GameForm.BillPointX[(int)form.GameForm.HumanHome[form.GameForm.HumanIndex]] * 60 * 10 + 300);
-						form.GameForm.HumanY[form.GameForm.HumanIndex] = (short)((int)form.GameForm.BillPointY[(int)form.GameForm.HumanHome[form.GameForm.HumanIndex]] * 60 * 10 + 300);
+						form.GameForm.HumanX[form.GameForm.HumanIndex] = (short)(form.GameForm.BillPointX[form.GameForm.HumanHome[form.GameForm.HumanIndex]] * 60 * 10 + 300);
+						form.GameForm.HumanY[form.GameForm.HumanIndex] = (short)(form.GameForm.BillPointY[form.GameForm.HumanHome[form.GameForm.HumanIndex]] * 60 * 10 + 300);
 					}
 					// Two-way link between the human and its object. DelHuman and BackToHome reach
 					// the object through HumanObjec.
@@ -732,17 +732,17 @@ namespace form
 		public static int CallHumanKokudaka(int TIndex)
 		{
 			int result = 0;
-			result += form.GameForm.CallBillKokudaka((int)form.GameForm.HumanHome[TIndex]);
-			result += (int)form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[TIndex]][0] * 5;
-			result += (int)form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[TIndex]][1] * 6;
-			result += (int)form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[TIndex]][2] * 2;
-			result += (int)form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[TIndex]][3] * 10;
-			result += (int)form.GameForm.ZyuminJobLevel[(int)form.GameForm.HumanZyumin[TIndex]][4] * 15;
-			if ((int)form.GameForm.HumanJobIndex[TIndex] == 3)
+			result += form.GameForm.CallBillKokudaka(form.GameForm.HumanHome[TIndex]);
+			result += form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[TIndex]][0] * 5;
+			result += form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[TIndex]][1] * 6;
+			result += form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[TIndex]][2] * 2;
+			result += form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[TIndex]][3] * 10;
+			result += form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[TIndex]][4] * 15;
+			if (form.GameForm.HumanJobIndex[TIndex] == 3)
 			{
 				result = result * 15 / 10;
 			}
-			if ((int)form.GameForm.HumanJobIndex[TIndex] == 4)
+			if (form.GameForm.HumanJobIndex[TIndex] == 4)
 			{
 				result = result * 20 / 10;
 			}

@@ -59,14 +59,14 @@ namespace form
             int count_isi = 0;
 
             // 基礎
-            i = KentikuKokudaka[(int)BillKentiku[TIndex]];
+            i = KentikuKokudaka[BillKentiku[TIndex]];
             // 工芸ランク分足す
             i += BillUpKokudaka[TIndex];
             // point picks the pairing rules, mode picks the terrain weights and bonus groups, and
             // Aisyo picks the affinity row. All three come from the building's kind.
-            point = KentikuPoint[(int)BillKentiku[TIndex]];
-            mode = KentikuMode[(int)BillKentiku[TIndex]];
-            Aisyo = KentikuAisyo[(int)BillKentiku[TIndex]];
+            point = KentikuPoint[BillKentiku[TIndex]];
+            mode = KentikuMode[BillKentiku[TIndex]];
+            Aisyo = KentikuAisyo[BillKentiku[TIndex]];
             // Debug output runs only when ModeForm is 10 or 11 and DebugMode[2] is 1. The same
             // gate guards every Print in this method.
             if (ModeForm == 10 || ModeForm == 11)
@@ -74,7 +74,7 @@ namespace form
                 if (DebugMode [2] == 1)
                 {
                     Print("------------");
-                    Print("基礎 =" + KentikuKokudaka[(int)BillKentiku[TIndex]] + " P=" + point + " M=" + mode);
+                    Print("基礎 =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + point + " M=" + mode);
                     Print("工芸+=" + BillUpKokudaka[TIndex]);
                 }
             }
@@ -87,28 +87,28 @@ namespace form
             int Yr = 3;
             // For Katati 0, a building at (10, 10) gets a 5 by 5 window covering x and y from 8 to
             // 12, centred on the point.
-            if (KentikuKatati[(int)BillKentiku[TIndex]] == 0)
+            if (KentikuKatati[BillKentiku[TIndex]] == 0)
             {
                 Xx -= 2;
                 Yx -= 2;
                 Xr = 5;
                 Yr = 5;
             }
-            else if (KentikuKatati[(int)BillKentiku[TIndex]] == 1)
+            else if (KentikuKatati[BillKentiku[TIndex]] == 1)
             {
                 Xx -= 3;
                 Yx -= 2;
                 Xr = 6;
                 Yr = 5;
             }
-            else if (KentikuKatati[(int)BillKentiku[TIndex]] == 2)
+            else if (KentikuKatati[BillKentiku[TIndex]] == 2)
             {
                 Xx -= 3;
                 Yx -= 5;
                 Xr = 5;
                 Yr = 6;
             }
-            else if (KentikuKatati[(int)BillKentiku[TIndex]] == 3)
+            else if (KentikuKatati[BillKentiku[TIndex]] == 3)
             {
                 Xx -= 3;
                 Yx -= 3;
@@ -117,7 +117,7 @@ namespace form
             }
             // Point 26 moves the start one more tile toward low x and y and sets the size to 8 by
             // 8. With Katati 3 at (10, 10), this covers 6 to 13 on both axes.
-            if (KentikuPoint[(int)BillKentiku[TIndex]] == 26)
+            if (KentikuPoint[BillKentiku[TIndex]] == 26)
             {
                 Xx--;
                 Yx--;

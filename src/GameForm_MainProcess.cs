@@ -111,7 +111,7 @@ namespace form
                         idx = 0;
                         while (idx < HumanMax)
                         {
-                            if (HumanEnabled[idx] > 0 && ObjecVisible[(int)HumanObjec[idx]] == 1 && PointerX >= ObjecX[(int)HumanObjec[idx]] && PointerX <= ObjecX[(int)HumanObjec[idx]] + 16 && PointerY >= ObjecY[(int)HumanObjec[idx]] - ObjecTakasa[(int)HumanObjec[idx]] && PointerY <= ObjecY[(int)HumanObjec[idx]] - ObjecTakasa[(int)HumanObjec[idx]] + 29)
+                            if (HumanEnabled[idx] > 0 && ObjecVisible[HumanObjec[idx]] == 1 && PointerX >= ObjecX[HumanObjec[idx]] && PointerX <= ObjecX[HumanObjec[idx]] + 16 && PointerY >= ObjecY[HumanObjec[idx]] - ObjecTakasa[HumanObjec[idx]] && PointerY <= ObjecY[HumanObjec[idx]] - ObjecTakasa[HumanObjec[idx]] + 29)
                             {
                                 tmp = idx;
                                 humanHit = 1;
@@ -136,7 +136,7 @@ namespace form
                             PointerObjec = HumanObjec[tmp];
                             if (HumanGyoretu[tmp] >= 0)
                             {
-                                PointerObjec = HumanObjec[(int)GyoretuHuman[(int)HumanGyoretu[tmp]][0]];
+                                PointerObjec = HumanObjec[GyoretuHuman[HumanGyoretu[tmp]][0]];
                             }
                             PointerBill = -1;
                         }
@@ -171,7 +171,7 @@ namespace form
                         DebugCode = 100061;
                         if (ObjecHuman[PointerObjec] >= 0)
                         {
-                            if (HumanEnabled[(int)ObjecHuman[PointerObjec]] == 0)
+                            if (HumanEnabled[ObjecHuman[PointerObjec]] == 0)
                             {
                                 DebugCode = 100062;
                                 PointerObjec = -1;
@@ -259,7 +259,7 @@ namespace form
                                 {
                                     if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0)
                                     {
-                                        BillHomeMax[(int)HumanHome[idx]]++;
+                                        BillHomeMax[HumanHome[idx]]++;
                                     }
                                     idx++;
                                 }
@@ -276,7 +276,7 @@ namespace form
                                         idx = 0;
                                         while (idx < HumanMax)
                                         {
-                                            if (HumanEnabled[idx] > 0 && HumanGyoretu[idx] >= 0 && GyoretuEnabled[(int)HumanGyoretu[idx]] > 0 && GyoretuHuman[(int)HumanGyoretu[idx]][0] == idx && GyoretuRyoko[(int)HumanGyoretu[idx]] == sub)
+                                            if (HumanEnabled[idx] > 0 && HumanGyoretu[idx] >= 0 && GyoretuEnabled[HumanGyoretu[idx]] > 0 && GyoretuHuman[HumanGyoretu[idx]][0] == idx && GyoretuRyoko[HumanGyoretu[idx]] == sub)
                                             {
                                                 leader = idx;
                                             }
@@ -308,7 +308,7 @@ namespace form
                                     idx = 0;
                                     while (idx < BillMax)
                                     {
-                                        if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0 && KentikuMode[(int)BillKentiku[idx]] == 8 && BillHomeMax[idx] == 0)
+                                        if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0 && KentikuMode[BillKentiku[idx]] == 8 && BillHomeMax[idx] == 0)
                                         {
                                             TList[TListMax++] = idx;
                                         }
@@ -330,7 +330,7 @@ namespace form
                                                 tmp = 0;
                                                 while (tmp < RyokoZyuminMax[sub])
                                                 {
-                                                    if (RyokoZyuminPoint[sub][tmp] > 0 && ZyuminEnabled[(int)ZyuminPointIndex[(int)RyokoZyuminPoint[sub][tmp]]] != 2)
+                                                    if (RyokoZyuminPoint[sub][tmp] > 0 && ZyuminEnabled[ZyuminPointIndex[RyokoZyuminPoint[sub][tmp]]] != 2)
                                                     {
                                                         blocked = 1;
                                                     }
@@ -493,9 +493,9 @@ namespace form
                             idx = 0;
                             while (idx < HumanMax)
                             {
-                                if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[idx]]] == 1)
+                                if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[BillKentiku[HumanHome[idx]]] == 1)
                                 {
-                                    jobCount[(int)HumanJobIndex[idx]]++;
+                                    jobCount[HumanJobIndex[idx]]++;
                                     residentCount++;
                                     if (ZyuminParaNow_(HumanZyumin[idx], 0) >= 45)
                                     {
@@ -535,7 +535,7 @@ namespace form
                             {
                                 if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0)
                                 {
-                                    kentikuCount[KentikuPoint[(int)BillKentiku[idx]]]++;
+                                    kentikuCount[KentikuPoint[BillKentiku[idx]]]++;
                                 }
                                 idx++;
                             }
@@ -552,7 +552,7 @@ namespace form
                             {
                                 newsFlags[0] = 1;
                             }
-                            if (NewsTalk[2] == 0 && KentikuEnabled[(int)KentikuPointIndex[63]] >= 3)
+                            if (NewsTalk[2] == 0 && KentikuEnabled[KentikuPointIndex[63]] >= 3)
                             {
                                 newsFlags[2] = 1;
                             }
@@ -603,7 +603,7 @@ namespace form
                             {
                                 newsFlags[13] = 1;
                             }
-                            if (NewsTalk[14] == 0 && KentikuEnabled[(int)KentikuPointIndex[70]] >= 2)
+                            if (NewsTalk[14] == 0 && KentikuEnabled[KentikuPointIndex[70]] >= 2)
                             {
                                 newsFlags[14] = 1;
                             }
@@ -612,7 +612,7 @@ namespace form
                                 idx = 0;
                                 while (idx < BillMax)
                                 {
-                                    if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0 && KentikuMode[(int)BillKentiku[idx]] == 6 && CallBillKokudaka(idx) >= 80)
+                                    if (BillEnabled[idx] > 0 && BillKouzi[idx] == 0 && KentikuMode[BillKentiku[idx]] == 6 && CallBillKokudaka(idx) >= 80)
                                     {
                                         newsFlags[16] = 1;
                                         newsTarget[16] = idx;
@@ -625,15 +625,15 @@ namespace form
                             {
                                 newsFlags[17] = 1;
                             }
-                            if (NewsTalk[18] == 0 && KentikuEnabled[(int)KentikuPointIndex[125]] == 3)
+                            if (NewsTalk[18] == 0 && KentikuEnabled[KentikuPointIndex[125]] == 3)
                             {
                                 newsFlags[18] = 1;
                             }
-                            if (NewsTalk[19] == 0 && KentikuEnabled[(int)KentikuPointIndex[41]] >= 2)
+                            if (NewsTalk[19] == 0 && KentikuEnabled[KentikuPointIndex[41]] >= 2)
                             {
                                 newsFlags[19] = 1;
                             }
-                            if (NewsTalk[21] == 0 && TimeDay >= 49 && KentikuEnabled[(int)KentikuPointIndex[50]] >= 2 && kentikuCount[50] == 0)
+                            if (NewsTalk[21] == 0 && TimeDay >= 49 && KentikuEnabled[KentikuPointIndex[50]] >= 2 && kentikuCount[50] == 0)
                             {
                                 newsFlags[21] = 1;
                             }
@@ -673,11 +673,11 @@ namespace form
                             {
                                 newsFlags[61] = 1;
                             }
-                            if (NewsTalk[40] == 0 && KentikuEnabled[(int)KentikuPointIndex[120]] == 3)
+                            if (NewsTalk[40] == 0 && KentikuEnabled[KentikuPointIndex[120]] == 3)
                             {
                                 newsFlags[40] = 1;
                             }
-                            if (NewsTalk[41] == 0 && KentikuEnabled[(int)KentikuPointIndex[35]] >= 2)
+                            if (NewsTalk[41] == 0 && KentikuEnabled[KentikuPointIndex[35]] >= 2)
                             {
                                 newsFlags[41] = 1;
                             }
@@ -994,7 +994,7 @@ namespace form
                                     idx = 0;
                                     while (idx < HumanMax)
                                     {
-                                        if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[idx]]] == 1 && HumanJobIndex[idx] == 2)
+                                        if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[BillKentiku[HumanHome[idx]]] == 1 && HumanJobIndex[idx] == 2)
                                         {
                                             EventCall[9] = 1;
                                             AddEvent(12, 0, idx);
@@ -1009,7 +1009,7 @@ namespace form
                                     idx = 0;
                                     while (idx < HumanMax)
                                     {
-                                        if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[idx]]] == 1 && HumanJobIndex[idx] == 1)
+                                        if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[BillKentiku[HumanHome[idx]]] == 1 && HumanJobIndex[idx] == 1)
                                         {
                                             EventCall[9] = 2;
                                             AddEvent(12, 1, idx);
@@ -1029,9 +1029,9 @@ namespace form
                             {
                                 if (BillEnabled[idx] > 0)
                                 {
-                                    BillRieki[idx] -= KentikuIzihi[(int)BillKentiku[idx]];
-                                    sub += KentikuIzihi[(int)BillKentiku[idx]];
-                                    Calcu(-KentikuIzihi[(int)BillKentiku[idx]], KentikuFormX[(int)BillKentiku[idx]]);
+                                    BillRieki[idx] -= KentikuIzihi[BillKentiku[idx]];
+                                    sub += KentikuIzihi[BillKentiku[idx]];
+                                    Calcu(-KentikuIzihi[BillKentiku[idx]], KentikuFormX[BillKentiku[idx]]);
                                 }
                                 idx++;
                             }
@@ -1235,8 +1235,8 @@ namespace form
                                     }
                                     BirdDegree[idx] = newDeg;
                                     BirdDegree[idx] = (BirdDegree[idx] + 360) % 360;
-                                    int moveX = (int)sintbl[(BirdDegree[idx] + 90 + 360) * 2 / 3 % 240] * BirdSpeed[idx] / 100;
-                                    int moveY = (int)costbl[(BirdDegree[idx] + 90 + 360) * 2 / 3 % 240] * BirdSpeed[idx] / 100;
+                                    int moveX = sintbl[(BirdDegree[idx] + 90 + 360) * 2 / 3 % 240] * BirdSpeed[idx] / 100;
+                                    int moveY = costbl[(BirdDegree[idx] + 90 + 360) * 2 / 3 % 240] * BirdSpeed[idx] / 100;
                                     BirdX[idx] += moveX;
                                     BirdY[idx] += moveY;
                                     ObjecCY[BirdObjec[idx]] = (short)((360 - BirdDegree[idx] + 90 + 45) % 360 / 90 * 19);
@@ -1330,7 +1330,7 @@ namespace form
                         {
                             if (HumanEnabled[idx] > 0 && HumanGoMeet[idx] >= 0)
                             {
-                                meetCount[(int)HumanGoMeet[idx]]++;
+                                meetCount[HumanGoMeet[idx]]++;
                             }
                             idx++;
                         }
@@ -1342,7 +1342,7 @@ namespace form
                             {
                                 DebugCode = 72;
                                 int cancel = 0;
-                                if (BillEnabled[MeetBill[idx]] == 0 || MeetHumanMax[idx] > (int)meetCount[idx])
+                                if (BillEnabled[MeetBill[idx]] == 0 || MeetHumanMax[idx] > meetCount[idx])
                                 {
                                     cancel = 1;
                                     Print("集合きゃんせる？");
@@ -1364,7 +1364,7 @@ namespace form
                                         sub = 0;
                                         while (sub < MeetHumanMax[idx])
                                         {
-                                            if (HumanEnabled[(int)MeetHumanMaxList[idx][sub]] > 0 && HumanMode[(int)MeetHumanMaxList[idx][sub]] == 4)
+                                            if (HumanEnabled[MeetHumanMaxList[idx][sub]] > 0 && HumanMode[MeetHumanMaxList[idx][sub]] == 4)
                                             {
                                                 TList[TListMax++] = MeetHumanMaxList[idx][sub];
                                             }
@@ -1375,10 +1375,10 @@ namespace form
                                         sub = 0;
                                         while (sub < MeetHumanMax[idx])
                                         {
-                                            if (HumanEnabled[(int)MeetHumanMaxList[idx][sub]] > 0 && HumanMode[(int)MeetHumanMaxList[idx][sub]] == 4)
+                                            if (HumanEnabled[MeetHumanMaxList[idx][sub]] > 0 && HumanMode[MeetHumanMaxList[idx][sub]] == 4)
                                             {
-                                                tmp += ZyuminParaNow_(HumanZyumin[(int)MeetHumanMaxList[idx][sub]], 1) / 20;
-                                                tmp += ZyuminParaNow_(HumanZyumin[(int)MeetHumanMaxList[idx][sub]], 2) / 10;
+                                                tmp += ZyuminParaNow_(HumanZyumin[MeetHumanMaxList[idx][sub]], 1) / 20;
+                                                tmp += ZyuminParaNow_(HumanZyumin[MeetHumanMaxList[idx][sub]], 2) / 10;
                                             }
                                             sub++;
                                         }
@@ -1425,7 +1425,7 @@ namespace form
                                                 choices[choiceCount++] = 2;
                                                 choices[choiceCount++] = 3;
                                                 int kind = choices[Rndm(choiceCount)];
-                                                int gain = Rndm(1 + MeetTime[idx] / interval * 1 + ZyuminJobLevel[(int)HumanZyumin[speaker]][(int)HumanJobIndex[speaker]] / 2);
+                                                int gain = Rndm(1 + MeetTime[idx] / interval * 1 + ZyuminJobLevel[HumanZyumin[speaker]][HumanJobIndex[speaker]] / 2);
                                                 if (gain < 1)
                                                 {
                                                     gain = 1;
@@ -1514,23 +1514,23 @@ namespace form
                                     sub = 0;
                                     while (sub < MeetHumanMax[MeetIndex])
                                     {
-                                        if (HumanEnabled[(int)MeetHumanMaxList[MeetIndex][sub]] > 0)
+                                        if (HumanEnabled[MeetHumanMaxList[MeetIndex][sub]] > 0)
                                         {
-                                            if (HumanMode[(int)MeetHumanMaxList[MeetIndex][sub]] == 4)
+                                            if (HumanMode[MeetHumanMaxList[MeetIndex][sub]] == 4)
                                             {
-                                                HumanMeetHost[(int)MeetHumanMaxList[MeetIndex][sub]] = 0;
-                                                HumanMode[(int)MeetHumanMaxList[MeetIndex][sub]] = 0;
-                                                HumanStop[(int)MeetHumanMaxList[MeetIndex][sub]] = (short)(9 + sub * 9);
+                                                HumanMeetHost[MeetHumanMaxList[MeetIndex][sub]] = 0;
+                                                HumanMode[MeetHumanMaxList[MeetIndex][sub]] = 0;
+                                                HumanStop[MeetHumanMaxList[MeetIndex][sub]] = (short)(9 + sub * 9);
                                             }
                                             else
                                             {
-                                                HumanMode[(int)MeetHumanMaxList[MeetIndex][sub]] = 0;
-                                                HumanMeetHost[(int)MeetHumanMaxList[MeetIndex][sub]] = 0;
+                                                HumanMode[MeetHumanMaxList[MeetIndex][sub]] = 0;
+                                                HumanMeetHost[MeetHumanMaxList[MeetIndex][sub]] = 0;
                                             }
-                                            HumanNextBill[(int)MeetHumanMaxList[MeetIndex][sub]] = HumanHome[(int)MeetHumanMaxList[MeetIndex][sub]];
-                                            HumanMeetWait[(int)MeetHumanMaxList[MeetIndex][sub]] = 300;
-                                            HumanTime[(int)MeetHumanMaxList[MeetIndex][sub]] = 0;
-                                            HumanGoMeet[(int)MeetHumanMaxList[MeetIndex][sub]] = -1;
+                                            HumanNextBill[MeetHumanMaxList[MeetIndex][sub]] = HumanHome[MeetHumanMaxList[MeetIndex][sub]];
+                                            HumanMeetWait[MeetHumanMaxList[MeetIndex][sub]] = 300;
+                                            HumanTime[MeetHumanMaxList[MeetIndex][sub]] = 0;
+                                            HumanGoMeet[MeetHumanMaxList[MeetIndex][sub]] = -1;
                                         }
                                         sub++;
                                     }
@@ -1554,7 +1554,7 @@ namespace form
                         idx = 0;
                         while (idx < GyoretuEnabled.Length)
                         {
-                            if (GyoretuEnabled[idx] > 0 && HumanEnabled[(int)GyoretuHuman[idx][0]] == 0)
+                            if (GyoretuEnabled[idx] > 0 && HumanEnabled[GyoretuHuman[idx][0]] == 0)
                             {
                                 Print("行列の不自然消滅");
                                 GyoretuEnabled[idx] = 0;
@@ -1580,7 +1580,7 @@ namespace form
                                                     if (MapIndex[BillPointX[idx] + offX][BillPointY[idx] + offY] == 3)
                                                     {
                                                         int neighbor = MapData[BillPointX[idx] + offX][BillPointY[idx] + offY];
-                                                        if (KentikuMode[(int)BillKentiku[neighbor]] != 5 && neighbor != idx && BillKouzi[neighbor] == 0 && BillKaziMode[neighbor] == 0)
+                                                        if (KentikuMode[BillKentiku[neighbor]] != 5 && neighbor != idx && BillKouzi[neighbor] == 0 && BillKaziMode[neighbor] == 0)
                                                         {
                                                             int rate = 100;
                                                             if (offX == -1 || offY == -1 || offX == 1 || offY == 1)
@@ -1618,31 +1618,31 @@ namespace form
                                             BillKouzi[idx] = 5;
                                             BillTime[idx] = 0;
                                             sub = 0;
-                                            while (sub < (int)BillPlusObjecMax[idx])
+                                            while (sub < BillPlusObjecMax[idx])
                                             {
-                                                ObjecVisible[(int)BillPlusObjec[idx][sub]] = 0;
+                                                ObjecVisible[BillPlusObjec[idx][sub]] = 0;
                                                 sub++;
                                             }
                                             SetBillKouzi(idx);
                                         }
                                     }
                                 }
-                                if (BillKouzi[idx] == 0 && KentikuMode[(int)BillKentiku[idx]] != 3 && KentikuMode[(int)BillKentiku[idx]] != 5 && KentikuMode[(int)BillKentiku[idx]] != 6 && KentikuPoint[(int)BillKentiku[idx]] != 54 && KentikuPoint[(int)BillKentiku[idx]] != 36)
+                                if (BillKouzi[idx] == 0 && KentikuMode[BillKentiku[idx]] != 3 && KentikuMode[BillKentiku[idx]] != 5 && KentikuMode[BillKentiku[idx]] != 6 && KentikuPoint[BillKentiku[idx]] != 54 && KentikuPoint[BillKentiku[idx]] != 36)
                                 {
                                     int isolated = 0;
-                                    if (KentikuKatati[(int)BillKentiku[idx]] == 0 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][(int)BillPointY[idx]] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][(int)BillPointY[idx]] != 1)
+                                    if (KentikuKatati[BillKentiku[idx]] == 0 && MapIndex[BillPointX[idx]][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx]] != 1)
                                     {
                                         isolated = 1;
                                     }
-                                    if (KentikuKatati[(int)BillKentiku[idx]] == 1 && MapIndex[BillPointX[idx] - 2][(int)BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 1] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][(int)BillPointY[idx]] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] + 1] != 1)
+                                    if (KentikuKatati[BillKentiku[idx]] == 1 && MapIndex[BillPointX[idx] - 2][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] + 1] != 1)
                                     {
                                         isolated = 1;
                                     }
-                                    if (KentikuKatati[(int)BillKentiku[idx]] == 2 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] - 2] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][(int)BillPointY[idx]] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][(int)BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 1] != 1)
+                                    if (KentikuKatati[BillKentiku[idx]] == 2 && MapIndex[BillPointX[idx]][BillPointY[idx] - 2] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 1] != 1)
                                     {
                                         isolated = 1;
                                     }
-                                    if (KentikuKatati[(int)BillKentiku[idx]] == 3 && MapIndex[BillPointX[idx] - 2][(int)BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 2][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 2] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] - 2] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][(int)BillPointY[idx]] != 1 && MapIndex[(int)BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] + 1] != 1)
+                                    if (KentikuKatati[BillKentiku[idx]] == 3 && MapIndex[BillPointX[idx] - 2][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx] - 2][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] - 2] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] - 2] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx] - 1] != 1 && MapIndex[BillPointX[idx] + 1][BillPointY[idx]] != 1 && MapIndex[BillPointX[idx]][BillPointY[idx] + 1] != 1 && MapIndex[BillPointX[idx] - 1][BillPointY[idx] + 1] != 1)
                                     {
                                         isolated = 1;
                                     }
@@ -1660,7 +1660,7 @@ namespace form
                                 {
                                     BillTime[idx]++;
                                     BillKaziTime[idx]++;
-                                    if (BillTime[idx] > KentikuKouziTime[(int)BillKentiku[idx]])
+                                    if (BillTime[idx] > KentikuKouziTime[BillKentiku[idx]])
                                     {
                                         BillTime[idx] = 0;
                                         BillKouzi[idx]--;
@@ -1672,23 +1672,23 @@ namespace form
                                             SenmonMode = 1;
                                             ObjecRefresh = 1;
                                             BillTime[idx] = 999;
-                                            ObjecSyurui[(int)BillObjec[idx]] = 1;
-                                            ObjecX[(int)BillObjec[idx]] = (short)(billX * 30 - billY * 30 + 30 - KentikuHX[(int)BillKentiku[idx]] / 2 + KentikuZX[(int)BillKentiku[idx]]);
-                                            ObjecY[(int)BillObjec[idx]] = (short)(billX * 15 + billY * 15 - (KentikuHY[(int)BillKentiku[idx]] - 29) - MapTakasa[billX][billY] / 20 * 15 + KentikuZY[(int)BillKentiku[idx]]);
-                                            ObjecCX[(int)BillObjec[idx]] = 0;
-                                            ObjecCY[(int)BillObjec[idx]] = 0;
-                                            ObjecSY[(int)BillObjec[idx]] = (short)KentikuSY[(int)BillKentiku[idx]];
-                                            ObjecWX[(int)BillObjec[idx]] = (short)KentikuHX[(int)BillKentiku[idx]];
-                                            ObjecWY[(int)BillObjec[idx]] = (short)KentikuHY[(int)BillKentiku[idx]];
-                                            if (KentikuMode[(int)BillKentiku[idx]] == 4)
+                                            ObjecSyurui[BillObjec[idx]] = 1;
+                                            ObjecX[BillObjec[idx]] = (short)(billX * 30 - billY * 30 + 30 - KentikuHX[BillKentiku[idx]] / 2 + KentikuZX[BillKentiku[idx]]);
+                                            ObjecY[BillObjec[idx]] = (short)(billX * 15 + billY * 15 - (KentikuHY[BillKentiku[idx]] - 29) - MapTakasa[billX][billY] / 20 * 15 + KentikuZY[BillKentiku[idx]]);
+                                            ObjecCX[BillObjec[idx]] = 0;
+                                            ObjecCY[BillObjec[idx]] = 0;
+                                            ObjecSY[BillObjec[idx]] = (short)KentikuSY[BillKentiku[idx]];
+                                            ObjecWX[BillObjec[idx]] = (short)KentikuHX[BillKentiku[idx]];
+                                            ObjecWY[BillObjec[idx]] = (short)KentikuHY[BillKentiku[idx]];
+                                            if (KentikuMode[BillKentiku[idx]] == 4)
                                             {
                                                 AddEvent(8, 2, idx);
                                             }
-                                            if (KentikuPoint[(int)BillKentiku[idx]] == 35 || KentikuPoint[(int)BillKentiku[idx]] == 81 || KentikuPoint[(int)BillKentiku[idx]] == 33 || KentikuPoint[(int)BillKentiku[idx]] == 34 || KentikuPoint[(int)BillKentiku[idx]] == 55 || KentikuPoint[(int)BillKentiku[idx]] == 79 || KentikuPoint[(int)BillKentiku[idx]] == 103 || KentikuPoint[(int)BillKentiku[idx]] == 26 || KentikuPoint[(int)BillKentiku[idx]] == 31 || KentikuPoint[(int)BillKentiku[idx]] == 27 || KentikuPoint[(int)BillKentiku[idx]] == 36 || KentikuPoint[(int)BillKentiku[idx]] == 45 || KentikuPoint[(int)BillKentiku[idx]] == 28 || KentikuPoint[(int)BillKentiku[idx]] == 92 || KentikuPoint[(int)BillKentiku[idx]] == 32 || KentikuPoint[(int)BillKentiku[idx]] == 67 || KentikuPoint[(int)BillKentiku[idx]] == 46)
+                                            if (KentikuPoint[BillKentiku[idx]] == 35 || KentikuPoint[BillKentiku[idx]] == 81 || KentikuPoint[BillKentiku[idx]] == 33 || KentikuPoint[BillKentiku[idx]] == 34 || KentikuPoint[BillKentiku[idx]] == 55 || KentikuPoint[BillKentiku[idx]] == 79 || KentikuPoint[BillKentiku[idx]] == 103 || KentikuPoint[BillKentiku[idx]] == 26 || KentikuPoint[BillKentiku[idx]] == 31 || KentikuPoint[BillKentiku[idx]] == 27 || KentikuPoint[BillKentiku[idx]] == 36 || KentikuPoint[BillKentiku[idx]] == 45 || KentikuPoint[BillKentiku[idx]] == 28 || KentikuPoint[BillKentiku[idx]] == 92 || KentikuPoint[BillKentiku[idx]] == 32 || KentikuPoint[BillKentiku[idx]] == 67 || KentikuPoint[BillKentiku[idx]] == 46)
                                             {
                                                 CallFuki(0, 2, 1, 50, BillObjec[idx]);
                                             }
-                                            else if (KentikuMode[(int)BillKentiku[idx]] == 2 || KentikuMode[(int)BillKentiku[idx]] == 7 || KentikuMode[(int)BillKentiku[idx]] == 8)
+                                            else if (KentikuMode[BillKentiku[idx]] == 2 || KentikuMode[BillKentiku[idx]] == 7 || KentikuMode[BillKentiku[idx]] == 8)
                                             {
                                                 CallFuki(0, 27, 1, 50, BillObjec[idx]);
                                             }
@@ -1697,53 +1697,53 @@ namespace form
                                                 CallFuki(0, 2, 1, 50, BillObjec[idx]);
                                             }
                                             BillPlusObjecMax[idx] = 0;
-                                            if (KentikuKatati[(int)BillKentiku[idx]] == 1)
+                                            if (KentikuKatati[BillKentiku[idx]] == 1)
                                             {
-                                                ObjecWX[(int)BillObjec[idx]] = 60;
-                                                ObjecSyurui[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                ObjecVisible[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                ObjecTakasa[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 0;
-                                                ObjecX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(ObjecX[(int)BillObjec[idx]] + 60);
-                                                ObjecY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = ObjecY[(int)BillObjec[idx]];
-                                                ObjecCX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 60;
-                                                ObjecCY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 0;
-                                                ObjecWX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(KentikuHX[(int)BillKentiku[idx]] - 60);
-                                                ObjecWY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)KentikuHY[(int)BillKentiku[idx]];
-                                                ObjecSY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(KentikuSY[(int)BillKentiku[idx]] + 2);
+                                                ObjecWX[BillObjec[idx]] = 60;
+                                                ObjecSyurui[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                ObjecVisible[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                ObjecTakasa[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 0;
+                                                ObjecX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(ObjecX[BillObjec[idx]] + 60);
+                                                ObjecY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = ObjecY[BillObjec[idx]];
+                                                ObjecCX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 60;
+                                                ObjecCY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 0;
+                                                ObjecWX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(KentikuHX[BillKentiku[idx]] - 60);
+                                                ObjecWY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)KentikuHY[BillKentiku[idx]];
+                                                ObjecSY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(KentikuSY[BillKentiku[idx]] + 2);
                                                 BillPlusObjecMax[idx]++;
                                             }
-                                            else if (KentikuKatati[(int)BillKentiku[idx]] == 2)
+                                            else if (KentikuKatati[BillKentiku[idx]] == 2)
                                             {
-                                                ObjecWX[(int)BillObjec[idx]] = 60;
-                                                ObjecSyurui[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                ObjecVisible[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                ObjecTakasa[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 0;
-                                                ObjecX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(ObjecX[(int)BillObjec[idx]] + 60);
-                                                ObjecY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = ObjecY[(int)BillObjec[idx]];
-                                                ObjecCX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 60;
-                                                ObjecCY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 0;
-                                                ObjecWX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(KentikuHX[(int)BillKentiku[idx]] - 60);
-                                                ObjecWY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)KentikuHY[(int)BillKentiku[idx]];
-                                                ObjecSY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(KentikuSY[(int)BillKentiku[idx]] - 2);
+                                                ObjecWX[BillObjec[idx]] = 60;
+                                                ObjecSyurui[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                ObjecVisible[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                ObjecTakasa[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 0;
+                                                ObjecX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(ObjecX[BillObjec[idx]] + 60);
+                                                ObjecY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = ObjecY[BillObjec[idx]];
+                                                ObjecCX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 60;
+                                                ObjecCY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 0;
+                                                ObjecWX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(KentikuHX[BillKentiku[idx]] - 60);
+                                                ObjecWY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)KentikuHY[BillKentiku[idx]];
+                                                ObjecSY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(KentikuSY[BillKentiku[idx]] - 2);
                                                 BillPlusObjecMax[idx]++;
                                             }
                                             sub = 0;
                                             while (sub < KenPlusMax)
                                             {
-                                                if (KenPlusPoint[sub] == KentikuPoint[(int)BillKentiku[idx]])
+                                                if (KenPlusPoint[sub] == KentikuPoint[BillKentiku[idx]])
                                                 {
-                                                    ObjecBill[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)idx;
-                                                    ObjecEnabled[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                    ObjecVisible[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                    ObjecTakasa[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 0;
-                                                    ObjecSyurui[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = 1;
-                                                    ObjecX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(ObjecX[(int)BillObjec[idx]] + KenPlusX[sub]);
-                                                    ObjecY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = (short)(ObjecY[(int)BillObjec[idx]] + KenPlusY[sub]);
-                                                    ObjecCX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = KenPlusCX[sub];
-                                                    ObjecCY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = KenPlusCY[sub];
-                                                    ObjecWX[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = KenPlusWX[sub];
-                                                    ObjecWY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = KenPlusWY[sub];
-                                                    ObjecSY[(int)BillPlusObjec[idx][(int)BillPlusObjecMax[idx]]] = KenPlusSY[sub];
+                                                    ObjecBill[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)idx;
+                                                    ObjecEnabled[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                    ObjecVisible[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                    ObjecTakasa[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 0;
+                                                    ObjecSyurui[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = 1;
+                                                    ObjecX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(ObjecX[BillObjec[idx]] + KenPlusX[sub]);
+                                                    ObjecY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = (short)(ObjecY[BillObjec[idx]] + KenPlusY[sub]);
+                                                    ObjecCX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = KenPlusCX[sub];
+                                                    ObjecCY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = KenPlusCY[sub];
+                                                    ObjecWX[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = KenPlusWX[sub];
+                                                    ObjecWY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = KenPlusWY[sub];
+                                                    ObjecSY[BillPlusObjec[idx][BillPlusObjecMax[idx]]] = KenPlusSY[sub];
                                                     BillPlusObjecMax[idx]++;
                                                 }
                                                 sub++;
@@ -1780,7 +1780,7 @@ namespace form
                             idx = 0;
                             while (idx < HumanMax)
                             {
-                                if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[idx]]] == 1)
+                                if (HumanEnabled[idx] > 0 && HumanHome[idx] >= 0 && KentikuMode[BillKentiku[HumanHome[idx]]] == 1)
                                 {
                                     residentTotal++;
                                 }
@@ -1797,7 +1797,7 @@ namespace form
                                 idx = 0;
                                 while (idx < BillMax)
                                 {
-                                    if (BillEnabled[idx] == 1 && KentikuPoint[(int)BillKentiku[idx]] == 47)
+                                    if (BillEnabled[idx] == 1 && KentikuPoint[BillKentiku[idx]] == 47)
                                     {
                                         IzyuJobIndex = -1;
                                         IzyuZyuminIndex = -1;
@@ -1807,27 +1807,27 @@ namespace form
                                         }
                                         if (IzyuZyuminIndex == -1)
                                         {
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[80]] != 3 && NewsTalk[50] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[80]] != 3 && NewsTalk[50] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[80];
                                             }
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[81]] != 3 && NewsTalk[51] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[81]] != 3 && NewsTalk[51] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[81];
                                             }
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[82]] != 3 && NewsTalk[52] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[82]] != 3 && NewsTalk[52] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[82];
                                             }
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[83]] != 3 && NewsTalk[53] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[83]] != 3 && NewsTalk[53] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[83];
                                             }
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[84]] != 3 && NewsTalk[54] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[84]] != 3 && NewsTalk[54] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[84];
                                             }
-                                            if (ZyuminEnabled[(int)ZyuminPointIndex[85]] != 3 && NewsTalk[55] == 2)
+                                            if (ZyuminEnabled[ZyuminPointIndex[85]] != 3 && NewsTalk[55] == 2)
                                             {
                                                 IzyuZyuminIndex = ZyuminPointIndex[85];
                                             }
@@ -1858,11 +1858,11 @@ namespace form
                                         {
                                             IzyuJobIndex = 0;
                                         }
-                                        if (SimKentiku(38, BillPointX[idx], BillPointY[idx], 2, 0, ObjecHanten[(int)BillObjec[idx]]) >= 0)
+                                        if (SimKentiku(38, BillPointX[idx], BillPointY[idx], 2, 0, ObjecHanten[BillObjec[idx]]) >= 0)
                                         {
                                             BillEnabled[idx] = 0;
-                                            ObjecEnabled[(int)BillObjec[idx]] = 0;
-                                            SimKentiku(38, BillPointX[idx], BillPointY[idx], 0, 0, ObjecHanten[(int)BillObjec[idx]]);
+                                            ObjecEnabled[BillObjec[idx]] = 0;
+                                            SimKentiku(38, BillPointX[idx], BillPointY[idx], 0, 0, ObjecHanten[BillObjec[idx]]);
                                             IzyuJobIndex = -1;
                                             break;
                                         }

@@ -980,7 +980,7 @@ namespace form
                                 int rr;
                                 int xx;
                                 int yy;
-                                billNo = (int)MapData[PointX][PointY];
+                                billNo = MapData[PointX][PointY];
                                 rr = KentikuKatati[BillKentiku[MapData[PointX][PointY]]];
                                 xx = -CameraX + (BillPointX[billNo] * 30)
                                     - (BillPointY[billNo] * 30)
@@ -1299,34 +1299,34 @@ namespace form
                                     g.SetFlipMode(1);
                                     DrawBillSample(g, -CameraX + (PointX * 30) - (PointY * 30),
                                         -CameraY + (PointX * 15) + (PointY * 15) - ((MapTakasa[PointX][PointY] / 20) * 15),
-                                        (int)KentikuPointIndex[PointerIndex], 1);
+                                        KentikuPointIndex[PointerIndex], 1);
                                     g.SetFlipMode(0);
                                 }
                                 else
                                 {
                                     DrawBillSample(g, -CameraX + (PointX * 30) - (PointY * 30),
                                         -CameraY + (PointX * 15) + (PointY * 15) - ((MapTakasa[PointX][PointY] / 20) * 15),
-                                        (int)KentikuPointIndex[PointerIndex]);
+                                        KentikuPointIndex[PointerIndex]);
                                 }
                             }
                             // The price label appears only when KentikuBillMax for the entry is 0
                             // or more. nn is KentikuBillMax minus KaishaPListMax[PointerIndex];
                             // for example, 500 and 120 give 380.
-                            if (KentikuBillMax[(int)KentikuPointIndex[PointerIndex]] >= 0)
+                            if (KentikuBillMax[KentikuPointIndex[PointerIndex]] >= 0)
                             {
-                                int nn = KentikuBillMax[(int)KentikuPointIndex[PointerIndex]] - KaishaPListMax[PointerIndex];
+                                int nn = KentikuBillMax[KentikuPointIndex[PointerIndex]] - KaishaPListMax[PointerIndex];
                                 // The 9x10 imgNum piece is placed before the number, and its x
                                 // subtracts StringWidth(nn)/6*10, so it moves left as the number
                                 // grows. Example: a width of 18 gives 18/6*10 = 30 px. Both label
                                 // parts are positioned from the entry's KentikuHX, KentikuZX and
                                 // KentikuZY.
-                                g.DrawImage(imgNum, -CameraX + PointX * 30 - (PointY * 30) + (30) - (KentikuHX[(int)KentikuPointIndex[PointerIndex]] / 2) + (KentikuZX[(int)KentikuPointIndex[PointerIndex]]) + KentikuHX[(int)KentikuPointIndex[PointerIndex]] - 8 - fontSmall.StringWidth(nn + "") / 6 * 10 + 18,
-                                            -CameraY + (PointX * 15) + (PointY * 15) + (30 - 2) - ((MapTakasa[PointX][PointY] / 20) * 15) + KentikuZY[(int)KentikuPointIndex[PointerIndex]] - 10,
+                                g.DrawImage(imgNum, -CameraX + PointX * 30 - (PointY * 30) + (30) - (KentikuHX[KentikuPointIndex[PointerIndex]] / 2) + (KentikuZX[KentikuPointIndex[PointerIndex]]) + KentikuHX[KentikuPointIndex[PointerIndex]] - 8 - fontSmall.StringWidth(nn + "") / 6 * 10 + 18,
+                                            -CameraY + (PointX * 15) + (PointY * 15) + (30 - 2) - ((MapTakasa[PointX][PointY] / 20) * 15) + KentikuZY[KentikuPointIndex[PointerIndex]] - 10,
                                             108, 0 + (0),
                                             (9), (10));
 
-                                DrawYen(g, -CameraX + PointX * 30 - (PointY * 30) + (30) - (KentikuHX[(int)KentikuPointIndex[PointerIndex]] / 2) + (KentikuZX[(int)KentikuPointIndex[PointerIndex]]) + KentikuHX[(int)KentikuPointIndex[PointerIndex]] + 18,
-                                           -CameraY + (PointX * 15) + (PointY * 15) + (30 - 2) - ((MapTakasa[PointX][PointY] / 20) * 15) + KentikuZY[(int)KentikuPointIndex[PointerIndex]] - 10,
+                                DrawYen(g, -CameraX + PointX * 30 - (PointY * 30) + (30) - (KentikuHX[KentikuPointIndex[PointerIndex]] / 2) + (KentikuZX[KentikuPointIndex[PointerIndex]]) + KentikuHX[KentikuPointIndex[PointerIndex]] + 18,
+                                           -CameraY + (PointX * 15) + (PointY * 15) + (30 - 2) - ((MapTakasa[PointX][PointY] / 20) * 15) + KentikuZY[KentikuPointIndex[PointerIndex]] - 10,
                                             nn, 0, 1, 0);
                             }
                         }

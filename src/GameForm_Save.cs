@@ -228,7 +228,7 @@ namespace form {
                     // this Bill's Kentiku is positive. Its history pairs take their count from row
                     // 0 of BillPlantKakoIndex, and each byte is followed by its BillPlantKakoNedan
                     // int.
-                    if (KentikuSeichoMax[(int)BillKentiku[zi]][0] > 0) {
+                    if (KentikuSeichoMax[BillKentiku[zi]][0] > 0) {
                         for (int z3 = 0; z3 < BillPlantKakoIndex[0].Length; z3++) {
                             StreamUtil.WriteByte(os, BillPlantKakoIndex[zi][z3]);
                             StreamUtil.WriteInt(os, BillPlantKakoNedan[zi][z3]);

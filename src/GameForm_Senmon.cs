@@ -66,8 +66,8 @@ namespace form
 							// The 4x4 window runs from one tile up-left of the building's anchor
 							// to two tiles down-right, for example anchor (10,10) gives centres
 							// 9..12 on each axis.
-							int xp = (int)BillPointX[ib] - 1 + x;
-							int yp = (int)BillPointY[ib] - 1 + y;
+							int xp = BillPointX[ib] - 1 + x;
+							int yp = BillPointY[ib] - 1 + y;
 							// Keeps a two-tile margin on every map edge, so the inner 4x4 scan,
 							// which reaches two tiles up-left, stays inside the arrays.
 							if (xp >= 2 && yp >= 2 && xp < MapMaxX - 2 && yp < MapMaxY - 2)
@@ -90,8 +90,8 @@ namespace form
 										{
 											// Inner neighbourhood runs from xp-2 to xp+1, for
 											// example centre 9 covers columns 7..10.
-											int xp2 = (int)xp - 2 + x2;
-											int yp2 = (int)yp - 2 + y2;
+											int xp2 = xp - 2 + x2;
+											int yp2 = yp - 2 + y2;
 											if (xp2 >= 2 && yp2 >= 2 && xp2 < MapMaxX - 2 && yp2 < MapMaxY - 2)
 											{
 
@@ -209,8 +209,8 @@ namespace form
 														for (int xs = 0; xs < 4; xs++)
 														{
 															DebugCode = 80915;
-															int xp2 = (int)xp - 2 + xs;
-															int yp2 = (int)yp - 2 + ys;
+															int xp2 = xp - 2 + xs;
+															int yp2 = yp - 2 + ys;
 															DebugCode = 80916;
 															if (xp2 >= 2 && yp2 >= 2 && xp2 < MapMaxX - 2 && yp2 < MapMaxY - 2)
 															{

@@ -492,7 +492,7 @@ namespace form
 			{
 				if (GameForm.FormPageNow == 0)
 				{
-					GameForm.DrawWindow(g, 220, 170, 11, LT("住民情報") + "  " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.HumanIndex]]);
+					GameForm.DrawWindow(g, 220, 170, 11, LT("住民情報") + "  " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]);
 				}
 				else
 				{

@@ -451,7 +451,7 @@ namespace form
 								// quarters: FormTime 75 gives 75 % 120 = 75, the third quarter.
 								if (GameForm.FormTime % 120 >= 0 && GameForm.FormTime % 120 < 30)
 								{
-									g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), (int)GameForm.KentikuShort[no][0], (int)GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+									g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 								}
 								if (GameForm.FormTime % 120 >= 30 && GameForm.FormTime % 120 < 60)
 								{
@@ -470,15 +470,15 @@ namespace form
 							{
 								// Drawn with its bottom at y 169 (169 minus KentikuHY), so sprites
 								// of any height share the same baseline as the samples.
-								g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), (int)GameForm.KentikuShort[no][0], (int)GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							else if (GameForm.KentikuGraph[no] == -13)
 							{
-								g.DrawImage(GameForm.imgBill[13], (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), (int)GameForm.KentikuShort[no][0], (int)GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgBill[13], (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							else if (GameForm.KentikuGraph[no] == -14)
 							{
-								g.DrawImage(GameForm.imgSeasonB, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), (int)GameForm.KentikuShort[no][0], (int)GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgSeasonB, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							// The clip starts at y 111, so it is cleared before the label is drawn
 							// at y 94 above the cell.

@@ -73,7 +73,7 @@ namespace form
 					g.DrawString("分類", 126f, 198f);
 					g.DrawImage(GameForm.imgMain, 154f, 197f, 131 + 15 * GameForm.KentikuAisyo[GameForm.KentikuIndex], 70, 15, 15);
 					g.SetColor(30, 30, 30);
-					g.DrawString(GameForm.AisyoName[(int)GameForm.KentikuAisyo[GameForm.KentikuIndex]], 210f, 198f, 4);
+					g.DrawString(GameForm.AisyoName[GameForm.KentikuAisyo[GameForm.KentikuIndex]], 210f, 198f, 4);
 					g.SetColor(60, 100, 200);
 					g.DrawString("商品価格", 114f, 70f);
 					g.SetColor(30, 30, 30);

@@ -70,13 +70,13 @@ namespace form
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
 						GameForm.HosokuSY = GameForm.PointerY;
-						GameForm.HosokuGX = GameForm.ObjecX[(int)GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWX[(int)GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
-						GameForm.HosokuGY = GameForm.ObjecY[(int)GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWY[(int)GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
+						GameForm.HosokuGX = GameForm.ObjecX[GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWX[GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
+						GameForm.HosokuGY = GameForm.ObjecY[GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWY[GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
 						GameForm.PointerObjec = GameForm.HumanObjec[GameForm.HumanIndex];
 						GameForm.PointerMode = 2;
 						GameForm.PointerTime = 0;
 						GameForm.ModeForm = 0;
-						GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんを追跡開始", GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]));
+						GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんを追跡開始", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 						GameForm.SoftKeyChange();
 					}
 					if (this.canvas_.CheckKeyPulse(4194304)) {
@@ -109,7 +109,7 @@ namespace form
 									}
 									// Job 4 is added only when all four of the resident's job
 									// levels are at least 5.
-									if (GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][0] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][1] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][2] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][3] >= 5) {
+									if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][0] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][1] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][2] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] >= 5) {
 										GameForm.List[GameForm.ListMax++] = 4;
 									}
 									GameForm.StatusX = 0;
@@ -276,7 +276,7 @@ namespace form
 				}
 				// Using an item is offered only for buildings whose type has KentikuMode 2, and
 				// only from the top scroll row.
-				if (this.canvas_.CheckKeyPulse(1048576) && GameForm.KentikuMode[(int)GameForm.BillKentiku[GameForm.BillIndex]] == 2 && GameForm.FormY == 0) {
+				if (this.canvas_.CheckKeyPulse(1048576) && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2 && GameForm.FormY == 0) {
 					GameForm.SaveForm(GameForm.ModeForm);
 					GameForm.KougeiListMax = 0;
 					int i = 0;
@@ -426,12 +426,12 @@ namespace form
 								// BillPointY 1 and MapTakasa 40: GX = 90 - 30 + 30 = 90 and GY =
 								// 45 + 15 + 17 - 30 = 47.
 								GameForm.HosokuGX = GameForm.BillPointX[GameForm.PointerBill] * 30 - GameForm.BillPointY[GameForm.PointerBill] * 30 + 30;
-								GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - (int)GameForm.MapTakasa[(int)GameForm.BillPointX[GameForm.PointerBill]][(int)GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
+								GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - GameForm.MapTakasa[GameForm.BillPointX[GameForm.PointerBill]][GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
 								GameForm.ModeForm = 0;
 								GameForm.ModeMenu = 0;
 								GameForm.PointerTime = 50;
 								GameForm.KeyTime = -999;
-								GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんの家に移動", GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]));
+								GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんの家に移動", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 							} else if (GameForm.KaishaPListMax[26] == 0) {
 								GameForm.AddKaiwa("まだお城がないため、|転職は出来ないようです。", GameForm.ModeForm);
 							} else {
@@ -448,7 +448,7 @@ namespace form
 									GameForm.List[GameForm.ListMax++] = i;
 									i++;
 								}
-								if (GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][0] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][1] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][2] >= 5 && GameForm.ZyuminJobLevel[(int)GameForm.HumanZyumin[GameForm.HumanIndex]][3] >= 5) {
+								if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][0] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][1] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][2] >= 5 && GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] >= 5) {
 									GameForm.List[GameForm.ListMax++] = 4;
 								}
 								GameForm.StatusX = 0;
@@ -499,7 +499,7 @@ namespace form
 							GameForm.HosokuSX = GameForm.PointerX;
 							GameForm.HosokuSY = GameForm.PointerY;
 							GameForm.HosokuGX = GameForm.BillPointX[GameForm.PointerBill] * 30 - GameForm.BillPointY[GameForm.PointerBill] * 30 + 30;
-							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - (int)GameForm.MapTakasa[(int)GameForm.BillPointX[GameForm.PointerBill]][(int)GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
+							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - GameForm.MapTakasa[GameForm.BillPointX[GameForm.PointerBill]][GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
 							GameForm.ModeForm = 0;
 							GameForm.ModeMenu = 0;
 							GameForm.PointerTime = 50;
@@ -515,12 +515,12 @@ namespace form
 							GameForm.HosokuSX = GameForm.PointerX;
 							GameForm.HosokuSY = GameForm.PointerY;
 							GameForm.HosokuGX = GameForm.BillPointX[GameForm.PointerBill] * 30 - GameForm.BillPointY[GameForm.PointerBill] * 30 + 30;
-							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - (int)GameForm.MapTakasa[(int)GameForm.BillPointX[GameForm.PointerBill]][(int)GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
+							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - GameForm.MapTakasa[GameForm.BillPointX[GameForm.PointerBill]][GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
 							GameForm.ModeForm = 0;
 							GameForm.ModeMenu = 0;
 							GameForm.PointerTime = 50;
 							GameForm.KeyTime = -999;
-							GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんの家に移動", GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]));
+							GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんの家に移動", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 						} else if (GameForm.FormPageNow == 4) {
 							// Building-ranking entries are building indices, so this page jumps
 							// straight to the building.
@@ -530,7 +530,7 @@ namespace form
 							GameForm.HosokuSX = GameForm.PointerX;
 							GameForm.HosokuSY = GameForm.PointerY;
 							GameForm.HosokuGX = GameForm.BillPointX[GameForm.PointerBill] * 30 - GameForm.BillPointY[GameForm.PointerBill] * 30 + 30;
-							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - (int)GameForm.MapTakasa[(int)GameForm.BillPointX[GameForm.PointerBill]][(int)GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
+							GameForm.HosokuGY = GameForm.BillPointX[GameForm.PointerBill] * 15 + GameForm.BillPointY[GameForm.PointerBill] * 15 + 17 - GameForm.MapTakasa[GameForm.BillPointX[GameForm.PointerBill]][GameForm.BillPointY[GameForm.PointerBill]] / 20 * 15;
 							GameForm.ModeForm = 0;
 							GameForm.ModeMenu = 0;
 							GameForm.PointerTime = 50;
@@ -578,7 +578,7 @@ namespace form
 									break;
 								}
 								if (GameForm.HumanEnabled[i] > 0 && GameForm.HumanHome[i] >= 0) {
-									if (GameForm.KentikuMode[(int)GameForm.BillKentiku[(int)GameForm.HumanHome[i]]] == 1) {
+									if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[i]]] == 1) {
 										GameForm.List[GameForm.ListMax++] = i;
 									}
 								}
@@ -628,7 +628,7 @@ namespace form
 								}
 								// Lists enabled buildings whose type has a KentikuMode above 0
 								// other than 1, 4 or 5.
-								if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[(int)GameForm.BillKentiku[i]] > 0 && GameForm.KentikuMode[(int)GameForm.BillKentiku[i]] != 1 && GameForm.KentikuMode[(int)GameForm.BillKentiku[i]] != 4 && GameForm.KentikuMode[(int)GameForm.BillKentiku[i]] != 5) {
+								if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] != 1 && GameForm.KentikuMode[GameForm.BillKentiku[i]] != 4 && GameForm.KentikuMode[GameForm.BillKentiku[i]] != 5) {
 									GameForm.List[GameForm.ListMax++] = i;
 								}
 								i++;
@@ -801,25 +801,25 @@ namespace form
 										// candidate is skipped once its type's KentikuBillMax
 										// reaches 99.
 										GameForm.TListMax = 0;
-										if (GameForm.TownRank[0] <= 74 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[79]] < 99) {
+										if (GameForm.TownRank[0] <= 74 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[79]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[79];
 										}
-										if (GameForm.TownRank[0] <= 64 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[65]] < 99) {
+										if (GameForm.TownRank[0] <= 64 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[65]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[65];
 										}
-										if (GameForm.TownRank[0] <= 57 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[31]] < 99) {
+										if (GameForm.TownRank[0] <= 57 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[31]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[31];
 										}
-										if (GameForm.TownRank[0] <= 42 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[44]] < 99) {
+										if (GameForm.TownRank[0] <= 42 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[44]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[44];
 										}
-										if (GameForm.TownRank[0] <= 28 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[71]] < 99) {
+										if (GameForm.TownRank[0] <= 28 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[71]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[71];
 										}
-										if (GameForm.TownRank[0] <= 16 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[71]] < 99) {
+										if (GameForm.TownRank[0] <= 16 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[71]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[71];
 										}
-										if (GameForm.TownRank[0] <= 1 && GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[103]] < 99) {
+										if (GameForm.TownRank[0] <= 1 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[103]] < 99) {
 											GameForm.TList[GameForm.TListMax++] = GameForm.KentikuPointIndex[103];
 										}
 										// A candidate with a KentikuBillMax of 0 is preferred and

@@ -400,7 +400,7 @@ namespace form
 							GameForm.ListMax = 0;
 							for (i = 0; i < GameForm.HumanMax; i++)
 							{
-								if (GameForm.HumanEnabled[i] > 0 && GameForm.HumanHome[i] >= 0 && GameForm.KentikuMode[(int)GameForm.BillKentiku[(int)GameForm.HumanHome[i]]] == 1 && GameForm.HumanJobIndex[i] == 1)
+								if (GameForm.HumanEnabled[i] > 0 && GameForm.HumanHome[i] >= 0 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[i]]] == 1 && GameForm.HumanJobIndex[i] == 1)
 								{
 									GameForm.List[GameForm.ListMax++] = i;
 								}
@@ -409,9 +409,9 @@ namespace form
 							{
 								GameForm.AddKaiwa("工芸品は職人でないと作れませんが城下町にいないようですね…誰かを職人に転職させてみましょう。", GameForm.ModeForm);
 							}
-							else if (GameForm.KenkyuPoint[(int)GameForm.KougeiZairyoKen[GameForm.KougeiIndex]] == 0)
+							else if (GameForm.KenkyuPoint[GameForm.KougeiZairyoKen[GameForm.KougeiIndex]] == 0)
 							{
-								GameForm.AddKaiwa(LT("材料の「<0>」ポイントがありません…", LT(GameForm.KenkyuName[(int)GameForm.KougeiZairyoKen[GameForm.KougeiIndex]])), GameForm.ModeForm);
+								GameForm.AddKaiwa(LT("材料の「<0>」ポイントがありません…", LT(GameForm.KenkyuName[GameForm.KougeiZairyoKen[GameForm.KougeiIndex]])), GameForm.ModeForm);
 							}
 							else
 							{
@@ -513,7 +513,7 @@ namespace form
 										rise = GameForm.Rndm(8);
 									}
 									num = GameForm.CallBillKokudaka(GameForm.HumanHome[GameForm.ItemHuman]);
-									GameForm.BillUpKokudaka[(int)GameForm.HumanHome[GameForm.ItemHuman]] += (short)rise;
+									GameForm.BillUpKokudaka[GameForm.HumanHome[GameForm.ItemHuman]] += (short)rise;
 									num2 = GameForm.CallBillKokudaka(GameForm.HumanHome[GameForm.ItemHuman]);
 									GameForm.KougeiUseKokudaka = num2 - num;
 								}
@@ -529,8 +529,8 @@ namespace form
 									num2 = GameForm.CallHanbai(0, GameForm.ItemBill);
 									GameForm.KougeiUseHanbai = num2 - num;
 								}
-								num3 = GameForm.KougeiKokudaka(GameForm.KougeiIndex) * (GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 5) / 100;
-								GameForm.Print("相性パーセントUP " + GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 5 + " " + GameForm.CallBillKokudaka(GameForm.ItemBill) + " " + num3);
+								num3 = GameForm.KougeiKokudaka(GameForm.KougeiIndex) * (GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 5) / 100;
+								GameForm.Print("相性パーセントUP " + GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 5 + " " + GameForm.CallBillKokudaka(GameForm.ItemBill) + " " + num3);
 								if (GameForm.CallBillKokudaka(GameForm.ItemBill) < num3)
 								{
 									int num7 = num3 - GameForm.CallBillKokudaka(GameForm.ItemBill);
@@ -538,23 +538,23 @@ namespace form
 									GameForm.Print("石高ｱｯﾌﾟ計算 今の建物" + GameForm.CallBillKokudaka(GameForm.ItemBill) + " 工芸品の上限" + num3 + " 上限まであと" + num7);
 									if (num7 >= 500)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 3 + GameForm.Rndm(15);
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 3 + GameForm.Rndm(15);
 									}
 									else if (num7 >= 300)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(15);
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(15);
 									}
 									else if (num7 >= 100)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(10);
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 2 + GameForm.Rndm(10);
 									}
 									else if (num7 >= 50)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 1 + GameForm.Rndm(8);
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 1 + GameForm.Rndm(8);
 									}
 									else if (num7 > 0)
 									{
-										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][(int)GameForm.KentikuAisyo[(int)GameForm.BillKentiku[GameForm.ItemBill]]] * 1;
+										rise = GameForm.KougeiAisyo[GameForm.KougeiIndex][GameForm.KentikuAisyo[GameForm.BillKentiku[GameForm.ItemBill]]] * 1;
 									}
 									num = GameForm.CallBillKokudaka(GameForm.ItemBill);
 									GameForm.BillUpKokudaka[GameForm.ItemBill] += (short)rise;
@@ -914,9 +914,9 @@ namespace form
 						GameForm.Calcu(-GameForm.JobHiyou[GameForm.JobIndex], 6);
 						GameForm.HumanJobIndex[GameForm.HumanIndex] = (sbyte)GameForm.JobIndex;
 						GameForm.HumanJobKeiken[GameForm.HumanIndex] = 0;
-						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][(int)GameForm.HumanJobIndex[GameForm.HumanIndex]] == 0)
+						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] == 0)
 						{
-							GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][(int)GameForm.HumanJobIndex[GameForm.HumanIndex]] = 1;
+							GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] = 1;
 						}
 						num = GameForm.Rndm(100);
 						text = string.Empty;
@@ -928,7 +928,7 @@ namespace form
 						{
 							text = LT("実はここだけの話ですが、|前から<0>に憧れてたんですよ!!/", LT(GameForm.JobName[GameForm.JobIndex]));
 						}
-						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][(int)GameForm.HumanJobIndex[GameForm.HumanIndex]] == 5)
+						if (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] == 5)
 						{
 							text += LT("既にこの道を極めてますが、新しい発見が出来るよう頑張っていきます。");
 						}
