@@ -529,10 +529,10 @@ public partial class GameForm : MyFormBase
 		// overflowing int.
 		if (result == null) { result = new int[2]; }
 		long mx, my;
-		mx = (long)x1 * (4096L-t)*(4096L-t) +
-						2L * (long)x2 * t * (4096L-t) + (long)x3 * t *t;
-		my = (long)y1 * (4096L-t)*(4096L-t) +
-						2L * (long)y2 * t * (4096L-t) + (long)y3 * t *t;
+		mx = x1 * (4096L-t)*(4096L-t) +
+						2L * x2 * t * (4096L-t) + x3 * t *t;
+		my = y1 * (4096L-t)*(4096L-t) +
+						2L * y2 * t * (4096L-t) + y3 * t *t;
 		// Integer division truncates toward zero.
 		result[0] = (int)(mx / 4096L / 4096L);
 		result[1] = (int)(my / 4096L / 4096L);

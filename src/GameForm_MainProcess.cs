@@ -1040,7 +1040,7 @@ namespace form
                                 HelpTalk[4] = 1;
                                 if (sub != 0)
                                 {
-                                    AddMessage(0, 0, LT("維持費が引かれました　<0>", YEN((long)sub)));
+                                    AddMessage(0, 0, LT("維持費が引かれました　<0>", YEN(sub)));
                                 }
                             }
                         }

@@ -52,7 +52,7 @@ namespace form {
 				}
 				if(GameForm.FormY+GameForm.StatusY<GameForm.ListMax) {
 					g.SetColor(30, 30, 30);
-					g.DrawString(YEN((long)GameForm.JobHiyou[GameForm.List[GameForm.FormY+GameForm.StatusY]]),212,70,4);
+					g.DrawString(YEN(GameForm.JobHiyou[GameForm.List[GameForm.FormY+GameForm.StatusY]]),212,70,4);
 					for(a=0;a<4;a++) {
 						g.SetColor(60,100,200);
 						g.DrawImage(GameForm.imgDataIcon,120,108+a*18-10-4,16*a,0,16,16);
@@ -227,14 +227,14 @@ namespace form {
 					if(GameForm.ItemHuman>=0) {
 						if(GameForm.KougeiUseHanbai!=0) {
 							g.SetColor(30,30,255);
-							g.DrawString(LT("財布の中身が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
+							g.DrawString(LT("財布の中身が <0>アップ!!",YEN(GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
 							line++;
 						}
 					}
 					else if(GameForm.ItemBill>=0) {
 						if(GameForm.KougeiUseHanbai!=0) {
 							g.SetColor(30,30,255);
-							g.DrawString(LT("最大商品価格が <0>アップ!!",YEN((long)GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
+							g.DrawString(LT("最大商品価格が <0>アップ!!",YEN(GameForm.KougeiUseHanbai)),120,lineY+16*line-12,2);
 							line++;
 						}
 					}
@@ -247,7 +247,7 @@ namespace form {
 					}
 					if(GameForm.KougeiUseKokudaka!=0) {
 						g.SetColor(30,30,255);
-						g.DrawString(LT("石高が <0>アップしました!!",(long)GameForm.KougeiUseKokudaka),120,lineY+16*line-12,2);
+						g.DrawString(LT("石高が <0>アップしました!!",GameForm.KougeiUseKokudaka),120,lineY+16*line-12,2);
 						line++;
 					}
 					if(GameForm.ItemHuman>=0) {
@@ -298,16 +298,16 @@ namespace form {
 						g.SetColor(60,100,200);
 						g.DrawString(LF("11,-2,+1"),"▼"+LT(GameForm.KentikuName[GameForm.List[GameForm.FormY+a]]),28,106+16*(a*2+0)-12);
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("11,,+1"),LT("石高の <0>%",(long)GameForm.KentikuShort[GameForm.List[GameForm.FormY+a]][0]),110,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),LT("石高の <0>%",GameForm.KentikuShort[GameForm.List[GameForm.FormY+a]][0]),110,106+16*(a*2+1)-12,4);
 						g.DrawString(LF("11,,+1"),"=",158,106+16*(a*2+1)-12,4);
-						g.DrawString(LF("11,,+1"),LT("<0>人",(long)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+a]]]),140,106+16*(a*2+1)-12,4);
-						g.DrawString(LF("11,,+1"),YEN((long)income),212,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),LT("<0>人",GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+a]]]),140,106+16*(a*2+1)-12,4);
+						g.DrawString(LF("11,,+1"),YEN(income),212,106+16*(a*2+1)-12,4);
 					}
 				}
 				g.SetColor(30, 30, 30);
 				g.DrawString("収入額",210,70,4);
-				g.DrawString(LT("",(long)humanCount),28,198);
-				g.DrawString(YEN((long)GameForm.NenguTotal),212,198,4);
+				g.DrawString(LT("",humanCount),28,198);
+				g.DrawString(YEN(GameForm.NenguTotal),212,198,4);
 			}
 			// エンディング
 			if(GameForm.ModeForm == 30)
@@ -334,10 +334,10 @@ namespace form {
 					g.DrawString("小計",28,93+105);
 					g.SetColor(30, 30, 30);
 					g.DrawString("=",146,93+17,4);
-					g.DrawString(LT("<0>人",(long)GameForm.ClearMax[1])+" =",146,93+33,4);
-					g.DrawString(LT("<0>種",(long)GameForm.ClearMax[2])+" =",146,93+49,4);
+					g.DrawString(LT("<0>人",GameForm.ClearMax[1])+" =",146,93+33,4);
+					g.DrawString(LT("<0>種",GameForm.ClearMax[2])+" =",146,93+49,4);
 					g.DrawString(GameForm.ClearMax[3]+" =",146,93+65,4);
-					g.DrawString(LT("<0>種",(long)GameForm.ClearMax[4])+" =",146,93+81,4);
+					g.DrawString(LT("<0>種",GameForm.ClearMax[4])+" =",146,93+81,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[0])+"点",212,93+17,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[1])+"点",212,93+33,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[2])+"点",212,93+49,4);
@@ -362,11 +362,11 @@ namespace form {
 					g.DrawString("訪れた旅行者",28,93+81);
 					g.DrawString("合計",28,93+105);
 					g.SetColor(30, 30, 30);
-					g.DrawString(LT("<0>石",YEN("",(long)GameForm.ClearMax[5]))+" =",146,93+17,4);
-					g.DrawString(YEN((long)GameForm.ClearMax[6])+" =",146,93+33,4);
-					g.DrawString(LT("<0>体",YEN((long)GameForm.ClearMax[9]))+" =",146,93+49,4);
-					g.DrawString(LT("<0>個",(long)GameForm.ClearMax[7])+" =",146,93+65,4);
-					g.DrawString(LT("<0>組",(long)GameForm.ClearMax[8])+" =",146,93+81,4);
+					g.DrawString(LT("<0>石",YEN("",GameForm.ClearMax[5]))+" =",146,93+17,4);
+					g.DrawString(YEN(GameForm.ClearMax[6])+" =",146,93+33,4);
+					g.DrawString(LT("<0>体",YEN(GameForm.ClearMax[9]))+" =",146,93+49,4);
+					g.DrawString(LT("<0>個",GameForm.ClearMax[7])+" =",146,93+65,4);
+					g.DrawString(LT("<0>組",GameForm.ClearMax[8])+" =",146,93+81,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[5])+"点",212,93+17,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[6])+"点",212,93+33,4);
 					g.DrawString(" "+YENP(GameForm.ClearPoint[9])+"点",212,93+49,4);
@@ -600,7 +600,7 @@ namespace form {
 					}
 				}
 				else {
-					g.DrawString(YEN((long)GameForm.TownKakoUriage[GameForm.StatusX]),222-14,197-0+1,4);
+					g.DrawString(YEN(GameForm.TownKakoUriage[GameForm.StatusX]),222-14,197-0+1,4);
 				}
 				GameForm.DrawYorokobi(g,24,177+1,1,2,0);
 			}
@@ -614,7 +614,7 @@ namespace form {
 				GameView.AddTouch(g,1,24-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,16);
 				GameView.AddTouch(g,1,214+GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],1,18);
 				g.SetColor(30, 30, 30);
-				g.DrawString(LT("訪問  <0>回",(long)GameForm.RyokoVisit[ryokoIndex]),210,70,4);
+				g.DrawString(LT("訪問  <0>回",GameForm.RyokoVisit[ryokoIndex]),210,70,4);
 				g.SetColor(215,187,156);
 				g.FillRect(28+1,92+2,85+2,53+2);
 				g.SetClip(28+1+1,92+2+1,85,53);
@@ -653,7 +653,7 @@ namespace form {
 					g.DrawString(GameForm.ZyuminName[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][0]]],172,96,2);
 				}
 				g.SetColor(30, 30, 30);
-				g.DrawString(LF("11,,+1"),YEN((long)GameForm.RyokoChokin[ryokoIndex]),222-12,109+4-1,4);
+				g.DrawString(LF("11,,+1"),YEN(GameForm.RyokoChokin[ryokoIndex]),222-12,109+4-1,4);
 				g.DrawImage(GameForm.imgMain,134,143,0,42,76,6);
 				if(GameForm.RyokoManzokuNow[ryokoIndex]==0) {
 					g.DrawString(LF("11,,+1"),"--%",222-12,127+1,4);

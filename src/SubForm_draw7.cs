@@ -13,7 +13,7 @@ namespace form
 			{
 				if (GameForm.KentikuMode[GameForm.KentikuIndex] == 2)
 				{
-					GameForm.DrawWindow(g, 220, 170, 11, SubForm.LT("建物情報") + " " + SubForm.LT(GameForm.KentikuName[GameForm.KentikuIndex]) + " " + SubForm.LT("Lv.<0>", (long)GameForm.KentikuLevel[GameForm.KentikuIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, SubForm.LT("建物情報") + " " + SubForm.LT(GameForm.KentikuName[GameForm.KentikuIndex]) + " " + SubForm.LT("Lv.<0>", GameForm.KentikuLevel[GameForm.KentikuIndex]));
 				}
 				else
 				{
@@ -96,7 +96,7 @@ namespace form
 						g.SetColor(60, 100, 200);
 						g.DrawString("月額維持費", 114f, 70f);
 						g.SetColor(30, 30, 30);
-						g.DrawString(SubForm.YEN((long)GameForm.KentikuIzihi[GameForm.KentikuIndex]), 216f, 70f, 4);
+						g.DrawString(SubForm.YEN(GameForm.KentikuIzihi[GameForm.KentikuIndex]), 216f, 70f, 4);
 					}
 					if (GameForm.KentikuMode[GameForm.KentikuIndex] == 8)
 					{
@@ -192,7 +192,7 @@ namespace form
 							g.DrawString("次のLvまで", 32f, 172f);
 							int remaining = GameForm.KentikuLvUpRaikyaku[GameForm.KentikuIndex][GameForm.KentikuLevel[GameForm.KentikuIndex] - 1] - GameForm.KentikuRaikyaku[GameForm.KentikuIndex];
 							g.DrawString("あと", 148f, 172f);
-							g.DrawString(LF(",-12"), SubForm.LT("", (long)remaining), (float)(208 + ((Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN") ? 10 : 0)), 172f, 4);
+							g.DrawString(LF(",-12"), SubForm.LT("", remaining), (float)(208 + ((Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN") ? 10 : 0)), 172f, 4);
 							if (Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN")
 							{
 								g.DrawImage(GameForm.imgMain, 86f, 176f, 0, 42, 47, 6);
@@ -274,7 +274,7 @@ namespace form
 						g.DrawString("--G", 116f, 113f, 4);
 					}
 					g.DrawString("--人", 116f, 131f, 4);
-					g.DrawString(SubForm.YEN((long)GameForm.KentikuIzihi[GameForm.KentikuIndex]), 116f, 167f, 4);
+					g.DrawString(SubForm.YEN(GameForm.KentikuIzihi[GameForm.KentikuIndex]), 116f, 167f, 4);
 					for (int l = 0; l < 4; l++)
 					{
 						int kenkyu = GameForm.SubKentikuKenkyu(1, GameForm.KentikuIndex, l);

@@ -711,7 +711,7 @@ namespace form
 								if (action == 1) {
 									GameForm.KeyDown[5] = 0;
 									GameForm.SoundPlay(1, 3);
-									string message = MyFormBase.LT("<0>が|旅の目的を達成しました!!/「<1>」が|お城に献上されました|藩の石高 <2> 増加!!", MyFormBase.LT(GameForm.RyokoName[GameForm.RyokoIndex]) + "\t" + MyFormBase.LT(GameForm.RyokoMemo[GameForm.RyokoIndex][2]) + "\t" + MyFormBase.YEN(string.Empty, (long)GameForm.RyokoAddKokudaka[GameForm.RyokoIndex]));
+									string message = MyFormBase.LT("<0>が|旅の目的を達成しました!!/「<1>」が|お城に献上されました|藩の石高 <2> 増加!!", MyFormBase.LT(GameForm.RyokoName[GameForm.RyokoIndex]) + "\t" + MyFormBase.LT(GameForm.RyokoMemo[GameForm.RyokoIndex][2]) + "\t" + MyFormBase.YEN(string.Empty, GameForm.RyokoAddKokudaka[GameForm.RyokoIndex]));
 									GameForm.EventStringCenter = -1;
 									GameForm.AddKaiwa(message, 0, 0, 14, 3);
 									GameForm.EventGraphic = 0;
@@ -749,7 +749,7 @@ namespace form
 										GameForm.KeyDown[5] = 0;
 										GameForm.SoundPlay(1, 3);
 										GameForm.EventStringCenter = -1;
-										string message = MyFormBase.LT("全国ランキング <0>位でした!!|", (long)GameForm.TownRank[0]);
+										string message = MyFormBase.LT("全国ランキング <0>位でした!!|", GameForm.TownRank[0]);
 										// The reward depends on the rank band: 2000 for rank 1,
 										// 1800 for ranks 2–5, 1400 up to 10 and 1300 up to
 										// 40. Each of these also gives 40, 30, 25 or 20 research
@@ -782,7 +782,7 @@ namespace form
 										GameForm.AddMessage(0, 0, "幕府からご褒美をもらいました");
 										message += MyFormBase.LT("/幕府からご褒美として|");
 										if (reward > 0) {
-											message += MyFormBase.LT("褒美金\u3000\u3000<0>", MyFormBase.YEN((long)reward));
+											message += MyFormBase.LT("褒美金\u3000\u3000<0>", MyFormBase.YEN(reward));
 										}
 										// Each field that received points is credited in
 										// KenkyuPoint and named in the message.

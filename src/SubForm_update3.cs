@@ -253,7 +253,7 @@ namespace form
 							}
 							if (GameForm.KougeiLevel[GameForm.KougeiIndex] == 1)
 							{
-								GameForm.AddMessage(0, 0, LT("", (long)num));
+								GameForm.AddMessage(0, 0, LT("", num));
 							}
 							else
 							{
