@@ -316,7 +316,7 @@ namespace form
 					// the current job always has at least level 1.
 					if (zyumin >= 0)
 					{
-						form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminJobIndex[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+						form.GameForm.HumanJobIndex[form.GameForm.HumanIndex] = form.GameForm.ZyuminJobIndex[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
 					}
 					form.GameForm.HumanJobKeiken[form.GameForm.HumanIndex] = 0;
 					if (zyumin >= 0 && form.GameForm.ZyuminJobLevel[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]][form.GameForm.HumanJobIndex[form.GameForm.HumanIndex]] == 0)
@@ -339,7 +339,7 @@ namespace form
 					}
 					if (zyumin >= 0)
 					{
-						form.GameForm.HumanFace[form.GameForm.HumanIndex] = (sbyte)form.GameForm.ZyuminFace[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
+						form.GameForm.HumanFace[form.GameForm.HumanIndex] = form.GameForm.ZyuminFace[form.GameForm.HumanZyumin[form.GameForm.HumanIndex]];
 					}
 					form.GameForm.HumanKigae[form.GameForm.HumanIndex] = 0;
 					form.GameForm.HumanHome[form.GameForm.HumanIndex] = -1;

@@ -268,7 +268,7 @@ namespace form
 			finally
 			{
 				g.GetFont(null).SetSize(size);
-				g.Scale((float)scale);
+				g.Scale(scale);
 				g.ClearRenderRect();
 			}
 		}
@@ -477,19 +477,19 @@ namespace form
 		}
 		public static void DrawIcon(Graphics g, int x, int y, int icon)
 		{
-			g.DrawImage(LineupForm.icons_[icon], (float)x, (float)y);
+			g.DrawImage(LineupForm.icons_[icon], x, y);
 		}
 		public static void DrawImage(Graphics g, int imgId, int dx, int dy, int sx, int sy, int width, int height)
 		{
 			// With a parts sheet loaded 1024 wide, the factor is 2 and source x 299 reads from
 			// 598. The +0.1 prevents round-off from truncating one pixel short.
-			double num = (double)LineupForm.images_[imgId].GetWidth() / (double)LineupForm.IMAGE_WIDTH[imgId];
-			g.DrawScaledImage(LineupForm.images_[imgId], (float)dx, (float)dy, (float)width, (float)height, (int)((double)sx * num + 0.1), (int)((double)sy * num + 0.1), (int)((double)width * num + 0.1), (int)((double)height * num + 0.1));
+			double num = (double)LineupForm.images_[imgId].GetWidth() / LineupForm.IMAGE_WIDTH[imgId];
+			g.DrawScaledImage(LineupForm.images_[imgId], dx, dy, width, height, (int)(sx * num + 0.1), (int)(sy * num + 0.1), (int)(width * num + 0.1), (int)(height * num + 0.1));
 		}
 		public static void DrawScaledImage(Graphics g, int imgId, int dx, int dy, int width, int height, int sx, int sy, int swidth, int sheight)
 		{
-			double num = (double)LineupForm.images_[imgId].GetWidth() / (double)LineupForm.IMAGE_WIDTH[imgId];
-			g.DrawScaledImage(LineupForm.images_[imgId], (float)dx, (float)dy, (float)width, (float)height, (int)((double)sx * num + 0.1), (int)((double)sy * num + 0.1), (int)((double)swidth * num + 0.1), (int)((double)sheight * num + 0.1));
+			double num = (double)LineupForm.images_[imgId].GetWidth() / LineupForm.IMAGE_WIDTH[imgId];
+			g.DrawScaledImage(LineupForm.images_[imgId], dx, dy, width, height, (int)(sx * num + 0.1), (int)(sy * num + 0.1), (int)(swidth * num + 0.1), (int)(sheight * num + 0.1));
 		}
 		public static int[] DrawVerticalScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange, bool touch)
 		{

@@ -129,7 +129,7 @@ namespace form
 					g.SetColor(100, 184, 0);
 					g.FillRect((float)(px - 2), (float)(py - 2), (float)(w + 4), 19f);
 					g.SetColor(255, 255, 255);
-					g.FillRect((float)px, (float)py, (float)w, 15f);
+					g.FillRect(px, py, w, 15f);
 					g.SetRenderMode(0, 255, 0);
 					g.SetColor(0, 0, 0);
 					// A 10-point font for the box text only; @out is set back right after the two
@@ -1142,7 +1142,7 @@ namespace form
 				}
 				else if (event__ == 5)
 				{
-					g.DrawImage(GameForm.imgEvent[0], (float)fx_, (float)(fy_ + 1), 0, 120, 24, 28);
+					g.DrawImage(GameForm.imgEvent[0], fx_, (float)(fy_ + 1), 0, 120, 24, 28);
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 				}
 				else if (event__ == 6)

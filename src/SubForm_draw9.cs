@@ -31,10 +31,10 @@ namespace form
 			// play area that the text rows below use.
 			if (GameForm.DebugEmulator == 1)
 			{
-				g.SetClip(0f, -24f, (float) GameForm.DisplayX, (float) (GameForm.DisplayY + 0x18 + 0x18));
+				g.SetClip(0f, -24f, GameForm.DisplayX, (float) (GameForm.DisplayY + 0x18 + 0x18));
 				g.SetColor(0xff, 0xff, 0xff);
-				g.FillRect(0f, -24f, (float) GameForm.DisplayX, 24f);
-				g.FillRect(0f, 240f, (float) GameForm.DisplayX, 24f);
+				g.FillRect(0f, -24f, GameForm.DisplayX, 24f);
+				g.FillRect(0f, 240f, GameForm.DisplayX, 24f);
 				// DebugMode[2] other than 0 hides all of the strip text but keeps the blank white
 				// strips.
 				if (GameForm.DebugMode[2] == 0)
@@ -70,7 +70,7 @@ namespace form
 					// Repaints the bottom strip after the resident list, so the pointer details
 					// below always draw on a clean background.
 					g.SetColor(0xff, 0xff, 0xff);
-					g.FillRect(0f, (float) GameForm.DisplayY, (float) GameForm.DisplayX, 24f);
+					g.FillRect(0f, GameForm.DisplayY, GameForm.DisplayX, 24f);
 					g.SetColor(30, 30, 30);
 					// The pointer target is resolved in a fixed priority: a human object first,
 					// then a building, and only if neither applies, the map cell under the
@@ -270,7 +270,7 @@ namespace form
 					g.SetColor(0xff, 0xff, 0xff);
 					// From here, the strip above the screen carries two text rows: form state at y
 					// -24 and map-cell data at y -12.
-					g.FillRect(0f, -24f, (float) GameForm.DisplayY, 24f);
+					g.FillRect(0f, -24f, GameForm.DisplayY, 24f);
 					g.SetColor(30, 30, 30);
 					g.DrawString(string.Concat(new object[]
 					{
@@ -490,17 +490,17 @@ namespace form
 					g.DrawImage(GameForm.imgInterface0, (float) (((x - 4) - 7) - ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 0, 0x59, 8, 12);
 					g.DrawImage(GameForm.imgInterface0, (float) ((x + 0x24) + 4 + ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 8, 0x59, 8, 12);
 					g.SetColor(0, 0, 0);
-					g.DrawString("顔 " + GameForm.DebugFaceIndex, (float) x, (float) ((y + 12) - 12));
-					g.DrawString("体 " + GameForm.DebugBodyIndex, (float) x, (float) (((y + 14) + 12) - 12));
+					g.DrawString("顔 " + GameForm.DebugFaceIndex, x, (float) ((y + 12) - 12));
+					g.DrawString("体 " + GameForm.DebugBodyIndex, x, (float) (((y + 14) + 12) - 12));
 					if (GameForm.DebugHumanFire == 0)
 					{
-						g.DrawString("ｵｰﾗ ﾅｼ ", (float) x, (float) (((y + 0x1c) + 12) - 12));
+						g.DrawString("ｵｰﾗ ﾅｼ ", x, (float) (((y + 0x1c) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, (float) x, (float) (((y + 0x1c) + 12) - 12));
+						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, x, (float) (((y + 0x1c) + 12) - 12));
 					}
-					g.DrawString("向き " + GameForm.DebugHumanDirec, (float) x, (float) (((y + 0x2a) + 12) - 12));
+					g.DrawString("向き " + GameForm.DebugHumanDirec, x, (float) (((y + 0x2a) + 12) - 12));
 					g.DrawString("体", 16f, 202f);
 					// BodySeibetu 0, 1 and 2 print 男, 女 and 特殊. Any other value leaves the space
 					// blank, and the same applies to BodySyurui below with 0 and 1.
@@ -526,19 +526,19 @@ namespace form
 					}
 					if (GameForm.DebugVisNumber == 0)
 					{
-						g.DrawString("数字ｵﾌ", (float) x, (float) (((y + 0x38) + 12) - 12));
+						g.DrawString("数字ｵﾌ", x, (float) (((y + 0x38) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("数字ON", (float) x, (float) (((y + 0x38) + 12) - 12));
+						g.DrawString("数字ON", x, (float) (((y + 0x38) + 12) - 12));
 					}
 					if (GameForm.DebugHumanAlpha == 0)
 					{
-						g.DrawString("ｱﾙﾌｧｵﾌ", (float) x, (float) (((y + 70) + 12) - 12));
+						g.DrawString("ｱﾙﾌｧｵﾌ", x, (float) (((y + 70) + 12) - 12));
 					}
 					else
 					{
-						g.DrawString("ｱﾙﾌｧON", (float) x, (float) (((y + 70) + 12) - 12));
+						g.DrawString("ｱﾙﾌｧON", x, (float) (((y + 70) + 12) - 12));
 					}
 				}
 				else if (GameForm.DebugScrollBar == 1)
