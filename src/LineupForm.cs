@@ -316,7 +316,7 @@ namespace form
 				// SetTouchValue mask it off and treat the value as focus_.
 				surface.GameView.AddTouch(g, 11, 33, 123 + i * 73 + num, 254, 70, 131072 | num2, touchOption);
 				LineupForm.DrawIcon(g, 42, 123 + i * 73 + 8 + num, lineupObj.icon_);
-				TextLayout.Draw(g, lineupObj.explain_, 117f, (int)(((float)(123 + i * 55 + 12 - 80)) * 1.34f), 156f, 30f, Graphics.GetColorOfRGB(255, 255, 255), 6, 34);
+				TextLayout.Draw(g, lineupObj.explain_, 117f, (int)((123 + i * 55 + 12 - 80) * 1.34f), 156f, 30f, Graphics.GetColorOfRGB(255, 255, 255), 6, 34);
 				i++;
 				num2++;
 			}

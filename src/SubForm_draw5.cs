@@ -62,10 +62,10 @@ namespace form
 					// The highlight follows StatusX across two buttons 72 px apart: StatusX 0
 					// fills from x 52, StatusX 1 from x 124, matching the two touch regions
 					// registered below.
-					g.FillRect((float)(54 + 72 * GameForm.StatusX - 2), 191f, 64f, 14f);
+					g.FillRect(54 + 72 * GameForm.StatusX - 2, 191f, 64f, 14f);
 					// The arrow shifts by one pixel every 6 ticks of KeyAnimeT, giving a two-frame
 					// bob.
-					g.DrawImage(GameForm.imgMain, (float)(113 + 72 * GameForm.StatusX + GameForm.KeyAnimeT / 6 % 2), 194f, 66, 0, 16, 10);
+					g.DrawImage(GameForm.imgMain, 113 + 72 * GameForm.StatusX + GameForm.KeyAnimeT / 6 % 2, 194f, 66, 0, 16, 10);
 					surface.GameView.AddTouch(g, 3, 52, 191, 64, 14, 983040);
 					surface.GameView.AddTouch(g, 3, 124, 191, 64, 14, 983041);
 					g.SetColor(30, 30, 30);
@@ -127,7 +127,7 @@ namespace form
 					// before the text so the label is drawn normally.
 					g.SetRenderMode(1, 128, 128);
 					g.SetColor(100, 184, 0);
-					g.FillRect((float)(px - 2), (float)(py - 2), (float)(w + 4), 19f);
+					g.FillRect(px - 2, py - 2, w + 4, 19f);
 					g.SetColor(255, 255, 255);
 					g.FillRect(px, py, w, 15f);
 					g.SetRenderMode(0, 255, 0);
@@ -137,8 +137,8 @@ namespace form
 					Font ff = new Font();
 					ff.SetSize(10, true);
 					g.SetFont(ff);
-					g.DrawString(per, (float)(px + 3), (float)(py + 2));
-					g.DrawString("％", (float)(px + w - 12), (float)(py + 2));
+					g.DrawString(per, px + 3, py + 2);
+					g.DrawString("％", px + w - 12, py + 2);
 					g.SetFont(@out);
 					// Only the displayed value is clamped to 20..80: a stored 38 shows 38, 0 shows
 					// 20, and 95 shows 80. DrawYen gets a different last argument at each limit
@@ -183,7 +183,7 @@ namespace form
 					surface.GameView.AddTouch(g, 27, 140 + GameForm.KeyAnimeT / 6 % 3, 172, 0, 8, 131073, TouchOption.Create().ExtendValues(65554).Margin(25, 75, 15, 15));
 					g.SetColor(255, 177, 159);
 					GameForm.DrawFillTouch(g, 70, 195, 100, 14, GameForm.KeyAnimeT);
-					g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 2), 197f, 66, 0, 16, 10);
+					g.DrawImage(GameForm.imgMain, 167 + GameForm.KeyAnimeT / 6 % 2, 197f, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("決定で開始します", 120f, 196f, 2);
 					// The full-width confirm bar is the tap target that starts the attempt.
@@ -399,7 +399,7 @@ namespace form
 					{
 						if (GameForm.FormTime >= 15 && GameForm.FormTime < 20 || GameForm.FormTime >= 35 && GameForm.FormTime < 40)
 						{
-							g.DrawString("または", (float)(46 + 60 * i - @out.StringWidth("または") / 2), 113f);
+							g.DrawString("または", 46 + 60 * i - @out.StringWidth("または") / 2, 113f);
 							f = 1;
 						}
 					}
@@ -407,7 +407,7 @@ namespace form
 					{
 						// Clips to the 63×65 cell so wide building images do not spill into the
 						// next column.
-						g.SetClip((float)(24 + i * 64), 111f, 63f, 65f);
+						g.SetClip(24 + i * 64, 111f, 63f, 65f);
 						no = GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i]];
 						if (i == 2 && GameForm.FormTime >= 20 && GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0)
 						{
@@ -435,15 +435,15 @@ namespace form
 							}
 							else if (GameForm.KentikuGraph[no] == -3)
 							{
-								g.DrawImage(GameForm.imgRoad[1], (float)(24 + 64 * i), 140f, 60, 0, 60, 29);
+								g.DrawImage(GameForm.imgRoad[1], 24 + 64 * i, 140f, 60, 0, 60, 29);
 							}
 							else if (GameForm.KentikuGraph[no] == -4)
 							{
-								g.DrawImage(GameForm.imgRoad[2], (float)(24 + 64 * i), 124f, 0, 0, 60, 45);
+								g.DrawImage(GameForm.imgRoad[2], 24 + 64 * i, 124f, 0, 0, 60, 45);
 							}
 							else if (GameForm.KentikuGraph[no] == -9)
 							{
-								g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), 140f, 60, 121, 60, 29);
+								g.DrawImage(GameForm.imgSeason, 24 + 64 * i, 140f, 60, 121, 60, 29);
 							}
 							else if (GameForm.KentikuPoint[no] == 6)
 							{
@@ -451,7 +451,7 @@ namespace form
 								// quarters: FormTime 75 gives 75 % 120 = 75, the third quarter.
 								if (GameForm.FormTime % 120 >= 0 && GameForm.FormTime % 120 < 30)
 								{
-									g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+									g.DrawImage(GameForm.imgSeason, 24 + 64 * i, 169 - GameForm.KentikuHY[no], GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 								}
 								if (GameForm.FormTime % 120 >= 30 && GameForm.FormTime % 120 < 60)
 								{
@@ -470,15 +470,15 @@ namespace form
 							{
 								// Drawn with its bottom at y 169 (169 minus KentikuHY), so sprites
 								// of any height share the same baseline as the samples.
-								g.DrawImage(GameForm.imgSeason, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgSeason, 24 + 64 * i, 169 - GameForm.KentikuHY[no], GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							else if (GameForm.KentikuGraph[no] == -13)
 							{
-								g.DrawImage(GameForm.imgBill[13], (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgBill[13], 24 + 64 * i, 169 - GameForm.KentikuHY[no], GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							else if (GameForm.KentikuGraph[no] == -14)
 							{
-								g.DrawImage(GameForm.imgSeasonB, (float)(24 + 64 * i), (float)(169 - GameForm.KentikuHY[no]), GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
+								g.DrawImage(GameForm.imgSeasonB, 24 + 64 * i, 169 - GameForm.KentikuHY[no], GameForm.KentikuShort[no][0], GameForm.KentikuShort[no][1], GameForm.KentikuHX[no], GameForm.KentikuHY[no]);
 							}
 							// The clip starts at y 111, so it is cleared before the label is drawn
 							// at y 94 above the cell.
@@ -489,15 +489,15 @@ namespace form
 								// Graph -4 and KentikuPoint 6 use fixed labels centred by hand
 								// from @out widths; other buildings use their name with centred
 								// alignment.
-								g.DrawString(LF("9,,+3"), "斜面", (float)(54 + 64 * i - @out.StringWidth("斜面") / 2), 94f);
+								g.DrawString(LF("9,,+3"), "斜面", 54 + 64 * i - @out.StringWidth("斜面") / 2, 94f);
 							}
 							else if (GameForm.KentikuPoint[no] == 6)
 							{
-								g.DrawString(LF("9,,+3"), "自然環境", (float)(54 + 64 * i - @out.StringWidth("自然環境") / 2), 94f);
+								g.DrawString(LF("9,,+3"), "自然環境", 54 + 64 * i - @out.StringWidth("自然環境") / 2, 94f);
 							}
 							else
 							{
-								g.DrawString(LF("9,,+3"), GameForm.KentikuName[no], (float)(54 + 64 * i), 94f, 2);
+								g.DrawString(LF("9,,+3"), GameForm.KentikuName[no], 54 + 64 * i, 94f, 2);
 							}
 						}
 					}
@@ -623,8 +623,8 @@ namespace form
 				}
 				g.SetColor(255, 177, 159);
 				// The cursor bar sits at y 93 + 16 * StatusY, one 16 px row per visible line.
-				g.FillRect(24f, (float)(106 + 16 * GameForm.StatusY - 13), 189f, 14f);
-				g.DrawImage(GameForm.imgMain, (float)(213 - GameForm.KeyAnimeT / 5 % 3), (float)(106 + 16 * GameForm.StatusY - 13 + 2), 66, 0, 16, 10);
+				g.FillRect(24f, 106 + 16 * GameForm.StatusY - 13, 189f, 14f);
+				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, 106 + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
 				i = 0;
 				while (i < 6)
 				{
@@ -635,16 +635,16 @@ namespace form
 						// The addition binds tighter than |, so each row's value is 131072 OR-ed
 						// with its absolute index scrollValue_ + i.
 						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13, 189, 14, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0));
-						g.DrawImage(GameForm.imgDataIcon2, 28f, (float)(106 + 16 * i - 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] % 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] / 14), 16, 16);
+						g.DrawImage(GameForm.imgDataIcon2, 28f, 106 + 16 * i - 14, 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] % 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + i]] / 14), 16, 16);
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.KougeiName[GameForm.KougeiList[GameForm.FormY + i]], 48f, (float)(106 + 16 * i - 12));
+						g.DrawString(GameForm.KougeiName[GameForm.KougeiList[GameForm.FormY + i]], 48f, 106 + 16 * i - 12);
 						if (GameForm.FormPageNow == 0)
 						{
 							if (GameForm.StatusX == 0)
 							{
-								g.DrawImage(GameForm.imgDataIcon, 159f, (float)(106 + 16 * i - 15), 16 * GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + i]], 16, 16, 16);
+								g.DrawImage(GameForm.imgDataIcon, 159f, 106 + 16 * i - 15, 16 * GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + i]], 16, 16, 16);
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.KenkyuName[GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + i]]] + "　", 204f, (float)(106 + 16 * i - 12), 4);
+								g.DrawString(GameForm.KenkyuName[GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + i]]] + "　", 204f, 106 + 16 * i - 12, 4);
 							}
 							else if (GameForm.StatusX == 1)
 							{
@@ -654,7 +654,7 @@ namespace form
 								if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + i]] == 2)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString("？？", 210f, (float)(106 + 16 * i - 12), 4);
+									g.DrawString("？？", 210f, 106 + 16 * i - 12, 4);
 								}
 								else
 								{
@@ -663,26 +663,26 @@ namespace form
 							}
 							if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + i]] == 2)
 							{
-								g.DrawImage(GameForm.imgMain, 128f, (float)(106 + 16 * i - 12), 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 10, 23, 12);
+								g.DrawImage(GameForm.imgMain, 128f, 106 + 16 * i - 12, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 10, 23, 12);
 							}
 							else
 							{
 								// The level icon is a 10×12 cell at x 131 + 10 * level; level 5
 								// also drops to the next row (y 20 + 12 = 32), so levels 0 to 4
 								// sit on row y 20.
-								g.DrawImage(GameForm.imgMain, 135f, (float)(106 + 16 * i - 12), 131 + 10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]], 20 + 12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]] / 5), 10, 12);
+								g.DrawImage(GameForm.imgMain, 135f, 106 + 16 * i - 12, 131 + 10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]], 20 + 12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]] / 5), 10, 12);
 							}
 						}
 						else if (GameForm.FormPageNow == 1)
 						{
-							g.DrawString(LT("<0>回", GameForm.KougeiHave[GameForm.KougeiList[GameForm.FormY + i]]), 210f, (float)(106 + 16 * i - 12), 4);
+							g.DrawString(LT("<0>回", GameForm.KougeiHave[GameForm.KougeiList[GameForm.FormY + i]]), 210f, 106 + 16 * i - 12, 4);
 							if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + i]] == 2)
 							{
-								g.DrawImage(GameForm.imgMain, 128f, (float)(106 + 16 * i - 12), 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 10, 23, 12);
+								g.DrawImage(GameForm.imgMain, 128f, 106 + 16 * i - 12, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 10, 23, 12);
 							}
 							else
 							{
-								g.DrawImage(GameForm.imgMain, 135f, (float)(106 + 16 * i - 12), 131 + 10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]], 20 + 12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]] / 5), 10, 12);
+								g.DrawImage(GameForm.imgMain, 135f, 106 + 16 * i - 12, 131 + 10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]], 20 + 12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + i]] / 5), 10, 12);
 							}
 						}
 					}
@@ -716,13 +716,13 @@ namespace form
 				while (i < 7)
 				{
 					g.SetColor(248, 234, 218);
-					g.FillRect(26f, (float)(90 + 15 * i + 11), 185f, 1f);
+					g.FillRect(26f, 90 + 15 * i + 11, 185f, 1f);
 					g.SetColor(30, 30, 230);
 					// SyusiList is indexed [category][0 income, 1 expense][period]; amounts are
 					// right-aligned at x 148 and x 211, and rows are 15 px apart.
-					g.DrawString(YEN(GameForm.SyusiList[i][0][GameForm.StatusX]), 148f, (float)(101 + 15 * i - 12), 4);
+					g.DrawString(YEN(GameForm.SyusiList[i][0][GameForm.StatusX]), 148f, 101 + 15 * i - 12, 4);
 					g.SetColor(230, 30, 30);
-					g.DrawString(YEN(GameForm.SyusiList[i][1][GameForm.StatusX]), 211f, (float)(101 + 15 * i - 12), 4);
+					g.DrawString(YEN(GameForm.SyusiList[i][1][GameForm.StatusX]), 211f, 101 + 15 * i - 12, 4);
 					i++;
 				}
 				g.SetColor(90, 50, 30);
@@ -786,7 +786,7 @@ namespace form
 					g.DrawString(YEN(GameForm.ChosenHiyou), 192f, 176f, 4);
 					g.SetColor(255, 177, 159);
 					g.FillRect(88f, 191f, 64f, 14f);
-					g.DrawImage(GameForm.imgMain, (float)(149 + GameForm.KeyAnimeT / 6 % 2), 194f, 66, 0, 16, 10);
+					g.DrawImage(GameForm.imgMain, 149 + GameForm.KeyAnimeT / 6 % 2, 194f, 66, 0, 16, 10);
 					surface.GameView.AddTouch(g, 3, 88, 191, 64, 14, 131072);
 					g.SetColor(30, 30, 30);
 					g.DrawString("挑戦する", 120f, 192f, 2);
@@ -1102,13 +1102,13 @@ namespace form
 				switch (x_)
 				{
 				case 1:
-					g.DrawImage(GameForm.imgEvent[0], (float)(y_ - 20), (float)(bsy_ - 20), 68, 120, 41, 41);
+					g.DrawImage(GameForm.imgEvent[0], y_ - 20, bsy_ - 20, 68, 120, 41, 41);
 					break;
 				case 2:
-					g.DrawImage(GameForm.imgEvent[0], (float)(y_ - 13), (float)(bsy_ - 13), 110, 120, 27, 27);
+					g.DrawImage(GameForm.imgEvent[0], y_ - 13, bsy_ - 13, 110, 120, 27, 27);
 					break;
 				case 3:
-					g.DrawImage(GameForm.imgEvent[0], (float)(y_ - 14), (float)(bsy_ - 15), 138, 120, 28, 31);
+					g.DrawImage(GameForm.imgEvent[0], y_ - 14, bsy_ - 15, 138, 120, 28, 31);
 					break;
 				}
 				// Once the explosion has set EventAnimeMode, pose 8 replaces whatever pose the
@@ -1129,7 +1129,7 @@ namespace form
 				else if (event__ == 2)
 				{
 					GameForm.DrawHuman(g, fx_ + 1, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 22);
-					g.DrawImage(GameForm.imgEvent[0], (float)(fx_ + 1), (float)(fy_ - 5), 24, 80, 15, 34);
+					g.DrawImage(GameForm.imgEvent[0], fx_ + 1, fy_ - 5, 24, 80, 15, 34);
 				}
 				else if (event__ == 3)
 				{
@@ -1142,22 +1142,22 @@ namespace form
 				}
 				else if (event__ == 5)
 				{
-					g.DrawImage(GameForm.imgEvent[0], fx_, (float)(fy_ + 1), 0, 120, 24, 28);
+					g.DrawImage(GameForm.imgEvent[0], fx_, fy_ + 1, 0, 120, 24, 28);
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 				}
 				else if (event__ == 6)
 				{
 					GameForm.DrawHuman(g, fx_ - 1, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
-					g.DrawImage(GameForm.imgEvent[0], (float)(fx_ + 1 - 1), (float)(fy_ - 5), 24, 114, 15, 34);
+					g.DrawImage(GameForm.imgEvent[0], fx_ + 1 - 1, fy_ - 5, 24, 114, 15, 34);
 				}
 				else if (event__ == 7)
 				{
-					g.DrawImage(GameForm.imgEvent[0], (float)(fx_ - 1 + 2), (float)(fy_ + 13 + 2), 39, 134, 29, 14);
+					g.DrawImage(GameForm.imgEvent[0], fx_ - 1 + 2, fy_ + 13 + 2, 39, 134, 29, 14);
 					GameForm.DrawHuman(g, fx_ + 2, fy_ + 2, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 				}
 				else if (event__ == 8)
 				{
-					g.DrawImage(GameForm.imgEvent[0], (float)(fx_ - 1 + 2), (float)(fy_ - 3), 170, 122, 18, 32);
+					g.DrawImage(GameForm.imgEvent[0], fx_ - 1 + 2, fy_ - 3, 170, 122, 18, 32);
 				}
 				// Each call draws the bubble and counts EventFukiTime down one, so a value of 15
 				// shows it for 15 calls.
@@ -1261,9 +1261,9 @@ namespace form
 					g.SetColor(220, 240, 255);
 					// A light copy 1 px lower is drawn first as a shadow; line i lands at y 160 +
 					// 16 * i + time.
-					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], (float)(120 - sw / 2), (float)(108 + 16 * (4 + i) + time + 1 - 12));
+					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - sw / 2, 108 + 16 * (4 + i) + time + 1 - 12);
 					g.SetColor(30, 70, 170);
-					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], (float)(120 - sw / 2), (float)(108 + 16 * (4 + i) + time - 12));
+					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - sw / 2, 108 + 16 * (4 + i) + time - 12);
 					i++;
 				}
 			}
@@ -1273,9 +1273,9 @@ namespace form
 				while (i < 3)
 				{
 					g.SetColor(220, 240, 255);
-					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120f, (float)(108 + 16 * (4 + i) + time + 1 - 12), 2);
+					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120f, 108 + 16 * (4 + i) + time + 1 - 12, 2);
 					g.SetColor(30, 70, 170);
-					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120f, (float)(108 + 16 * (4 + i) + time - 12), 2);
+					g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120f, 108 + 16 * (4 + i) + time - 12, 2);
 					i++;
 				}
 			}
@@ -1284,10 +1284,10 @@ namespace form
 			if (GameForm.KaiwaPage >= (GameForm.KaiwaMax - 1) / 3 && GameForm.EventYesNo >= 0)
 			{
 				g.SetColor(255, 177, 159);
-				g.FillRect((float)(70 + 60 * GameForm.EventYesNo), 191f, 40f, 14f);
+				g.FillRect(70 + 60 * GameForm.EventYesNo, 191f, 40f, 14f);
 				surface.GameView.AddTouch(g, 3, 70, 191, 40, 14, 917504);
 				surface.GameView.AddTouch(g, 3, 130, 191, 40, 14, 917505);
-				g.DrawImage(GameForm.imgMain, (float)(108 + 60 * GameForm.EventYesNo - 1 + GameForm.KeyAnimeT / 6 % 2), 194f, 66, 0, 16, 10);
+				g.DrawImage(GameForm.imgMain, 108 + 60 * GameForm.EventYesNo - 1 + GameForm.KeyAnimeT / 6 % 2, 194f, 66, 0, 16, 10);
 				g.SetColor(30, 30, 30);
 				g.DrawString("はい", 90f, 192f, 2);
 				g.DrawString("いいえ", 150f, 192f, 2);

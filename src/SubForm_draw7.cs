@@ -80,7 +80,7 @@ namespace form
 					if (GameForm.KentikuHanbai[GameForm.KentikuIndex][0] < GameForm.CallHanbai(1, GameForm.KentikuIndex))
 					{
 						int priceWidth = GameForm.DrawYen(g, 216, 72, GameForm.CallHanbai(1, GameForm.KentikuIndex), 1, 1, 3);
-						g.DrawImage(GameForm.imgNum, (float)(196 - priceWidth), 72f, 100, 0, 8, 10);
+						g.DrawImage(GameForm.imgNum, 196 - priceWidth, 72f, 100, 0, 8, 10);
 						GameForm.DrawYen(g, 196 - priceWidth - 2, 72, GameForm.KentikuHanbai[GameForm.KentikuIndex][0], 0, 1);
 					}
 					else
@@ -156,8 +156,8 @@ namespace form
 						for (int i = 0; i < 4; i++)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(GameForm.ParaName[i], 148f, (float)(107 + 18 * i - 12));
-							g.DrawImage(GameForm.imgDataIcon, 128f, (float)(108 + i * 18 - 10 - 4), 16 * i, 0, 16, 16);
+							g.DrawString(GameForm.ParaName[i], 148f, 107 + 18 * i - 12);
+							g.DrawImage(GameForm.imgDataIcon, 128f, 108 + i * 18 - 10 - 4, 16 * i, 0, 16, 16);
 							int power = GameForm.CallSeikakuPower(GameForm.SubKentikuPara(1, GameForm.KentikuIndex, i));
 							if (power >= 0)
 							{
@@ -165,11 +165,11 @@ namespace form
 								{
 									if (j >= 3)
 									{
-										g.DrawImage(GameForm.imgNum, (float)(175 + 10 * (j - 3)), (float)(107 + i * 18 - 9), 92, 31, 8, 9);
+										g.DrawImage(GameForm.imgNum, 175 + 10 * (j - 3), 107 + i * 18 - 9, 92, 31, 8, 9);
 									}
 									else
 									{
-										g.DrawImage(GameForm.imgNum, (float)(175 + 10 * j), (float)(107 + i * 18 - 9), 92, 11, 8, 9);
+										g.DrawImage(GameForm.imgNum, 175 + 10 * j, 107 + i * 18 - 9, 92, 11, 8, 9);
 									}
 								}
 							}
@@ -177,7 +177,7 @@ namespace form
 							{
 								for (int k = 0; k < -power; k++)
 								{
-									g.DrawImage(GameForm.imgNum, (float)(175 + 10 * k), (float)(107 + i * 18 - 9), 100, 21, 8, 9);
+									g.DrawImage(GameForm.imgNum, 175 + 10 * k, 107 + i * 18 - 9, 100, 21, 8, 9);
 								}
 							}
 						}
@@ -192,7 +192,7 @@ namespace form
 							g.DrawString("次のLvまで", 32f, 172f);
 							int remaining = GameForm.KentikuLvUpRaikyaku[GameForm.KentikuIndex][GameForm.KentikuLevel[GameForm.KentikuIndex] - 1] - GameForm.KentikuRaikyaku[GameForm.KentikuIndex];
 							g.DrawString("あと", 148f, 172f);
-							g.DrawString(LF(",-12"), SubForm.LT("", remaining), (float)(208 + ((Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN") ? 10 : 0)), 172f, 4);
+							g.DrawString(LF(",-12"), SubForm.LT("", remaining), 208 + ((Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN") ? 10 : 0), 172f, 4);
 							if (Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN")
 							{
 								g.DrawImage(GameForm.imgMain, 86f, 176f, 0, 42, 47, 6);
@@ -223,10 +223,10 @@ namespace form
 						}
 					}
 					g.SetColor(255, 255, 220);
-					g.FillRect((float)(sampleX - 14), 94f, 93f, 53f);
+					g.FillRect(sampleX - 14, 94f, 93f, 53f);
 					g.SetColor(255, 255, 220);
-					g.FillRect((float)(sampleX - 14), 148f, 93f, 17f);
-					g.SetClip((float)(sampleX - 14), 94f, 93f, 53f);
+					g.FillRect(sampleX - 14, 148f, 93f, 17f);
+					g.SetClip(sampleX - 14, 94f, 93f, 53f);
 					int offsetX = 0;
 					int offsetY = 0;
 					if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1)
@@ -251,7 +251,7 @@ namespace form
 					GameForm.DrawBillSample(g, sampleX + offsetX, 115 + offsetY, GameForm.KentikuIndex);
 					g.ClearClip();
 					g.SetColor(60, 100, 200);
-					g.DrawString("石高", (float)(sampleX - 8), 150f);
+					g.DrawString("石高", sampleX - 8, 150f);
 					int kokudaka = GameForm.KentikuKokudaka[GameForm.KentikuIndex];
 					GameForm.DrawYen(g, sampleX - 12 + 78, 152, kokudaka, 0, 1, 3);
 				}
@@ -284,7 +284,7 @@ namespace form
 						}
 						for (int m = 0; m < kenkyu; m++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, (float)(128 + 16 * m), (float)(108 + (1 + l) * 18 - 10 - 4), 16 * l, 17, 16, 15);
+							g.DrawImage(GameForm.imgDataIcon, 128 + 16 * m, 108 + (1 + l) * 18 - 10 - 4, 16 * l, 17, 16, 15);
 						}
 					}
 				}
@@ -311,7 +311,7 @@ namespace form
 				{
 					if (GameForm.KaiwaMax > GameForm.KaiwaPage * 6 + n)
 					{
-						g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 6 + n], 42f, (float)(114 + 18 * n - 12));
+						g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 6 + n], 42f, 114 + 18 * n - 12);
 					}
 				}
 			}

@@ -31,7 +31,7 @@ namespace form
 			// play area that the text rows below use.
 			if (GameForm.DebugEmulator == 1)
 			{
-				g.SetClip(0f, -24f, GameForm.DisplayX, (float) (GameForm.DisplayY + 0x18 + 0x18));
+				g.SetClip(0f, -24f, GameForm.DisplayX, GameForm.DisplayY + 0x18 + 0x18);
 				g.SetColor(0xff, 0xff, 0xff);
 				g.FillRect(0f, -24f, GameForm.DisplayX, 24f);
 				g.FillRect(0f, 240f, GameForm.DisplayX, 24f);
@@ -49,7 +49,7 @@ namespace form
 							// Rows stack upward from the bottom, 14 px per resident. For example,
 							// resident 3 is drawn 42 px above resident 0, at DisplayY - 42 -
 							// 12.
-							g.DrawString(index + " " + GameForm.ZyuminName[GameForm.HumanZyumin[index]], 1f, (float) ((GameForm.DisplayY - (14 * index)) - 12));
+							g.DrawString(index + " " + GameForm.ZyuminName[GameForm.HumanZyumin[index]], 1f, (GameForm.DisplayY - (14 * index)) - 12);
 							// Only residents that currently hold path points get the second column
 							// of mode, stop, time and object values, which starts at x 80.
 							if (GameForm.HumanPMax[index] >= 1)
@@ -63,7 +63,7 @@ namespace form
 									GameForm.HumanTime[index],
 									" ",
 									GameForm.ObjecSY[GameForm.HumanObjec[index]]
-								}), 80f, (float) ((GameForm.DisplayY - (14 * index)) - 12));
+								}), 80f, (GameForm.DisplayY - (14 * index)) - 12);
 							}
 						}
 					}
@@ -100,7 +100,7 @@ namespace form
 								GameForm.HumanGoTime[index],
 								" RCl",
 								GameForm.HumanRoadCancel[index]
-							}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
+							}), 1f, (GameForm.DisplayY + 12) - 12);
 							g.DrawString(string.Concat(new object[]
 							{
 								"ｵｰﾗ",
@@ -119,7 +119,7 @@ namespace form
 								GameForm.HumanStop[index],
 								" an",
 								GameForm.HumanAnime[index]
-							}), 1f, (float) ((GameForm.DisplayY + 0x18) - 12));
+							}), 1f, (GameForm.DisplayY + 0x18) - 12);
 							// A negative HumanGoMeet means the human is not heading to a meeting.
 							// Otherwise every member of that meeting is listed by name, mode,
 							// meeting and host flag.
@@ -139,7 +139,7 @@ namespace form
 										GameForm.HumanGoMeet[GameForm.MeetHumanMaxList[GameForm.HumanGoMeet[index]][i]],
 										" ",
 										GameForm.HumanMeetHost[GameForm.MeetHumanMaxList[GameForm.HumanGoMeet[index]][i]]
-									}), 1f, (float) ((GameForm.DisplayY - (12 * i)) - 12));
+									}), 1f, (GameForm.DisplayY - (12 * i)) - 12);
 								}
 							}
 							// Path tracing needs the debug toggle and at least one stored path
@@ -156,24 +156,24 @@ namespace form
 									// with integer truncation, and TakasaY lifts y for terrain
 									// height. For example, with PX equal to PY the two x terms
 									// cancel and the dot lands at -CameraX + 30.
-									g.FillRect((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 3f, 3f);
+									g.FillRect(((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30, ((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index), 3f, 3f);
 									g.SetColor(0xff, 0xff, 0xff);
 									// The index label is drawn four times in white, shifted 1 px
 									// left, right, up and down, and then once in black on top.
 									// This gives the number a white outline so it stays readable
 									// over any terrain.
-									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) - 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
-									g.DrawString(j + "", (float) ((((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) + 1), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 1) - 12));
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) + 1) - 12));
+									g.DrawString(j + "", (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) - 1, (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12);
+									g.DrawString(j + "", (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30) + 1, (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12);
+									g.DrawString(j + "", ((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30, ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 1) - 12);
+									g.DrawString(j + "", ((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30, ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) + 1) - 12);
 									g.SetColor(0, 0, 0);
-									g.DrawString(j + "", (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) ((((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12));
+									g.DrawString(j + "", ((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30, (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)) - 12);
 									// Point 0 has no predecessor, so the blue segment joining
 									// consecutive waypoints starts from the second point.
 									if (j > 0)
 									{
 										g.SetColor(0, 0, 0xff);
-										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j - 1] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j - 1] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j - 1] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j - 1] * 30) / 12) / 100)) + GameForm.TakasaY(index)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
+										g.DrawLine(((-GameForm.CameraX + (((GameForm.HumanPX[index][j - 1] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j - 1] * 60) / 12) / 100)) + 30, ((-GameForm.CameraY + (((GameForm.HumanPX[index][j - 1] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j - 1] * 30) / 12) / 100)) + GameForm.TakasaY(index), ((-GameForm.CameraX + (((GameForm.HumanPX[index][j] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][j] * 60) / 12) / 100)) + 30, ((-GameForm.CameraY + (((GameForm.HumanPX[index][j] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][j] * 30) / 12) / 100)) + GameForm.TakasaY(index), 1f);
 									}
 									g.SetColor(0, 0xff, 0);
 									// A green line runs from the human's current position to the
@@ -181,25 +181,25 @@ namespace form
 									// term, unlike the path points.
 									if (GameForm.HumanPMax[index] > 1)
 									{
-										g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
+										g.DrawLine(((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30, (-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100), ((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 60) / 12) / 100)) + 30, ((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPMax[index] - 2] * 30) / 12) / 100)) + GameForm.TakasaY(index), 1f);
 									}
 									g.SetColor(0xff, 0, 0);
 									// A red line runs from the current position to the waypoint
 									// selected by HumanPNow, the point the human is walking toward
 									// now.
-									g.DrawLine((float) (((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30), (float) ((-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100)), (float) (((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) + 30), (float) (((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + GameForm.TakasaY(index)), 1f);
+									g.DrawLine(((-GameForm.CameraX + (((GameForm.HumanX[index] * 60) / 12) / 100)) - (((GameForm.HumanY[index] * 60) / 12) / 100)) + 30, (-GameForm.CameraY + (((GameForm.HumanX[index] * 30) / 12) / 100)) + (((GameForm.HumanY[index] * 30) / 12) / 100), ((-GameForm.CameraX + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) - (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 60) / 12) / 100)) + 30, ((-GameForm.CameraY + (((GameForm.HumanPX[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + (((GameForm.HumanPY[index][GameForm.HumanPNow[index]] * 30) / 12) / 100)) + GameForm.TakasaY(index), 1f);
 								}
 								g.SetColor(0xff, 0xff, 0xff);
 								// A white 72×48 box at x 168 reaches x 240 and holds three
 								// coordinate rows, 12 px apart from DisplayY - 48.
-								g.FillRect(168f, (float) (GameForm.DisplayY - 0x30), 72f, 48f);
+								g.FillRect(168f, GameForm.DisplayY - 0x30, 72f, 48f);
 								g.SetColor(55, 55, 55);
 								// The rows show the current map position, the HumanPNow waypoint
 								// and the final waypoint at HumanPMax - 1, so the route's progress
 								// can be checked against the drawn lines.
-								g.DrawString(GameForm.HumanX[index] + "," + GameForm.HumanY[index], 240f, (float) (((GameForm.DisplayY + 12) - 0x30) - 12), 4);
-								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPNow[index]] + "," + GameForm.HumanPY[index][GameForm.HumanPNow[index]], 240f, (float) (((GameForm.DisplayY + 12) - 0x24) - 12), 4);
-								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPMax[index] - 1] + "," + GameForm.HumanPY[index][GameForm.HumanPMax[index] - 1], 240f, (float) (((GameForm.DisplayY + 12) - 0x18) - 12), 4);
+								g.DrawString(GameForm.HumanX[index] + "," + GameForm.HumanY[index], 240f, ((GameForm.DisplayY + 12) - 0x30) - 12, 4);
+								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPNow[index]] + "," + GameForm.HumanPY[index][GameForm.HumanPNow[index]], 240f, ((GameForm.DisplayY + 12) - 0x24) - 12, 4);
+								g.DrawString(GameForm.HumanPX[index][GameForm.HumanPMax[index] - 1] + "," + GameForm.HumanPY[index][GameForm.HumanPMax[index] - 1], 240f, ((GameForm.DisplayY + 12) - 0x18) - 12, 4);
 							}
 						}
 						else if (GameForm.PointerBill >= 0)
@@ -223,7 +223,7 @@ namespace form
 								GameForm.BillPlusObjecMax[index],
 								" ms",
 								GameForm.BillMast[index]
-							}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
+							}), 1f, (GameForm.DisplayY + 12) - 12);
 						}
 						else
 						{
@@ -244,7 +244,7 @@ namespace form
 									GameForm.SerchFence(GameForm.PointX, GameForm.PointY)[2],
 									" ",
 									GameForm.SerchFence(GameForm.PointX, GameForm.PointY)[3]
-								}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
+								}), 1f, (GameForm.DisplayY + 12) - 12);
 							}
 							// Counts live objects by scanning the whole ObjecEnabled array every
 							// frame, where only the value 1 counts as enabled. With 120 of 300
@@ -263,7 +263,7 @@ namespace form
 								objecCount,
 								"/",
 								GameForm.ObjecEnabled.Length
-							}), 240f, (float) ((GameForm.DisplayY + 12) - 12), 4);
+							}), 240f, (GameForm.DisplayY + 12) - 12, 4);
 						}
 					}
 					g.SetColor(0, 0, 0);
@@ -324,7 +324,7 @@ namespace form
 							GameForm.HumanJobKeiken[GameForm.HumanIndex],
 							"/",
 							GameForm.JobLevelKeiken[GameForm.HumanJobIndex[GameForm.HumanIndex]][(GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]] - 1)]
-						}), 1f, (float) ((GameForm.DisplayY + 12) - 12));
+						}), 1f, (GameForm.DisplayY + 12) - 12);
 					}
 					// 0x62 is the pose-gallery form drawn further down. Its debug body and fish
 					// coordinates share the y -12 row, at x 0 and x 120.
@@ -371,7 +371,7 @@ namespace form
 				g.SetColor(0xff, 0xff, 0xff);
 				// Free memory is divided by 0x400 to give kilobytes, so 2,097,152 bytes becomes
 				// "2048kb". The white box is that label's measured width plus 1 px.
-				g.FillRect(0f, 228f, (float) (font.StringWidth((JRuntime.GetRuntime().FreeMemory() / 0x400L) + "kb") + 1), 12f);
+				g.FillRect(0f, 228f, font.StringWidth((JRuntime.GetRuntime().FreeMemory() / 0x400L) + "kb") + 1, 12f);
 				g.SetColor(50, 50, 50);
 				g.DrawString(string.Empty + (JRuntime.GetRuntime().FreeMemory() / 0x400L) + "kb", 1f, 228f);
 			}
@@ -387,8 +387,8 @@ namespace form
 				// (KeyAnimeT / 6) % 3 steps through 0, 1 and 2, advancing every 6 ticks, and moves
 				// the left arrow outward. For example, KeyAnimeT 13 gives 2, placing the left
 				// arrow at x 22 and the right arrow at x 210.
-				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, 12);
-				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, 0x18 - ((GameForm.KeyAnimeT / 6) % 3), 48f, 0, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, (0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8, 48f, 8, 0x59, 8, 12);
 				g.SetColor(30, 30, 30);
 				g.DrawString(GameForm.RyokoName[ryokoIndex], 120f, 70f, 2);
 				// Each party member goes through two lookups: RyokoZyuminPoint gives a slot, and
@@ -400,7 +400,7 @@ namespace form
 					// advancing every 6 ticks.
 					GameForm.DrawHuman(g, 0x24 + (20 * index), 0x72, GameForm.ZyuminFace[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], GameForm.ZyuminBody[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 3 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
 					g.SetColor(30, 30, 30);
-					g.DrawString(GameForm.ZyuminName[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 130f, (float) ((0x6c + (0x12 * index)) - 12));
+					g.DrawString(GameForm.ZyuminName[GameForm.ZyuminPointIndex[GameForm.RyokoZyuminPoint[ryokoIndex][index]]], 130f, (0x6c + (0x12 * index)) - 12);
 				}
 				g.DrawString("決定で空いてる宿に宿泊", 120f, 198f, 2);
 			}
@@ -412,8 +412,8 @@ namespace form
 				npcNumber = GameForm.List[GameForm.StatusX];
 				GameForm.DrawWindow(g, 220, 170, 11, "住民の確認 " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 				GameForm.DrawBox(g, 0x11, 0x55, 0xdb, 0xc3);
-				g.DrawImage(GameForm.imgInterface0, (float) (0x18 - ((GameForm.KeyAnimeT / 6) % 3)), 48f, 0, 0x59, 8, 12);
-				g.DrawImage(GameForm.imgInterface0, (float) ((0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8), 48f, 8, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, 0x18 - ((GameForm.KeyAnimeT / 6) % 3), 48f, 0, 0x59, 8, 12);
+				g.DrawImage(GameForm.imgInterface0, (0xd8 + ((GameForm.KeyAnimeT / 6) % 3)) - 8, 48f, 8, 0x59, 8, 12);
 				g.SetColor(30, 30, 30);
 				g.DrawString(GameForm.ZyuminName[npcNumber], 120f, 70f, 2);
 				GameForm.DrawHuman(g, 0x2e, 0x72, GameForm.ZyuminFace[npcNumber], GameForm.ZyuminBody[npcNumber], 3 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
@@ -439,8 +439,8 @@ namespace form
 				for (index = 0; index < 4; index++)
 				{
 					g.SetColor(60, 100, 200);
-					g.DrawString(GameForm.ParaName[index], 148f, (float) ((0x6b + (0x12 * index)) - 12));
-					g.DrawImage(GameForm.imgDataIcon, 128f, (float) (((0x6c + (index * 0x12)) - 10) - 4), 16 * index, 0, 16, 16);
+					g.DrawString(GameForm.ParaName[index], 148f, (0x6b + (0x12 * index)) - 12);
+					g.DrawImage(GameForm.imgDataIcon, 128f, ((0x6c + (index * 0x12)) - 10) - 4, 16 * index, 0, 16, 16);
 					g.SetColor(30, 30, 30);
 					GameForm.DrawYen(g, 0xca, (0x6c + (0x12 * index)) - 11, GameForm.ZyuminParaNow_(npcNumber, index), 0, 1);
 				}
@@ -486,21 +486,21 @@ namespace form
 					// The settings cursor highlights row DebugStatusY. Rows are 14 px apart from y
 					// 134 and run face, body, aura, direction, numbers, alpha, so DebugStatusY 3
 					// puts the bar at y 176.
-					g.FillRect((float) (x - 2), (float) (y + (GameForm.DebugStatusY * 14)), 40f, 14f);
-					g.DrawImage(GameForm.imgInterface0, (float) (((x - 4) - 7) - ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 0, 0x59, 8, 12);
-					g.DrawImage(GameForm.imgInterface0, (float) ((x + 0x24) + 4 + ((GameForm.KeyAnimeT / 5) % 3)), (float) (y + (GameForm.DebugStatusY * 14)), 8, 0x59, 8, 12);
+					g.FillRect(x - 2, y + (GameForm.DebugStatusY * 14), 40f, 14f);
+					g.DrawImage(GameForm.imgInterface0, ((x - 4) - 7) - ((GameForm.KeyAnimeT / 5) % 3), y + (GameForm.DebugStatusY * 14), 0, 0x59, 8, 12);
+					g.DrawImage(GameForm.imgInterface0, (x + 0x24) + 4 + ((GameForm.KeyAnimeT / 5) % 3), y + (GameForm.DebugStatusY * 14), 8, 0x59, 8, 12);
 					g.SetColor(0, 0, 0);
-					g.DrawString("顔 " + GameForm.DebugFaceIndex, x, (float) ((y + 12) - 12));
-					g.DrawString("体 " + GameForm.DebugBodyIndex, x, (float) (((y + 14) + 12) - 12));
+					g.DrawString("顔 " + GameForm.DebugFaceIndex, x, (y + 12) - 12);
+					g.DrawString("体 " + GameForm.DebugBodyIndex, x, ((y + 14) + 12) - 12);
 					if (GameForm.DebugHumanFire == 0)
 					{
-						g.DrawString("ｵｰﾗ ﾅｼ ", x, (float) (((y + 0x1c) + 12) - 12));
+						g.DrawString("ｵｰﾗ ﾅｼ ", x, ((y + 0x1c) + 12) - 12);
 					}
 					else
 					{
-						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, x, (float) (((y + 0x1c) + 12) - 12));
+						g.DrawString("ｵｰﾗ " + GameForm.DebugHumanFire, x, ((y + 0x1c) + 12) - 12);
 					}
-					g.DrawString("向き " + GameForm.DebugHumanDirec, x, (float) (((y + 0x2a) + 12) - 12));
+					g.DrawString("向き " + GameForm.DebugHumanDirec, x, ((y + 0x2a) + 12) - 12);
 					g.DrawString("体", 16f, 202f);
 					// BodySeibetu 0, 1 and 2 print 男, 女 and 特殊. Any other value leaves the space
 					// blank, and the same applies to BodySyurui below with 0 and 1.
@@ -526,19 +526,19 @@ namespace form
 					}
 					if (GameForm.DebugVisNumber == 0)
 					{
-						g.DrawString("数字ｵﾌ", x, (float) (((y + 0x38) + 12) - 12));
+						g.DrawString("数字ｵﾌ", x, ((y + 0x38) + 12) - 12);
 					}
 					else
 					{
-						g.DrawString("数字ON", x, (float) (((y + 0x38) + 12) - 12));
+						g.DrawString("数字ON", x, ((y + 0x38) + 12) - 12);
 					}
 					if (GameForm.DebugHumanAlpha == 0)
 					{
-						g.DrawString("ｱﾙﾌｧｵﾌ", x, (float) (((y + 70) + 12) - 12));
+						g.DrawString("ｱﾙﾌｧｵﾌ", x, ((y + 70) + 12) - 12);
 					}
 					else
 					{
-						g.DrawString("ｱﾙﾌｧON", x, (float) (((y + 70) + 12) - 12));
+						g.DrawString("ｱﾙﾌｧON", x, ((y + 70) + 12) - 12);
 					}
 				}
 				else if (GameForm.DebugScrollBar == 1)
@@ -751,7 +751,7 @@ namespace form
 				if (GameForm.DebugFormY != 0x63)
 				{
 					g.SetColor(0x41, 0x41, 0x91);
-					g.FillRect(10f, (float) (0x23 + (15 * GameForm.DebugStatusY)), 220f, 15f);
+					g.FillRect(10f, 0x23 + (15 * GameForm.DebugStatusY), 220f, 15f);
 				}
 				if (GameForm.DebugFormY == 0)
 				{
@@ -761,9 +761,9 @@ namespace form
 						// Each toggle's red marker sits at x 139 when its DM_On value is 1 and x
 						// 175 when it is 0. The toggles at y 50, 65 and 80 line up with the FPS,
 						// memory and log labels.
-						g.FillRect((float) (0x8b + (0x24 * (1 - GameForm.DM_On[index]))), (float) (50 + (15 * index)), 24f, 15f);
+						g.FillRect(0x8b + (0x24 * (1 - GameForm.DM_On[index])), 50 + (15 * index), 24f, 15f);
 						g.SetColor(0xff, 0xff, 0xff);
-						g.DrawString("ON    OFF", 142f, (float) ((0x41 + (15 * index)) - 12));
+						g.DrawString("ON    OFF", 142f, (0x41 + (15 * index)) - 12);
 					}
 					// A DM_On[4] of 0 shows the off label. Any other value shows a zero-based
 					// track number, so 3 reads "bgm2". The sound-effect row uses DM_On[5] the same
