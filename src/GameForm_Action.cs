@@ -15,20 +15,20 @@ namespace form
         public void HumanAction(int t)
         {
             // 入口ではまだ何もしない
-            if ((int)(HumanMode[t]) != 2 || (int)(HumanBill[t]) < 0)
+            if (HumanMode[t] != 2 || HumanBill[t] < 0)
             {
                 return;
             }
-            int b = (int)(HumanBill[t]);
-            int k = (int)(BillKentiku[b]);
-            int z = (int)(HumanZyumin[t]);
-            if ((int)(HumanActionMode[t]) == 0)
+            int b = HumanBill[t];
+            int k = BillKentiku[b];
+            int z = HumanZyumin[t];
+            if (HumanActionMode[t] == 0)
             {
                 // First tick: the price fixed when the trip was chosen is paid to the shop, and
                 // the visitor counts towards the building type's level.
-                HumanActionMode[t] = (sbyte)(1);
+                HumanActionMode[t] = 1;
                 int kn = HumanTanka[t];
-                if ((int)(kn) > 0)
+                if (kn > 0)
                 {
                     CallFuki(4, 0, kn, 0, BillObjec[b]);
                     BillRieki[b] += kn;
@@ -36,7 +36,7 @@ namespace form
                     Calcu(kn, KentikuFormX[k]);
                     HumanChokin[t] -= kn;
                     KentikuRaikyaku[k]++;
-                    if ((int)(KentikuLevel[k]) < 5 && KentikuLvUpRaikyaku[k][KentikuLevel[k] - 1] > 0 && KentikuRaikyaku[k] >= KentikuLvUpRaikyaku[k][KentikuLevel[k] - 1])
+                    if (KentikuLevel[k] < 5 && KentikuLvUpRaikyaku[k][KentikuLevel[k] - 1] > 0 && KentikuRaikyaku[k] >= KentikuLvUpRaikyaku[k][KentikuLevel[k] - 1])
                     {
                         KentikuLevel[k]++;
                         AddEvent(6, k, 0);
@@ -44,11 +44,11 @@ namespace form
                 }
             }
             HumanActionTime[t]++;
-            if ((int)(HumanActionTime[t]) < KentikuActionMax[k])
+            if (HumanActionTime[t] < KentikuActionMax[k])
             {
                 return;
             }
-            if ((int)(KentikuMode[k]) == 2)
+            if (KentikuMode[k] == 2)
             {
                 // お店: each of the visitor's values grows (or drops) by the shop's power, as its
                 // info screen shows it
@@ -64,48 +64,48 @@ namespace form
                 // お店: research points of one kind the shop holds, found more often by talent
                 int kind = Rndm(4);
                 int kp = SubKentikuKenkyu(0, b, kind);
-                if ((int)(kp) > 0 && Rndm(100) < ZyuminParaNow_(z, 3))
+                if (kp > 0 && Rndm(100) < ZyuminParaNow_(z, 3))
                 {
                     kp = 1 + Rndm(kp);
                     KenkyuPoint[kind] += kp;
                     CallFuki(2, kind, kp, 36, HumanObjec[t]);
                 }
-                if ((int)(HumanGyoretu[t]) >= 0)
+                if (HumanGyoretu[t] >= 0)
                 {
                     // A travel group's leader: satisfaction grows by what each member bought,
                     // and reaching RyokoManzokuMax ends the journey (event 10, second kind).
-                    int r = (int)(GyoretuRyoko[HumanGyoretu[t]]);
-                    if ((int)(RyokoManzokuNow[r]) < (int)(RyokoManzokuMax[r]))
+                    int r = GyoretuRyoko[HumanGyoretu[t]];
+                    if (RyokoManzokuNow[r] < RyokoManzokuMax[r])
                     {
                         RyokoManzokuNow[r] += (short)(HumanTanka[t] / RyokoZyuminMax[r]);
-                        if ((int)(RyokoManzokuNow[r]) >= (int)(RyokoManzokuMax[r]))
+                        if (RyokoManzokuNow[r] >= RyokoManzokuMax[r])
                         {
                             RyokoManzokuNow[r] = RyokoManzokuMax[r];
                             AddEvent(10, t, 1);
                         }
                     }
                 }
-                else if ((int)(KentikuPoint[k]) == 43)
+                else if (KentikuPoint[k] == 43)
                 {
                     // 馬小屋: a horse first; a white horse now and then for samurai and above;
                     // a car once the stable is at its top level.
                     int nw = -1;
-                    if ((int)(HumanHaveCar[t][1]) == 0)
+                    if (HumanHaveCar[t][1] == 0)
                     {
-                        HumanHaveCar[t][1] = (sbyte)(1);
+                        HumanHaveCar[t][1] = 1;
                         nw = 20;
                     }
-                    else if ((int)(HumanHaveCar[t][2]) == 0 && (int)(HumanJobIndex[t]) >= 3 && Rndm(3) == 0)
+                    else if (HumanHaveCar[t][2] == 0 && HumanJobIndex[t] >= 3 && Rndm(3) == 0)
                     {
-                        HumanHaveCar[t][2] = (sbyte)(1);
+                        HumanHaveCar[t][2] = 1;
                         nw = 47;
                     }
-                    else if ((int)(HumanHaveCar[t][3]) == 0 && (int)(KentikuLevel[k]) >= 5)
+                    else if (HumanHaveCar[t][3] == 0 && KentikuLevel[k] >= 5)
                     {
-                        HumanHaveCar[t][3] = (sbyte)(1);
+                        HumanHaveCar[t][3] = 1;
                         nw = 48;
                     }
-                    if ((int)(nw) >= 0 && (int)(NewsTalk[nw]) == 0)
+                    if (nw >= 0 && NewsTalk[nw] == 0)
                     {
                         NewsTalk[nw] = 1;
                         AddEvent(4, nw, t);
@@ -118,24 +118,24 @@ namespace form
                 // wholesaler, every job at the castle. Pay rises with the job level, loyalty
                 // and the workplace's kokudaka above its base; the work also gives experience,
                 // more often with wisdom.
-                int jb = (int)(HumanJobIndex[t]);
-                int km = (int)(KentikuMode[k]);
+                int jb = HumanJobIndex[t];
+                int km = KentikuMode[k];
                 if (km == 4 || km == 6 && (jb == 0 || jb == 3) || km == 7 && (jb == 1 || jb == 2))
                 {
                     int kn = ZyuminJobLevel[z][jb] * 5 + ZyuminParaNow_(z, 1) / 5 + (CallBillKokudaka(b) - KentikuKokudaka[k]) / 5;
-                    if ((int)(kn) < 1)
+                    if (kn < 1)
                     {
                         kn = 1;
                     }
                     HumanChokin[t] += kn;
                     CallFuki(4, 1, kn, 0, HumanObjec[t]);
                     HumanJobKeiken[t] += (short)(Rndm(100) < ZyuminParaNow_(z, 0) ? 2 : 1);
-                    int lv = (int)(ZyuminJobLevel[z][jb]);
+                    int lv = ZyuminJobLevel[z][jb];
                     if (lv < 5 && HumanJobKeiken[t] >= JobLevelKeiken[jb][lv - 1])
                     {
                         ZyuminJobLevel[z][jb]++;
                         HumanJobKeiken[t] = 0;
-                        if (lv == 4 && (int)(NewsTalk[23]) == 0)
+                        if (lv == 4 && NewsTalk[23] == 0)
                         {
                             NewsTalk[23] = 1;
                             AddEvent(4, 23, t);
@@ -148,7 +148,7 @@ namespace form
                     }
                 }
             }
-            HumanMode[t] = (sbyte)(0);
+            HumanMode[t] = 0;
         }
     }
 }

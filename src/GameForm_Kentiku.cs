@@ -149,7 +149,7 @@ namespace form {
 								// The name and number come from the per-type counter plus one, and
 								// the counter is then incremented. A counter at 2 gives number 3
 								// and leaves the counter at 3.
-								BillName[BillIndex] = MyFormBase.LT("その <0>", (long)(KentikuNumber[BillKentiku[BillIndex]] + 1));
+								BillName[BillIndex] = MyFormBase.LT("その <0>", KentikuNumber[BillKentiku[BillIndex]] + 1);
 								BillNumber[BillIndex] = (short)(KentikuNumber[BillKentiku[BillIndex]] + 1);
 								BillInNow[BillIndex] = 0;
 								BillInMax[BillIndex] = KentikuInMax[KentikuPointIndex[TPoint]];

@@ -575,7 +575,7 @@ namespace form
 			{
 				// Mode 7 reads from index 4 onward of the season resources, so T_1 0 gives index 4
 				// and T_1 1 gives index 5.
-				imgSeasonB = apdat_.resSeason_.img[(int)(4 + T_1)];
+				imgSeasonB = apdat_.resSeason_.img[(4 + T_1)];
 			}
 			else if (T_Mode == 8)
 			{

@@ -513,7 +513,7 @@ namespace form {
 					else {
 						g.DrawString("女性",160,161,2);
 					}
-					g.DrawString(LT("その <0>",(long)(GameForm.SetFaceIndex+1)),160,182,2);
+					g.DrawString(LT("その <0>",GameForm.SetFaceIndex+1),160,182,2);
 					g.SetColor(30, 30, 30);
 					g.DrawString("ゲームを開始する",120,206,2);
 					GameView.AddTouch(g,2,70,205,100,14,131076,TouchOption.Create());
@@ -581,7 +581,7 @@ namespace form {
 					g.DrawString("去年の総石高",68,68+2);
 				}
 				else {
-					g.DrawString(LT("<0>年前の総石高",(long)(GameForm.StatusX+1)),68,68+2);
+					g.DrawString(LT("<0>年前の総石高",GameForm.StatusX+1),68,68+2);
 				}
 				g.SetColor(30,30,255);
 				g.FillRect(52,203+1,3,3);

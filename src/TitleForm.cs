@@ -767,9 +767,9 @@ namespace form
 						apdat_.resCom_.DrawSeb(g, xo + 10, yo + 6, 4, i2 == 0 ? 1 : 0);
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LF("11,,+1"), apdat_.sysSave_.strs[(i2 == 0 ? 6 : 2) + selectSave_], 7 + xo + 90, yo + 7, 2);
-						int dd = (int)(sv / 10000) - 1;
-						int mm = (int)(sv % 10000 / 100) - 1;
-						int ww = (int)(sv % 100) - 1;
+						int dd = (sv / 10000) - 1;
+						int mm = (sv % 10000 / 100) - 1;
+						int ww = (sv % 100) - 1;
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LF("10,,+2"), LT("<0>年<1>月<2>週", StringUtil.FormatString("" + (dd + 1), 2, ' ') + "\t" + StringUtil.FormatString("" + (mm + 1), 2, ' ', false) + "\t" + (ww + 1)), 7 + xo + 70 - 72, yo + 24);
 						// お金
