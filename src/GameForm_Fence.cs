@@ -407,23 +407,22 @@ namespace form
 		/// </summary>
 		public static int TakasaY(int THumanIndex)
 		{
-			int human = THumanIndex;
 			int offset = 0;
-			if (MapTakasa[HumanX[human] / 600][HumanY[human] / 600] > 0) {
+			if (MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] > 0) {
 				// Each height level lifts the person 15 pixels. For example, MapTakasa = 42 is
 				// level 2 with shape 2, giving -30 before the ramp is added.
-				offset -= 15 * (MapTakasa[HumanX[human] / 600][HumanY[human] / 600] / 20);
+				offset -= 15 * (MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] / 20);
 				// Shapes 1 to 4 add a ramp that grows across the tile. Shapes 1 and 2 are highest
 				// at the low edge of Y or X, and shapes 3 and 4 are highest at the high edge. The
 				// sub-tile distance is scaled by 40.
-				if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 1) {
-					offset -= (600 - HumanY[human] % 600) / 40;
-				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 2) {
-					offset -= (600 - HumanX[human] % 600) / 40;
-				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 3) {
-					offset -= HumanY[human] % 600 / 40;
-				} else if ((MapTakasa[HumanX[human] / 600][HumanY[human] / 600] % 20) == 4) {
-					offset -= HumanX[human] % 600 / 40;
+				if ((MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] % 20) == 1) {
+					offset -= (600 - HumanY[THumanIndex] % 600) / 40;
+				} else if ((MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] % 20) == 2) {
+					offset -= (600 - HumanX[THumanIndex] % 600) / 40;
+				} else if ((MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] % 20) == 3) {
+					offset -= HumanY[THumanIndex] % 600 / 40;
+				} else if ((MapTakasa[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] % 20) == 4) {
+					offset -= HumanX[THumanIndex] % 600 / 40;
 				}
 			}
 			return offset;

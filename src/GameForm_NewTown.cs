@@ -244,7 +244,6 @@ namespace form
 		public static void CallHumanNarabuUp(int THumanIndex)
 		{
 			int other;
-			int target = THumanIndex;
 			if (HumanBill[THumanIndex] >= 0)
 			{
 				HumanBillWaitCount[THumanIndex] = 0;
@@ -272,8 +271,8 @@ namespace form
 					}
 				}
 			}
-			HumanZX[target] = 0;
-			HumanZY[target] = 0;
+			HumanZX[THumanIndex] = 0;
+			HumanZY[THumanIndex] = 0;
 		}
 		public int KouEnb(int TPoint)
 		{

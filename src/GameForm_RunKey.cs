@@ -543,10 +543,9 @@ namespace form
 										{
 											if (bT[i] == 1)
 											{
-												int kentikuindex=i;
-												if (KentikuMode[BillKentiku[kentikuindex]] != 5)
+												if (KentikuMode[BillKentiku[i]] != 5)
 												{
-													BillZenkaiKokudaka[kentikuindex] = (short)CallBillKokudaka(kentikuindex);
+													BillZenkaiKokudaka[i] = (short)CallBillKokudaka(i);
 												}
 											}
 										}
@@ -663,16 +662,15 @@ namespace form
 										{
 											if (bT[i] == 1)
 											{
-												int kentikuindex=i;
-												if (KentikuMode[BillKentiku[kentikuindex]] != 5)
+												if (KentikuMode[BillKentiku[i]] != 5)
 												{
-													if (CallBillKokudaka(kentikuindex) > BillZenkaiKokudaka[kentikuindex])
+													if (CallBillKokudaka(i) > BillZenkaiKokudaka[i])
 													{
-														CallFuki(3, 0, CallBillKokudaka(kentikuindex) - BillZenkaiKokudaka[kentikuindex], 36, BillObjec[kentikuindex]);
+														CallFuki(3, 0, CallBillKokudaka(i) - BillZenkaiKokudaka[i], 36, BillObjec[i]);
 													}
-													else if (CallBillKokudaka(kentikuindex) < BillZenkaiKokudaka[kentikuindex])
+													else if (CallBillKokudaka(i) < BillZenkaiKokudaka[i])
 													{
-														CallFuki(3, 0, CallBillKokudaka(kentikuindex) - BillZenkaiKokudaka[kentikuindex], 36, BillObjec[kentikuindex]);
+														CallFuki(3, 0, CallBillKokudaka(i) - BillZenkaiKokudaka[i], 36, BillObjec[i]);
 													}
 												}
 											}
@@ -785,10 +783,9 @@ namespace form
 											{
 												if (bT2[i] == 1)
 												{
-													int kentikuindex=i;
-													if (KentikuMode[BillKentiku[kentikuindex]] != 5)
+													if (KentikuMode[BillKentiku[i]] != 5)
 													{
-														BillZenkaiKokudaka[kentikuindex] = (short)CallBillKokudaka(kentikuindex);
+														BillZenkaiKokudaka[i] = (short)CallBillKokudaka(i);
 													}
 												}
 											}
@@ -880,16 +877,15 @@ namespace form
 											{
 												if (bT2[i] == 1)
 												{
-													int kentikuindex=i;
-													if (KentikuMode[BillKentiku[kentikuindex]] != 5)
+													if (KentikuMode[BillKentiku[i]] != 5)
 													{
-														if (CallBillKokudaka(kentikuindex) > BillZenkaiKokudaka[kentikuindex])
+														if (CallBillKokudaka(i) > BillZenkaiKokudaka[i])
 														{
-															CallFuki(3, 0, CallBillKokudaka(kentikuindex) - BillZenkaiKokudaka[kentikuindex], 36, BillObjec[kentikuindex]);
+															CallFuki(3, 0, CallBillKokudaka(i) - BillZenkaiKokudaka[i], 36, BillObjec[i]);
 														}
-														else if (CallBillKokudaka(kentikuindex) < BillZenkaiKokudaka[kentikuindex])
+														else if (CallBillKokudaka(i) < BillZenkaiKokudaka[i])
 														{
-															CallFuki(3, 0, CallBillKokudaka(kentikuindex) - BillZenkaiKokudaka[kentikuindex], 36, BillObjec[kentikuindex]);
+															CallFuki(3, 0, CallBillKokudaka(i) - BillZenkaiKokudaka[i], 36, BillObjec[i]);
 														}
 													}
 												}
