@@ -67,10 +67,10 @@ namespace form
 				
 				// Direction keys are read as held states, not pulses, so a held key scrolls every
 				// frame.
-				bool up = canvas_.CheckKeyState(131072);
-				bool down = canvas_.CheckKeyState(524288);
-				bool left = canvas_.CheckKeyState(65536);
-				bool right = canvas_.CheckKeyState(262144);
+				bool up = canvas_.CheckKeyState(Canvas.UP);
+				bool down = canvas_.CheckKeyState(Canvas.DOWN);
+				bool left = canvas_.CheckKeyState(Canvas.LEFT);
+				bool right = canvas_.CheckKeyState(Canvas.RIGHT);
 				bool isTouch = false;
 				// A touch near a screen edge acts as a scroll direction only when no direction key
 				// is held, PointerMode is 1 and a build drag is active.
@@ -262,7 +262,7 @@ namespace form
 				}
 				// Only one of the three buttons is handled per frame, checked in this order: left
 				// soft key, right soft key, then confirm.
-				if (canvas_.CheckKeyPulse(2097152))	//左ソフトキー
+				if (canvas_.CheckKeyPulse(Canvas.SOFT1))	//左ソフトキー
 				{
 					if (PointerMode== 0) {
 						// GamePlaySave runs first. If it throws, the form does not switch to 15,
@@ -302,7 +302,7 @@ namespace form
 					// KeyPress is cleared after every left soft-key press, whatever the mode.
 					KeyPress = 0;
 				}
-				else if (canvas_.CheckKeyPulse(4194304))//右ソフトキー
+				else if (canvas_.CheckKeyPulse(Canvas.SOFT2))//右ソフトキー
 				{
 					// Mode 0 resets the first menu timer and runs CheckTown before it opens the
 					// town menu.
@@ -333,7 +333,7 @@ namespace form
 					}
 					KeyPress = 0;
 				}
-				else if (canvas_.CheckKeyPulse(1048576))//決定ボタン
+				else if (canvas_.CheckKeyPulse(Canvas.SELECT))//決定ボタン
 				{
 					if (PointerMode == 0)	//ポインタ非表示モード
 					{	//町民表示モード

@@ -277,7 +277,7 @@ namespace form
 										// TRoadSkip stops the later click from sending the same
 										// key again, since roads and tracks fire it already here.
 										TRoadSkip = 1;
-										canvas_.KeyClick(1048576);
+										canvas_.KeyClick(Canvas.SELECT);
 										// 道路,線路をつくる
                                     }
 								}
@@ -381,7 +381,7 @@ namespace form
 							{
 								if (TRoadSkip == 0)
 								{
-									canvas_.KeyClick(1048576);
+									canvas_.KeyClick(Canvas.SELECT);
 								}
 							}
 							else if (PointerMode == 1)

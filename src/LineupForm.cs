@@ -190,7 +190,7 @@ namespace form
 			{
 				this.ScrollControl(LineupForm.lineup_.Length, LineupForm.SHOW_MAX);
 				LineupForm.LineupObj lineupObj = LineupForm.lineup_[this.focus_];
-				if (this.canvas_.CheckKeyPulse(1048576) && lineupObj.action_ != 0)
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT) && lineupObj.action_ != 0)
 				{
 					// With APPLI_TYPE 2, site and download entries open their own URL at once,
 					// with no confirm dialog.
@@ -203,7 +203,7 @@ namespace form
 						this.ChangeState(1);
 					}
 				}
-				else if (this.apdat_.IsPushSoftLabel(3))
+				else if (this.apdat_.IsPushSoftLabel(SoftLabelType.Cancel))
 				{
 					// Soft label 3 closes the form in the list state but only returns to the list
 					// in the dialog state.
@@ -212,7 +212,7 @@ namespace form
 			}
 			else if (this.state_ == 1)
 			{
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT))
 				{
 					LineupForm.LineupObj lineupObj = LineupForm.lineup_[this.focus_];
 					// In the dialog both actions open GameDefines.URL_SITE, not the entry's url_.
@@ -243,7 +243,7 @@ namespace form
 						return true;
 					}
 				}
-				else if (this.apdat_.IsPushSoftLabel(3))
+				else if (this.apdat_.IsPushSoftLabel(SoftLabelType.Cancel))
 				{
 					this.ChangeState(0);
 				}
@@ -434,7 +434,7 @@ namespace form
 			{
 				return;
 			}
-			if (this.canvas_.CheckKeyRepeat(131072))
+			if (this.canvas_.CheckKeyRepeat(Canvas.UP))
 			{
 				// Adding num before the modulo wraps backwards: with five entries, focus 0 goes to
 				// 4.
@@ -442,7 +442,7 @@ namespace form
 			}
 			else
 			{
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(Canvas.DOWN))
 				{
 					this.focus_ = (this.focus_ + 1) % num;
 				}

@@ -231,7 +231,7 @@ namespace form
 				{
 					if (touchBuildDrag_ == true)
 					{
-						canvas_.KeyClick(0x100000);
+						canvas_.KeyClick(Canvas.SELECT);
 					}
 					else
 					{

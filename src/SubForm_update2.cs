@@ -32,17 +32,17 @@ namespace form
 					// has only the value 0 there, so moving past it hands focus to FormY 1.
 					if (GameForm.FormY == 0) {
 						// Either horizontal key flips StatusX between 0 and 1.
-						if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.RIGHT) || this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 							GameForm.StatusX++;
 							GameForm.StatusX %= 2;
 						}
-						if (this.canvas_.CheckKeyRepeat(131072)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 							GameForm.StatusY--;
 							if (GameForm.StatusY < 0) {
 								GameForm.StatusY = 0;
 							}
 						}
-						if (this.canvas_.CheckKeyRepeat(524288)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 							GameForm.StatusY++;
 							if (GameForm.StatusY > 0) {
 								GameForm.StatusY = 0;
@@ -50,13 +50,13 @@ namespace form
 							}
 						}
 					} else if (GameForm.FormY >= 1) {
-						if (this.canvas_.CheckKeyRepeat(131072)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 							GameForm.FormY--;
 							if (GameForm.FormY < 0) {
 								GameForm.FormY = 0;
 							}
 						}
-						if (this.canvas_.CheckKeyRepeat(524288)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 							GameForm.FormY++;
 							if (GameForm.FormY > 1) {
 								GameForm.FormY = 1;
@@ -66,7 +66,7 @@ namespace form
 					// Starts following the resident. The pointer target is the centre of the
 					// resident's object: for ObjecX 100 and ObjecWX 40, HosokuGX is 100 + 20 =
 					// 120.
-					if (this.canvas_.CheckKeyPulse(2097152)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SOFT1)) {
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
 						GameForm.HosokuSY = GameForm.PointerY;
@@ -79,11 +79,11 @@ namespace form
 						GameForm.AddMessage(0, 0, MyFormBase.LT("<0>さんを追跡開始", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 						GameForm.SoftKeyChange();
 					}
-					if (this.canvas_.CheckKeyPulse(4194304)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SOFT2)) {
 						GameForm.ModeForm = 0;
 					}
 					// Confirm acts only on the top row; on FormY 1 it does nothing here.
-					if (this.canvas_.CheckKeyPulse(1048576)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SELECT)) {
 						if (GameForm.FormY == 0) {
 							if (GameForm.StatusX == 0) {
 								// While KaishaPListMax[26] is zero, a conversation opens instead
@@ -168,13 +168,13 @@ namespace form
 					}
 				} else if (GameForm.FormPageNow == 1) {
 					if (GameForm.FormY == 0) {
-						if (this.canvas_.CheckKeyRepeat(131072)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 							GameForm.StatusY--;
 							if (GameForm.StatusY < 0) {
 								GameForm.StatusY = 0;
 							}
 						}
-						if (this.canvas_.CheckKeyRepeat(524288)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 							GameForm.StatusY++;
 							if (GameForm.StatusY > 0) {
 								GameForm.StatusY = 0;
@@ -182,13 +182,13 @@ namespace form
 							}
 						}
 					} else if (GameForm.FormY >= 1) {
-						if (this.canvas_.CheckKeyRepeat(131072)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 							GameForm.FormY--;
 							if (GameForm.FormY < 0) {
 								GameForm.FormY = 0;
 							}
 						}
-						if (this.canvas_.CheckKeyRepeat(524288)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 							GameForm.FormY++;
 							if (GameForm.FormY > 1) {
 								GameForm.FormY = 1;
@@ -197,24 +197,24 @@ namespace form
 					}
 					// StatusX wraps around GameForm.List: with ListMax 3, moving on from 2 gives
 					// 0, and moving back from 0 gives 2.
-					if (this.canvas_.CheckKeyRepeat(262144)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.RIGHT)) {
 						GameForm.StatusX++;
 						if (GameForm.StatusX > GameForm.ListMax - 1) {
 							GameForm.StatusX = 0;
 						}
 					}
-					if (this.canvas_.CheckKeyRepeat(65536)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 						GameForm.StatusX--;
 						if (GameForm.StatusX < 0) {
 							GameForm.StatusX = GameForm.ListMax - 1;
 						}
 					}
 					// Cancel returns to the item screen, mode 22, and restores its saved cursors.
-					if (this.canvas_.CheckKeyPulse(4194304)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SOFT2)) {
 						GameForm.ModeForm = 22;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
-					if (this.canvas_.CheckKeyPulse(1048576)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SELECT)) {
 						// The chosen List entry becomes HumanIndex, and the mode 20 screen is
 						// prepared with FormX 1.
 						GameForm.HumanIndex = GameForm.List[GameForm.StatusX];
@@ -243,13 +243,13 @@ namespace form
 			}
 			// Building detail screen. FormY scrolls from 0 to FormScrollMax - 1 without wrapping.
 			if (GameForm.ModeForm == 11) {
-				if (this.canvas_.CheckKeyRepeat(131072)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 					GameForm.FormY--;
 					if (GameForm.FormY < 0) {
 						GameForm.FormY = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 					GameForm.FormY++;
 					if (GameForm.FormY > GameForm.FormScrollMax - 1) {
 						GameForm.FormY = GameForm.FormScrollMax - 1;
@@ -257,7 +257,7 @@ namespace form
 				}
 				// Opens the rename panel with the current building name. PanelMode stays 2 until
 				// the panel's callback runs.
-				if (this.canvas_.CheckKeyPulse(2097152)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SOFT1)) {
 					GameForm.PanelMode = 2;
 					panel.MainPanel mp = new panel.MainPanel("建物の名前", GameForm.BillName[GameForm.BillIndex], 10);
 					// The callback redraws all forms and clears PanelMode even when the panel was
@@ -276,7 +276,7 @@ namespace form
 				}
 				// Using an item is offered only for buildings whose type has KentikuMode 2, and
 				// only from the top scroll row.
-				if (this.canvas_.CheckKeyPulse(1048576) && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2 && GameForm.FormY == 0) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT) && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2 && GameForm.FormY == 0) {
 					GameForm.SaveForm(GameForm.ModeForm);
 					GameForm.KougeiListMax = 0;
 					int i = 0;
@@ -312,13 +312,13 @@ namespace form
 				if (GameForm.FormPageNow == 0) {
 					// On pages 0 and 1 the horizontal keys toggle FormX between 0 and 1. On page
 					// 0, FormX decides what confirm does.
-					if (this.canvas_.CheckKeyRepeat(262144)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.RIGHT)) {
 						GameForm.FormX++;
 						if (GameForm.FormX > 1) {
 							GameForm.FormX = 0;
 						}
 					}
-					if (this.canvas_.CheckKeyRepeat(65536)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 						GameForm.FormX--;
 						if (GameForm.FormX < 0) {
 							GameForm.FormX = 1;
@@ -326,13 +326,13 @@ namespace form
 					}
 				}
 				if (GameForm.FormPageNow == 1) {
-					if (this.canvas_.CheckKeyRepeat(262144)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.RIGHT)) {
 						GameForm.FormX++;
 						if (GameForm.FormX > 1) {
 							GameForm.FormX = 0;
 						}
 					}
-					if (this.canvas_.CheckKeyRepeat(65536)) {
+					if (this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 						GameForm.FormX--;
 						if (GameForm.FormX < 0) {
 							GameForm.FormX = 1;
@@ -343,7 +343,7 @@ namespace form
 				// scroll offset, and the entry is List[FormY + StatusY]. Moving up from the very
 				// top wraps to the last window: with ListMax 8, FormY becomes 8 - 6 = 2 and
 				// StatusY 5, which points at entry 7.
-				if (this.canvas_.CheckKeyRepeat(131072)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 					GameForm.StatusY--;
 					if (GameForm.StatusY < 0) {
 						GameForm.StatusY = 0;
@@ -360,7 +360,7 @@ namespace form
 				// Moving down on the bottom row scrolls the window. Passing the last offset
 				// (ListMax - 6) wraps back to the top: with ListMax 8, moving down from FormY 2
 				// resets both cursors to 0.
-				if (this.canvas_.CheckKeyRepeat(524288)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 					GameForm.StatusY++;
 					if (GameForm.StatusY > 5) {
 						GameForm.StatusY = 5;
@@ -373,7 +373,7 @@ namespace form
 				}
 				// Cancel depends on the page. Page 0 closes to the map, page 2 goes back to page
 				// 1, pages 3 and 4 go back to the mode 13 menu, and any other page closes.
-				if (this.canvas_.CheckKeyPulse(4194304)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SOFT2)) {
 					if (GameForm.FormPageNow == 0) {
 						// Keeps the page 0 FormX choice in FormZyuminX before the screen closes.
 						GameForm.FormZyuminX = GameForm.FormX;
@@ -407,7 +407,7 @@ namespace form
 						GameForm.ModeForm = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT)) {
 					// The sum can pass ListMax when the list is shorter than the window, for
 					// example with StatusY 5 and ListMax 3; confirm is then ignored.
 					if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax) {
@@ -546,23 +546,23 @@ namespace form
 			if (GameForm.ModeForm == 13) {
 				if (GameForm.StatusX < 2) {
 					if (GameForm.StatusX == 0) {
-						if (this.canvas_.CheckKeyRepeat(131072)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 							GameForm.StatusY--;
 							if (GameForm.StatusY < 0) {
 								GameForm.StatusY = 2;
 							}
 						}
-						if (this.canvas_.CheckKeyRepeat(524288)) {
+						if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 							GameForm.StatusY++;
 							if (GameForm.StatusY > 2) {
 								GameForm.StatusY = 0;
 							}
 						}
 					}
-					if (this.canvas_.CheckKeyPulse(4194304)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SOFT2)) {
 						GameForm.ModeForm = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576)) {
+					if (this.canvas_.CheckKeyPulse(Canvas.SELECT)) {
 						if (GameForm.StatusY == 0) {
 							// Item 0 only sets StatusX to 2; no list is built for it.
 							GameForm.StatusX = 2;
@@ -666,7 +666,7 @@ namespace form
 							GameForm.ModeForm = 12;
 						}
 					}
-				} else if (GameForm.StatusX == 2 && this.canvas_.CheckKeyPulse(4194304)) {
+				} else if (GameForm.StatusX == 2 && this.canvas_.CheckKeyPulse(Canvas.SOFT2)) {
 					GameForm.StatusX = 0;
 				}
 				return true;
@@ -675,7 +675,7 @@ namespace form
 			// characters of the current page are shown.
 			if (GameForm.ModeForm == 14) {
 				// When Config.DEBUG_CMD is set, key state 64 also advances the dialogue.
-				if (this.canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT) || bririlin.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)) {
 					// A press while the page is still being revealed shows the whole page at once.
 					// With line lengths 10, 8, 0 and 0 and KaiwaTime 5, KaiwaTime jumps to 18, and
 					// the next press turns the page.
@@ -900,7 +900,7 @@ namespace form
 			}
 			// Yes/No dialog. Either horizontal key toggles YesNoX between 0 and 1.
 			if (GameForm.ModeForm == 15) {
-				if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.RIGHT) || this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 					GameForm.YesNoX++;
 					if (GameForm.YesNoX > 1) {
 						GameForm.YesNoX = 0;
@@ -908,11 +908,11 @@ namespace form
 				}
 				// The cancel key counts only when ModeCaption is below 150, so from 150 upward the
 				// dialog closes only through confirm.
-				if ((this.canvas_.CheckKeyPulse(4194304) && GameForm.ModeCaption < 150) || (this.canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))) {
+				if ((this.canvas_.CheckKeyPulse(Canvas.SOFT2) && GameForm.ModeCaption < 150) || (this.canvas_.CheckKeyPulse(Canvas.SELECT) || (bririlin.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))) {
 					// A Yes (YesNoX 0) on captions from 150 upward runs the caption's action: 150
 					// quits by removing all forms, and 153 saves into slot StatusY. Any other
 					// answer or caption returns to ModeFormBack.
-					if (GameForm.ModeCaption >= 150 && this.canvas_.CheckKeyState(1048576) && GameForm.YesNoX == 0) {
+					if (GameForm.ModeCaption >= 150 && this.canvas_.CheckKeyState(Canvas.SELECT) && GameForm.YesNoX == 0) {
 						if (GameForm.ModeCaption == 150) {
 							GameForm.Print("終了");
 							return this.formMan_.RemoveAllForms();
@@ -935,29 +935,29 @@ namespace form
 				int diagonalStep = 20;
 				// Diagonals move 20 in X and 10 in Y, the same 2:1 ratio as the 30 by 15 tile
 				// projection, so the pointer follows tile edges. Straight moves are 30.
-				if (this.canvas_.CheckKeyState(131072) && this.canvas_.CheckKeyState(262144)) {
+				if (this.canvas_.CheckKeyState(Canvas.UP) && this.canvas_.CheckKeyState(Canvas.RIGHT)) {
 					GameForm.PointerX += diagonalStep / 1;
 					GameForm.PointerY -= diagonalStep / 2;
-				} else if (this.canvas_.CheckKeyState(524288) && this.canvas_.CheckKeyState(262144)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.DOWN) && this.canvas_.CheckKeyState(Canvas.RIGHT)) {
 					GameForm.PointerX += diagonalStep / 1;
 					GameForm.PointerY += diagonalStep / 2;
-				} else if (this.canvas_.CheckKeyState(524288) && this.canvas_.CheckKeyState(65536)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.DOWN) && this.canvas_.CheckKeyState(Canvas.LEFT)) {
 					GameForm.PointerX -= diagonalStep / 1;
 					GameForm.PointerY += diagonalStep / 2;
-				} else if (this.canvas_.CheckKeyState(131072) && this.canvas_.CheckKeyState(65536)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.UP) && this.canvas_.CheckKeyState(Canvas.LEFT)) {
 					GameForm.PointerX -= diagonalStep / 1;
 					GameForm.PointerY -= diagonalStep / 2;
-				} else if (this.canvas_.CheckKeyState(131072)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.UP)) {
 					GameForm.PointerY -= step;
-				} else if (this.canvas_.CheckKeyState(524288)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.DOWN)) {
 					GameForm.PointerY += step;
-				} else if (this.canvas_.CheckKeyState(262144)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.RIGHT)) {
 					GameForm.PointerX += step;
-				} else if (this.canvas_.CheckKeyState(65536)) {
+				} else if (this.canvas_.CheckKeyState(Canvas.LEFT)) {
 					GameForm.PointerX -= step;
 				}
 				// Either cancel or confirm leaves scrolling and clears MapDrawFlag and KeyPress.
-				if (this.canvas_.CheckKeyPulse(4194304) || this.canvas_.CheckKeyPulse(1048576)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SOFT2) || this.canvas_.CheckKeyPulse(Canvas.SELECT)) {
 					GameForm.MapDrawFlag = 0;
 					GameForm.KeyTime = -999;
 					GameForm.ModeForm = 0;
@@ -998,24 +998,24 @@ namespace form
 			// Two-item menu; StatusY wraps between 0 and 1. Cancel or key 65536 closes it, and
 			// confirm or key 262144 resets ModeMenu.
 			if (GameForm.ModeForm == 17) {
-				if (this.canvas_.CheckKeyRepeat(131072)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.UP)) {
 					GameForm.StatusY--;
 					if (GameForm.StatusY < 0) {
 						GameForm.StatusY = 1;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288)) {
+				if (this.canvas_.CheckKeyRepeat(Canvas.DOWN)) {
 					GameForm.StatusY++;
 					if (GameForm.StatusY > 1) {
 						GameForm.StatusY = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304) || this.canvas_.CheckKeyRepeat(65536)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SOFT2) || this.canvas_.CheckKeyRepeat(Canvas.LEFT)) {
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || this.canvas_.CheckKeyRepeat(262144)) {
+				if (this.canvas_.CheckKeyPulse(Canvas.SELECT) || this.canvas_.CheckKeyRepeat(Canvas.RIGHT)) {
 					GameForm.ModeMenu = 0;
 				}
 				return true;

@@ -443,7 +443,7 @@ namespace form
 						return false;
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3)) {
+				if (apdat_.IsPushSoftLabel(SoftLabelType.Cancel)) {
 					ChangeState(TitleForm.STATE_MENU);
 				}
 				errorFunc_ = 4800;
