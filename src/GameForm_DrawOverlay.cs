@@ -571,7 +571,7 @@ namespace form
                                                     // clamped to 6) and rises. Its lift table[j] - 10
                                                     // runs from -7 to 6, so the bubble top is at y + 19
                                                     // at timer 4 and at y + 6 from timer 10 on.
-                                                    int qqb = 32;
+                                                    int bubbleWidth = 32;
                                                     int[] table = { 3, 6, 9, 11, 13, 15, 16 };
                                                     sbyte[] plus = new sbyte[3];
                                                     j = ObjecFukidasiTime[ObjecUpDown[i]][3] - 4;
@@ -587,16 +587,16 @@ namespace form
                                                             {
                                                                 // Values of 10 or more widen the bubble from 32 to
                                                                 // the constant 40.
-                                                                qqb = 40;
+                                                                bubbleWidth = 40;
                                                             }
 
                                                             //吹き出し
-                                                            g.DrawImage(imgDataIcon, x - (qqb + 14) / 2, y - plus[0] + 12, 4, 42, (qqb + 16) / 2 + 1, 17);
+                                                            g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2, y - plus[0] + 12, 4, 42, (bubbleWidth + 16) / 2 + 1, 17);
                                                             // The right half is placed straight after the left
                                                             // half and is taken so that it ends at source x 51,
-                                                            // which lets the bubble stretch to a width of qqb +
+                                                            // which lets the bubble stretch to a width of bubbleWidth +
                                                             // 14.
-                                                            g.DrawImage(imgDataIcon, x - (qqb + 14) / 2 + (qqb + 14) - (qqb + 14) / 2, y - plus[0] + 12, 51 - (qqb + 14) / 2, 42, (qqb + 14) / 2, 17);
+                                                            g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2 + (bubbleWidth + 14) - (bubbleWidth + 14) / 2, y - plus[0] + 12, 51 - (bubbleWidth + 14) / 2, 42, (bubbleWidth + 14) / 2, 17);
 
                                                             ftemp = new Font();
                                                             ftemp.SetSize(10, true);
@@ -605,19 +605,19 @@ namespace form
                                                             // The label string goes through LT like the other
                                                             // bubble texts, and the number is drawn 21 px after
                                                             // the label's start.
-                                                            g.DrawString(LT("石高 "), x - (qqb + 14) / 2 + 4, y - plus[0] + 3 + 12);
+                                                            g.DrawString(LT("石高 "), x - (bubbleWidth + 14) / 2 + 4, y - plus[0] + 3 + 12);
                                                             g.SetFont(f);
 
                                                             // The last DrawYen argument depends on the value: 0
                                                             // for values up to 5, and 3 above that.
                                                             if (ObjecFukidasiPlus[ObjecUpDown[i]][3] <= 5)
                                                             {
-                                                                DrawYen(g, x - (qqb + 14) / 2 + 4 + 21, y - plus[0] + 4 + 12 - 1,
+                                                                DrawYen(g, x - (bubbleWidth + 14) / 2 + 4 + 21, y - plus[0] + 4 + 12 - 1,
                                                                         ObjecFukidasiPlus[ObjecUpDown[i]][3], 2, 0, 0);
                                                             }
                                                             else
                                                             {
-                                                                DrawYen(g, x - (qqb + 14) / 2 + 4 + 21, y - plus[0] + 4 + 12 - 1,
+                                                                DrawYen(g, x - (bubbleWidth + 14) / 2 + 4 + 21, y - plus[0] + 4 + 12 - 1,
                                                                         ObjecFukidasiPlus[ObjecUpDown[i]][3], 2, 0, 3);
                                                             }
                                                         }
@@ -631,7 +631,7 @@ namespace form
                                                     // the bubble sinks. The table index stays in range
                                                     // because this branch only runs while the timer is
                                                     // positive.
-                                                    int qqb = 37;
+                                                    int bubbleWidth = 37;
                                                     int[] table = { 10, 9, 8, 7, 6, 5, 4, 3, 2, 1 };
                                                     sbyte[] plus = new sbyte[3];
                                                     j = ObjecFukidasiTime[ObjecUpDown[i]][3];
@@ -645,21 +645,21 @@ namespace form
                                                         // 45 px to fit the extra digit.
                                                         if (ObjecFukidasiPlus[ObjecUpDown[i]][3] <= -10)
                                                         {
-                                                            qqb = 45;
+                                                            bubbleWidth = 45;
                                                         }
 
                                                         //吹き出し
-                                                        g.DrawImage(imgDataIcon, x - (qqb + 14) / 2, y - plus[0] + 12, 4, 42, (qqb + 16) / 2 + 1, 17);
-                                                        g.DrawImage(imgDataIcon, x - (qqb + 14) / 2 + (qqb + 14) - (qqb + 14) / 2, y - plus[0] + 12, 51 - (qqb + 14) / 2, 42, (qqb + 14) / 2, 17);
+                                                        g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2, y - plus[0] + 12, 4, 42, (bubbleWidth + 16) / 2 + 1, 17);
+                                                        g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2 + (bubbleWidth + 14) - (bubbleWidth + 14) / 2, y - plus[0] + 12, 51 - (bubbleWidth + 14) / 2, 42, (bubbleWidth + 14) / 2, 17);
 
                                                         ftemp = new Font();
                                                         ftemp.SetSize(10, true);
                                                         g.SetFont(ftemp);
                                                         g.SetColor(12, 69, 251);
-                                                        g.DrawString(LT("石高 "), x - (qqb + 14) / 2 + 3 + 3, y - plus[0] + 12 + 4);
+                                                        g.DrawString(LT("石高 "), x - (bubbleWidth + 14) / 2 + 3 + 3, y - plus[0] + 12 + 4);
                                                         g.SetFont(f);
 
-                                                        DrawYen(g, x - (qqb + 14) / 2 + 3 + 3 + 23, y - plus[0] + 4 + 12 - 1,
+                                                        DrawYen(g, x - (bubbleWidth + 14) / 2 + 3 + 3 + 23, y - plus[0] + 4 + 12 - 1,
                                                                 ObjecFukidasiPlus[ObjecUpDown[i]][3], 2, 0, 1);
                                                     }
                                                 }
@@ -692,7 +692,7 @@ namespace form
                                                     g.DrawImage(imgEffect[1], x - 30, y + 26 - 9, 0, 145, 60, 37);
                                                 }
 
-                                                int qqb = 30;
+                                                int bubbleWidth = 30;
                                                 int[] table = { 1, 2, 3, 4, 5, 6, 7 };
                                                 sbyte[] plus = new sbyte[3];
                                                 // The label starts at timer 16, after effect stages
@@ -709,14 +709,14 @@ namespace form
                                                         plus[0] = (sbyte)(table[j] + 6);
 
                                                         //吹き出し
-                                                        g.DrawImage(imgDataIcon, x - (qqb + 14) / 2, y - plus[0], 4, 42, (qqb + 16) / 2 + 1, 17);
-                                                        g.DrawImage(imgDataIcon, x - (qqb + 14) / 2 + (qqb + 14) - (qqb + 14) / 2, y - plus[0], 51 - (qqb + 14) / 2, 42, (qqb + 14) / 2, 17);
+                                                        g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2, y - plus[0], 4, 42, (bubbleWidth + 16) / 2 + 1, 17);
+                                                        g.DrawImage(imgDataIcon, x - (bubbleWidth + 14) / 2 + (bubbleWidth + 14) - (bubbleWidth + 14) / 2, y - plus[0], 51 - (bubbleWidth + 14) / 2, 42, (bubbleWidth + 14) / 2, 17);
 
                                                         ftemp = new Font();
                                                         ftemp.SetSize(10, true);
                                                         g.SetFont(ftemp);
                                                         g.SetColor(12, 69, 251);
-                                                        g.DrawString(LT("横丁"), x - (qqb + 14) / 2 + 6 + 7, y - plus[0] + 3);
+                                                        g.DrawString(LT("横丁"), x - (bubbleWidth + 14) / 2 + 6 + 7, y - plus[0] + 3);
                                                         g.SetFont(f);
                                                     }
                                                 }
@@ -768,11 +768,11 @@ namespace form
                                             int xx = -CameraX + ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2 + 6;
                                             int yy = -CameraY + (ObjecY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 13 - plus + 2;
                                             // Half of DrawYen's return value positions the
-                                            // animated icon, which sits so1 / 2 + 21 px left of
+                                            // animated icon, which sits yenWidth / 2 + 21 px left of
                                             // xx. Its source row, 13 * (timer / 3 % 6), cycles
                                             // through six frames, each held for three ticks.
-                                            int so1 = DrawYen(g, xx, yy, ObjecFukidasiPlus[ObjecUpDown[i]][4], 1, -1);
-                                            g.DrawImage(imgDataIcon, -CameraX + ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2 + 6 - 1 - so1 / 2 - 20, -CameraY + (ObjecY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 13 - plus + 2 - 2, 40 + 74, 13 * (ObjecFukidasiTime[ObjecUpDown[i]][4] / 3 % 6), 12, 13);
+                                            int yenWidth = DrawYen(g, xx, yy, ObjecFukidasiPlus[ObjecUpDown[i]][4], 1, -1);
+                                            g.DrawImage(imgDataIcon, -CameraX + ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2 + 6 - 1 - yenWidth / 2 - 20, -CameraY + (ObjecY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 13 - plus + 2 - 2, 40 + 74, 13 * (ObjecFukidasiTime[ObjecUpDown[i]][4] / 3 % 6), 12, 13);
                                         }
                                         else
                                         {
@@ -841,21 +841,21 @@ namespace form
                                         {
                                             plus2[1] = (sbyte)(plus[j] - 10);
                                         }
-                                        int qqb = 12 + 23 + 23;
+                                        int bubbleWidth = 12 + 23 + 23;
                                         //図柄は、吹き出し、数字、の順
                                         if (ObjecFukidasiPlus[ObjecUpDown[i]][5] >= 0)
                                         {
-                                            qqb = 42;
-                                            g.DrawImage(imgDataIcon, x - qqb / 2 + 2, y + 1 - plus2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[i]][5],
+                                            bubbleWidth = 42;
+                                            g.DrawImage(imgDataIcon, x - bubbleWidth / 2 + 2, y + 1 - plus2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[i]][5],
                                                 32, 23, 13);
-                                            DrawYen(g, x - qqb / 2 + 23 + 2, y - plus2[0] + 2 + 1, ObjecFukidasiPlus[ObjecUpDown[i]][5], 2, 0, 1);
+                                            DrawYen(g, x - bubbleWidth / 2 + 23 + 2, y - plus2[0] + 2 + 1, ObjecFukidasiPlus[ObjecUpDown[i]][5], 2, 0, 1);
                                         }
                                         else
                                         {
-                                            qqb = 23 + 16 + 19;
-                                            g.DrawImage(imgDataIcon, x - qqb / 2 + 4 + 7, y + 1 - plus2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[i]][5],
+                                            bubbleWidth = 23 + 16 + 19;
+                                            g.DrawImage(imgDataIcon, x - bubbleWidth / 2 + 4 + 7, y + 1 - plus2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[i]][5],
                                                 32, 23, 13);
-                                            g.DrawImage(imgMain, x - qqb / 2 + 29 + 4, y - 2 - plus2[1], 15, 172, 27, 16);
+                                            g.DrawImage(imgMain, x - bubbleWidth / 2 + 29 + 4, y - 2 - plus2[1], 15, 172, 27, 16);
                                         }
                                     }
                                     /*-----------------

@@ -55,14 +55,14 @@ public partial class GameForm : MyFormBase
 
 			DebugCode = 753;
 			// Seeds one searcher at the start for each passable side, so up to four copies leave
-			// the start. metori tells MapCheck that this neighbour is the goal itself.
+			// the start. toGoal tells MapCheck that this neighbour is the goal itself.
 			for (k = 0; k < 4; k++) {
 
-				int metori = 0; 
+				int toGoal = 0; 
 				if ((X1 + SerchAroundX[k]) == X2 && (Y1 + SerchAroundY[k]) == Y2) {
-					metori = 1; 
+					toGoal = 1; 
 				}
-				if (MapCheck(X1, Y1, X1 + SerchAroundX[k], Y1 + SerchAroundY[k], TMode, k, metori) > 0) {
+				if (MapCheck(X1, Y1, X1 + SerchAroundX[k], Y1 + SerchAroundY[k], TMode, k, toGoal) > 0) {
 					_SerchX[_SerchLong] = (sbyte)X1;
 					_SerchY[_SerchLong] = (sbyte)Y1;
 					_SerchLong++;
@@ -199,12 +199,12 @@ public partial class GameForm : MyFormBase
 			}
 
 			DebugCode = 756;
-			int nibu = 0;
+			int retiredCount = 0;
 			int end = 0;
-			int m3 = 0;
-			int m4 = 0;
-			int m6;
-			int m7;
+			int enterX = 0;
+			int enterY = 0;
+			int side;
+			int direc;
 			// end values: 0 still searching, 1 goal found, 2 no searcher seeded or all of them
 			// retired, 3 start equals goal.
 			if (_SerchLong == 0) {
@@ -218,16 +218,14 @@ public partial class GameForm : MyFormBase
 			int _EndY = 0;
 			
 			DebugCode = 757;
-			int weri = 0;
+			int goalDirec = 0;
 			// One while pass is one sweep in which every live searcher moves one tile. Searchers
 			// appended during a sweep still act in that same sweep, because the for condition
 			// rereads _SerchLong.
 			while (end == 0) {
-				nibu = 0;
-				m3 = 0;
-				m4 = 0;
-				string sigi = string.Empty;
-				string mime = string.Empty;
+				retiredCount = 0;
+				enterX = 0;
+				enterY = 0;
 				DebugCode = 7570;
 				for (i = 0; i < _SerchLong; i++) {
 					DebugCode = 7571;
@@ -237,7 +235,7 @@ public partial class GameForm : MyFormBase
 
 							DebugCode = 7573;
 							// A searcher already standing on a goal tile ends the search without a
-							// final step, so weri, m3 and m4 stay 0.
+							// final step, so goalDirec, enterX and enterY stay 0.
 							if (_RouteCheck[_SerchX[i]][_SerchY[i]] == 6) {
 								_SerchFinish[i] = 1;
 								_EndX = _SerchX[i];
@@ -247,8 +245,8 @@ public partial class GameForm : MyFormBase
 							}
 							DebugCode = 7574;
 							// The goal neighbour is stamped with the code that points back to the
-							// searcher (x+1 gets 4, x-1 gets 2, y+1 gets 1, y-1 gets 3). weri
-							// keeps that code, and m3,m4 keep the tile the goal was entered from.
+							// searcher (x+1 gets 4, x-1 gets 2, y+1 gets 1, y-1 gets 3). goalDirec
+							// keeps that code, and enterX,enterY keep the tile the goal was entered from.
 							if (_RouteCheck[_SerchX[i] + 1][_SerchY[i]] == 6) {
 
 								if ((BuildMode == 1 && MapCheck(_SerchX[i], _SerchY[i], _SerchX[i] + 1, _SerchY[i], TMode, 2, 1) > 0) || BuildMode == 0) {
@@ -256,10 +254,10 @@ public partial class GameForm : MyFormBase
 									_RouteCheck[_SerchX[i] + 1][_SerchY[i]] = 4;
 									_EndX = _SerchX[i] + 1;
 									_EndY = _SerchY[i];
-									weri = 4;
+									goalDirec = 4;
 									end = 1;
-									m3 = _SerchX[i];
-									m4 = _SerchY[i];
+									enterX = _SerchX[i];
+									enterY = _SerchY[i];
 									break;
 								}
 							}
@@ -269,10 +267,10 @@ public partial class GameForm : MyFormBase
 									_RouteCheck[_SerchX[i] - 1][_SerchY[i]] = 2;
 									_EndX = _SerchX[i] - 1;
 									_EndY = _SerchY[i];
-									weri = 2;
+									goalDirec = 2;
 									end = 1;
-									m3 = _SerchX[i];
-									m4 = _SerchY[i];
+									enterX = _SerchX[i];
+									enterY = _SerchY[i];
 									break;
 								}
 							}
@@ -282,10 +280,10 @@ public partial class GameForm : MyFormBase
 									_RouteCheck[_SerchX[i]][_SerchY[i] + 1] = 1;
 									_EndX = _SerchX[i];
 									_EndY = _SerchY[i] + 1;
-									weri = 1;
+									goalDirec = 1;
 									end = 1;
-									m3 = _SerchX[i];
-									m4 = _SerchY[i];
+									enterX = _SerchX[i];
+									enterY = _SerchY[i];
 									break;
 								}
 							}
@@ -295,24 +293,24 @@ public partial class GameForm : MyFormBase
 									_RouteCheck[_SerchX[i]][_SerchY[i] - 1] = 3;
 									_EndX = _SerchX[i];
 									_EndY = _SerchY[i] - 1;
-									weri = 3;
+									goalDirec = 3;
 									end = 1;
-									m3 = _SerchX[i];
-									m4 = _SerchY[i];
+									enterX = _SerchX[i];
+									enterY = _SerchY[i];
 									break;
 								}
 							}
 							// Moves to the first open, unvisited side in index order. The new
-							// tile's mark m7+3, wrapped into 1 to 4, names direction (m7+2) mod 4,
-							// e.g. m7 0 gives 3 and m7 2 gives 5-4=1. The trace-back relies on
+							// tile's mark direc+3, wrapped into 1 to 4, names direction (direc+2) mod 4,
+							// e.g. direc 0 gives 3 and direc 2 gives 5-4=1. The trace-back relies on
 							// index k and (k+2) mod 4 being opposite directions.
-							int mond = 0;
-							for (m7 = 0; m7 < 4; m7++) {
-								if (MapCheck(_SerchX[i], _SerchY[i], _SerchX[i] + SerchAroundX[m7], _SerchY[i] + SerchAroundY[m7], TMode, m7 + 1) > 0 && _RouteCheck[_SerchX[i] + SerchAroundX[m7]][_SerchY[i] + SerchAroundY[m7]] == 0) {
+							int moved = 0;
+							for (direc = 0; direc < 4; direc++) {
+								if (MapCheck(_SerchX[i], _SerchY[i], _SerchX[i] + SerchAroundX[direc], _SerchY[i] + SerchAroundY[direc], TMode, direc + 1) > 0 && _RouteCheck[_SerchX[i] + SerchAroundX[direc]][_SerchY[i] + SerchAroundY[direc]] == 0) {
 
-									_SerchX[i] += (sbyte)SerchAroundX[m7];
-									_SerchY[i] += (sbyte)SerchAroundY[m7];
-									_RouteCheck[_SerchX[i]][_SerchY[i]] = (sbyte)(m7 + 1 + 2);
+									_SerchX[i] += (sbyte)SerchAroundX[direc];
+									_SerchY[i] += (sbyte)SerchAroundY[direc];
+									_RouteCheck[_SerchX[i]][_SerchY[i]] = (sbyte)(direc + 1 + 2);
 									if (_RouteCheck[_SerchX[i]][_SerchY[i]] > 4) {
 										_RouteCheck[_SerchX[i]][_SerchY[i]] -= 4;
 									}
@@ -321,26 +319,26 @@ public partial class GameForm : MyFormBase
 									// there. Each copy later takes the first side still unvisited
 									// on its turn, so the copies fan out into branches at
 									// junctions.
-									for (m6 = 0; m6 < 4; m6++) {
-										if (_RouteCheck[_SerchX[i] + SerchAroundX[m6]][_SerchY[i] + SerchAroundY[m6]] == 0 && MapCheck(_SerchX[i], _SerchY[i], _SerchX[i] + SerchAroundX[m6], _SerchY[i] + SerchAroundY[m6], TMode, m6 + 1) > 0) {
+									for (side = 0; side < 4; side++) {
+										if (_RouteCheck[_SerchX[i] + SerchAroundX[side]][_SerchY[i] + SerchAroundY[side]] == 0 && MapCheck(_SerchX[i], _SerchY[i], _SerchX[i] + SerchAroundX[side], _SerchY[i] + SerchAroundY[side], TMode, side + 1) > 0) {
 											_SerchX[_SerchLong] = _SerchX[i];
 											_SerchY[_SerchLong] = _SerchY[i];
 											_SerchLong++;
 										}
 									}
-									mond = 1;
+									moved = 1;
 									break;
 								}
 							}
-							if (mond == 0) {
+							if (moved == 0) {
 								_SerchFinish[i] = 1;
 							}
 						} else {
-							// nibu counts retired searchers met in this sweep; once it reaches
+							// retiredCount counts retired searchers met in this sweep; once it reaches
 							// _SerchLong, no searcher is left and the search fails. The message
 							// prints only for a route request when HumanRoadCancel[t] is 0.
-							nibu++;
-							if (_SerchLong <= nibu) {
+							retiredCount++;
+							if (_SerchLong <= retiredCount) {
 								if (T_Go == 1 && HumanRoadCancel[t] == 0) {
 									Print("キャンセル " + X1 + " " + Y1 + " " + X2 + " " + Y2);
 								}
@@ -362,17 +360,17 @@ public partial class GameForm : MyFormBase
 			//X1…始点(X)
 			//X2…終点(X)
 			DebugCode = 758;
-			// Trace-back state: num counts steps, sda0/sda1 hold turning points from goal toward
-			// start, ma0 is their count and electric_blanket is the previous mark. short5/ma1 end
+			// Trace-back state: num counts steps, turnX/turnY hold turning points from goal toward
+			// start, turnCount is their count and lastMark is the previous mark. lastX/lastY end
 			// on the last tile before the start mark.
 			int num = 0;
-			int electric_blanket = 0;
-			int short5 = 0;
-			int ma0 = 0;
-			int ma1 = 0;
-			sbyte[] sda0 = new sbyte[256];
-			sbyte[] sda1 = new sbyte[256];
-			int kr = 0;
+			int lastMark = 0;
+			int lastX = 0;
+			int turnCount = 0;
+			int lastY = 0;
+			sbyte[] turnX = new sbyte[256];
+			sbyte[] turnY = new sbyte[256];
+			int reachedStart = 0;
 			if (end == 1 && T_Go == 0) {
 				_Result = 0;
 			}
@@ -381,24 +379,24 @@ public partial class GameForm : MyFormBase
 				// Follows the marks from the goal until a tile marked 5 and records a point
 				// whenever the mark changes, i.e. at the goal and at each turn. Example: 3 steps
 				// east then 2 north gives num 5 and two points, the goal and the corner.
-				while (kr == 0) {
+				while (reachedStart == 0) {
 
-					short5 = _EndX;
-					ma1 = _EndY;
+					lastX = _EndX;
+					lastY = _EndY;
 
-					for (m6 = 0; m6 < 4; m6++) {
-						if (_RouteCheck[_EndX][_EndY] == m6 + 1) {
+					for (side = 0; side < 4; side++) {
+						if (_RouteCheck[_EndX][_EndY] == side + 1) {
 							num++;
-							if (electric_blanket != _RouteCheck[_EndX][_EndY]) {
-								sda0[ma0] = (sbyte)_EndX;
-								sda1[ma0] = (sbyte)_EndY;
-								ma0++;
+							if (lastMark != _RouteCheck[_EndX][_EndY]) {
+								turnX[turnCount] = (sbyte)_EndX;
+								turnY[turnCount] = (sbyte)_EndY;
+								turnCount++;
 
 							}
-							electric_blanket = _RouteCheck[_EndX][_EndY];
+							lastMark = _RouteCheck[_EndX][_EndY];
 
-							_EndX += SerchAroundX[m6];
-							_EndY += SerchAroundY[m6];
+							_EndX += SerchAroundX[side];
+							_EndY += SerchAroundY[side];
 							break;
 						}
 
@@ -406,14 +404,14 @@ public partial class GameForm : MyFormBase
 
 
 					if (_RouteCheck[_EndX][_EndY] == 5) {
-						kr = 1;
+						reachedStart = 1;
 					}
 				}
 
 				// Prints when the turning points would not fit the resident's waypoint arrays; no
 				// waypoints are then written.
-				if (HumanPX[0].Length - 1 < ma0) {
-					Print("SerchRoadｴﾗｰ SerchPMax=" + ma0);
+				if (HumanPX[0].Length - 1 < turnCount) {
+					Print("SerchRoadｴﾗｰ SerchPMax=" + turnCount);
 				}
 
 
@@ -423,8 +421,8 @@ public partial class GameForm : MyFormBase
 				}
 				// Waypoints are tile centres at 600 units per tile, e.g. tile 5 gives 5*600+300 =
 				// 3300. With TJump the resident is first placed on the start tile's centre.
-				if (kr == 1 && HumanPX[0].Length - 1 > ma0 && T_Go == 1) {
-					HumanNarabuDirec[t] = (sbyte)weri;
+				if (reachedStart == 1 && HumanPX[0].Length - 1 > turnCount && T_Go == 1) {
+					HumanNarabuDirec[t] = (sbyte)goalDirec;
 					if (TJump == 1) {
 						HumanX[t] = (short)(X1 * 600 + 300);
 						HumanY[t] = (short)(Y1 * 600 + 300);
@@ -432,30 +430,30 @@ public partial class GameForm : MyFormBase
 
 					// Waypoint order: first the tile next to the start, unless it is already a
 					// turning point. Then the turning points from the start side to the goal, with
-					// m3,m4 inserted just before the goal unless it is already the previous
+					// enterX,enterY inserted just before the goal unless it is already the previous
 					// waypoint.
 					HumanPNow[t] = 0;
 					HumanPMax[t] = 0;
 
-					if (short5 != sda0[ma0 - 1] || ma1 != sda1[ma0 - 1]) {
+					if (lastX != turnX[turnCount - 1] || lastY != turnY[turnCount - 1]) {
 
-						HumanPX[t][HumanPMax[t]] = (short)(short5 * 600 + 300);
-						HumanPY[t][HumanPMax[t]] = (short)(ma1 * 600 + 300);
+						HumanPX[t][HumanPMax[t]] = (short)(lastX * 600 + 300);
+						HumanPY[t][HumanPMax[t]] = (short)(lastY * 600 + 300);
 						HumanPMax[t]++;
 					}
 
 
 
-					for (i = 0; i < ma0; i++) {
-						if (i == ma0 - 1 && ((HumanPMax[t] <= 0 || HumanPX[t][HumanPMax[t] - 1] != m3 * 600 + 300 || HumanPY[t][HumanPMax[t] - 1] != m4 * 600 + 300)))
+					for (i = 0; i < turnCount; i++) {
+						if (i == turnCount - 1 && ((HumanPMax[t] <= 0 || HumanPX[t][HumanPMax[t] - 1] != enterX * 600 + 300 || HumanPY[t][HumanPMax[t] - 1] != enterY * 600 + 300)))
 						 {
 
-							HumanPX[t][HumanPMax[t]] = (short)(m3 * 600 + 300);
-							HumanPY[t][HumanPMax[t]] = (short)(m4 * 600 + 300);
+							HumanPX[t][HumanPMax[t]] = (short)(enterX * 600 + 300);
+							HumanPY[t][HumanPMax[t]] = (short)(enterY * 600 + 300);
 							HumanPMax[t]++;
 						}
-						HumanPX[t][HumanPMax[t]] = (short)(sda0[ma0 - 1 - i] * 600 + 300);
-						HumanPY[t][HumanPMax[t]] = (short)(sda1[ma0 - 1 - i] * 600 + 300);
+						HumanPX[t][HumanPMax[t]] = (short)(turnX[turnCount - 1 - i] * 600 + 300);
+						HumanPY[t][HumanPMax[t]] = (short)(turnY[turnCount - 1 - i] * 600 + 300);
 						HumanPMax[t]++;
 					}
 

@@ -754,9 +754,9 @@ namespace form
                         DebugCode = 11000;
 
                         HumanIndex = EventSuzi;
-                        var gyoretuwo = HumanGyoretu[HumanIndex];
+                        var gyoretu = HumanGyoretu[HumanIndex];
                         DebugCode = 11001;
-                        RyokoIndex = GyoretuRyoko[gyoretuwo];
+                        RyokoIndex = GyoretuRyoko[gyoretu];
                         RyokoWait[RyokoIndex] = 20 + Rndm(5);
                         EventCall[29] = 5 + Rndm(3);
 
@@ -802,7 +802,7 @@ namespace form
                             DebugCode = 11009;
                             DelHuman(GyoretuHuman[HumanGyoretu[HumanIndex]][hi]);
                         }
-                        GyoretuEnabled[gyoretuwo] = 0;
+                        GyoretuEnabled[gyoretu] = 0;
                     }
                     if (EventMode[i] == 11)
                     {
@@ -998,40 +998,40 @@ namespace form
                         }
                         s += LT("今年の<0>の総石高を集計したところ <1>石でした。/全国ランキングは…",
                             TownName + "\t" + YEN(string.Empty, TownKokudaka));
-                        var voids = 101;
+                        var rank = 101;
                         if (TownKokudaka >= 150000)
                         {
-                            voids = 1;
+                            rank = 1;
                         }
                         else if (TownKokudaka >= 140000)
                         {
-                            voids = 2;
+                            rank = 2;
                         }
                         else if (TownKokudaka >= 120000)
                         {
-                            voids = 3;
+                            rank = 3;
                         }
                         else if (TownKokudaka >= 100000)
                         {
-                            voids = 4;
+                            rank = 4;
                         }
                         else if (TownKokudaka >= 60000)
                         {
-                            voids = 10 - (TownKokudaka - 60000)*6/40000;
+                            rank = 10 - (TownKokudaka - 60000)*6/40000;
                         }
                         else if (TownKokudaka >= 30000)
                         {
-                            voids = 40 - (TownKokudaka - 30000)*30/30000;
+                            rank = 40 - (TownKokudaka - 30000)*30/30000;
                         }
                         else if (TownKokudaka >= 10000)
                         {
-                            voids = 80 - (TownKokudaka - 10000)*40/20000;
+                            rank = 80 - (TownKokudaka - 10000)*40/20000;
                         }
                         else if (TownKokudaka >= 5000)
                         {
-                            voids = 100 - (TownKokudaka - 5000)*20/5000;
+                            rank = 100 - (TownKokudaka - 5000)*20/5000;
                         }
-                        TownRank[0] = voids;
+                        TownRank[0] = rank;
                         AddKaiwa(s, 0);
                         KaiwaNextAction = 5;
                     }

@@ -1144,19 +1144,19 @@ namespace form
                                     // and lm give the sideways and outward steps for each place
                                     // behind the BillInMax entrants.
                                     sbyte[] lm = new sbyte[]{21, 21, 27, 27, 27, 33, 33, 33};
-                                    sbyte si8 = (sbyte)(0);
-                                    sbyte soc = (sbyte)(0);
+                                    sbyte sideStep = (sbyte)(0);
+                                    sbyte outStep = (sbyte)(0);
                                     // A ticket more than the table length past the start shares
                                     // the last spot.
                                     if (HumanNarabuIndex[I] > lr.Length)
                                     {
-                                        si8 = (lr[(lr.Length - 1)]);
-                                        soc = (lm[(lm.Length - 1)]);
+                                        sideStep = (lr[(lr.Length - 1)]);
+                                        outStep = (lm[(lm.Length - 1)]);
                                     }
                                     else
                                     {
-                                        si8 = (lr[(HumanNarabuIndex[I] - sq)]);
-                                        soc = (lm[(HumanNarabuIndex[I] - sq)]);
+                                        sideStep = (lr[(HumanNarabuIndex[I] - sq)]);
+                                        outStep = (lm[(HumanNarabuIndex[I] - sq)]);
                                     }
                                     sbyte ak = 0;
                                     sbyte mr = 0;
@@ -1165,33 +1165,33 @@ namespace form
                                     // places the resident on the last waypoint.
                                     if (HumanNarabuDirec[I] == 1)
                                     {
-                                        ak = (sbyte)(si8);
-                                        mr = (sbyte)(-soc);
+                                        ak = (sbyte)(sideStep);
+                                        mr = (sbyte)(-outStep);
                                     }
                                     if (HumanNarabuDirec[I] == 2)
                                     {
-                                        ak = (sbyte)(soc);
-                                        mr = (sbyte)(-si8);
+                                        ak = (sbyte)(outStep);
+                                        mr = (sbyte)(-sideStep);
                                     }
                                     if (HumanNarabuDirec[I] == 3)
                                     {
-                                        ak = (sbyte)(si8);
-                                        mr = (sbyte)(soc);
+                                        ak = (sbyte)(sideStep);
+                                        mr = (sbyte)(outStep);
                                     }
                                     if (HumanNarabuDirec[I] == 4)
                                     {
-                                        ak = (sbyte)(-soc);
-                                        mr = (sbyte)(-si8);
+                                        ak = (sbyte)(-outStep);
+                                        mr = (sbyte)(-sideStep);
                                     }
-                                    si8 = (sbyte)(ak);
-                                    soc = (sbyte)(mr);
+                                    sideStep = (sbyte)(ak);
+                                    outStep = (sbyte)(mr);
                                     // The spot replaces the current waypoint, so the ordinary
                                     // stepping walks the resident there. Example: BillInMax 2,
                                     // ticket 3 and direction 1 read entry 1, (9, 21), turned into
                                     // (9, -21). The spot is therefore the last waypoint plus (180,
                                     // -420).
-                                    HumanPX[I][HumanPNow[I]] = (short)(HumanPX[I][HumanPMax[I] - 1] + si8 * 20);
-                                    HumanPY[I][HumanPNow[I]] = (short)(HumanPY[I][HumanPMax[I] - 1] + soc * 20);
+                                    HumanPX[I][HumanPNow[I]] = (short)(HumanPX[I][HumanPMax[I] - 1] + sideStep * 20);
+                                    HumanPY[I][HumanPNow[I]] = (short)(HumanPY[I][HumanPMax[I] - 1] + outStep * 20);
                                     // If no other enabled resident of the same building holds the
                                     // ticket just ahead, this resident moves up one place. Only
                                     // one place is gained per tick, so a gap of several closes

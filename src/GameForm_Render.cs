@@ -1195,78 +1195,78 @@ namespace form
 
                     int kk = KeyAnimeT % 13;
 
-                    int go4;
+                    int ringAlpha;
                     // This ring starts fully opaque: 255 - 20*kk, clamped to 30..255. Example: kk
                     // 0 gives 255, kk 11 gives 35, and kk 12 gives 15, which is raised to 30.
-                    go4 = 255 - (kk * 20);
-                    if (go4 >= 255)
+                    ringAlpha = 255 - (kk * 20);
+                    if (ringAlpha >= 255)
                     {
-                        go4 = 255;
+                        ringAlpha = 255;
                     }
-                    if (go4 <= 30)
+                    if (ringAlpha <= 30)
                     {
-                        go4 = 30 + 0;
+                        ringAlpha = 30 + 0;
                     }
-                    float id4 = 0;
+                    float ringScale = 0;
                     if (kk == 0)
                     {
-                        id4 = 1.0f;
+                        ringScale = 1.0f;
                     }
                     if (kk == 1)
                     {
-                        id4 = 1.03f;
+                        ringScale = 1.03f;
                     }
                     if (kk == 2)
                     {
-                        id4 = 1.06f;
+                        ringScale = 1.06f;
                     }
                     if (kk == 3)
                     {
-                        id4 = 1.09f;
+                        ringScale = 1.09f;
                     }
                     if (kk == 4)
                     {
-                        id4 = 1.12f;
+                        ringScale = 1.12f;
                     }
                     if (kk == 5)
                     {
-                        id4 = 1.15f;
+                        ringScale = 1.15f;
                     }
                     if (kk == 6)
                     {
-                        id4 = 1.18f;
+                        ringScale = 1.18f;
                     }
                     if (kk == 7)
                     {
-                        id4 = 1.21f;
+                        ringScale = 1.21f;
                     }
                     if (kk == 8)
                     {
-                        id4 = 1.24f;
+                        ringScale = 1.24f;
                     }
                     if (kk == 9)
                     {
-                        id4 = 1.27f;
+                        ringScale = 1.27f;
                     }
                     if (kk == 10)
                     {
-                        id4 = 1.3f;
+                        ringScale = 1.3f;
                     }
                     if (kk == 11)
                     {
-                        id4 = 1.33f;
+                        ringScale = 1.33f;
                     }
                     if (kk == 12)
                     {
-                        id4 = 1.36f;
+                        ringScale = 1.36f;
                     }
 
                     bool fbb = g.IsLinearFilter();
                     g.LinearFilter(true);
-                    g.SetRenderMode(1, go4, 255 - go4);
-                    g.DrawScaledImage(imgComTouch_, -CameraX + (PointX * 30) - (PointY * 30) - ((60 * id4) - 60) / 2,
-                                        -CameraY + (PointX * 15) + (PointY * 15) + (tt) - ((30 * id4) - 30) / 2,
-                                        60 * id4, 30 * id4,
+                    g.SetRenderMode(1, ringAlpha, 255 - ringAlpha);
+                    g.DrawScaledImage(imgComTouch_, -CameraX + (PointX * 30) - (PointY * 30) - ((60 * ringScale) - 60) / 2,
+                                        -CameraY + (PointX * 15) + (PointY * 15) + (tt) - ((30 * ringScale) - 30) / 2,
+                                        60 * ringScale, 30 * ringScale,
                                         60, 0, 60, 30);
                     g.SetRenderMode(0, 255, 0);
                     g.LinearFilter(fbb);

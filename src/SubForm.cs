@@ -277,11 +277,11 @@ namespace form {
         errorFunc_ = 1030;
       }
       errorFunc_ = 1040;
-      bool isNexusAtrix = IApplication.GetProperty("Platform").IndexOf("Android 3") != -1 ? true : false;
-      bool isSideColony = IApplication.GetCurrentApp().IsSide();
+      bool isAndroid3 = IApplication.GetProperty("Platform").IndexOf("Android 3") != -1 ? true : false;
+      bool isSide = IApplication.GetCurrentApp().IsSide();
       // Column 2 equals 3 only for TYPE_MAIN_MENU and TYPE_SYSTEM_MENU, so only those move up 3
       // pixels. This happens whether or not the shift in column 2 was added above.
-      if (!isNexusAtrix && isSideColony && configData_[type_][2] == 3) {
+      if (!isAndroid3 && isSide && configData_[type_][2] == 3) {
         Y -= 3;
       }
 

@@ -400,28 +400,28 @@ namespace form
 							g.DrawString(CONFIG_VALUE_NAMES[j][k], part_left_right[0] + (part_left_right[1] - part_left_right[0]) / 2, top, 2);
 
 							//タッチ
-							int tochi_value;
+							int touchValue;
 							if (j == CONFIG_ORIENTATION)
 							{
 								if (k == 0)
 								{
-									tochi_value = -1;
+									touchValue = -1;
 								}
 								else
 								{
-									tochi_value = app_.GetOrientation();
+									touchValue = app_.GetOrientation();
 								}
 								if (j == CONFIG_ORIENTATION && k == 0 && Config.TRIAL_VERSION)
 								{
-									tochi_value = app_.GetOrientation();
+									touchValue = app_.GetOrientation();
 								}
 							}
 							else
 							{
-								tochi_value = k;
+								touchValue = k;
 								if (CONFIG_VALUE_REVERSE[j])
 								{
-									tochi_value = (tochi_value + 1) % 2;
+									touchValue = (touchValue + 1) % 2;
 								}
 								//リストボックスのタイトルから始めてタッチすると
 								//遅いを選んで元に戻すが動かないので調整
@@ -429,19 +429,19 @@ namespace form
 									&& k == 0
 									&& apdat_.sysSave_.ints[11] == 0)
 								{
-									tochi_value = 0;
+									touchValue = 0;
 								}
 							}
 
 							if (k == 0)
 							{
 								GameView.AddTouch(g, 6, body_left, top - 6,
-									part_left_right[1] + 2 - body_left, 24, Tv(CONFIG_VALUES[j], tochi_value), TouchOption.Create().ExtendValues(131072 | j));
+									part_left_right[1] + 2 - body_left, 24, Tv(CONFIG_VALUES[j], touchValue), TouchOption.Create().ExtendValues(131072 | j));
 							}
 							else
 							{
 								GameView.AddTouch(g, 6, part_left_right[0] - 2, top - 6,
-									240, 24, Tv(CONFIG_VALUES[j], tochi_value), TouchOption.Create().ExtendValues(131072 | j));
+									240, 24, Tv(CONFIG_VALUES[j], touchValue), TouchOption.Create().ExtendValues(131072 | j));
 							}
 						}
 
@@ -522,16 +522,16 @@ namespace form
 					g.SetClip(28, 94, 93, 53);
 					if (GameForm.HumanHome[GameForm.HumanIndex] >= 0)
 					{
-						int right_kokudaka_sutotattei = 0;
+						int sampleShiftX = 0;
 						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]] == 1)
 						{
-							right_kokudaka_sutotattei = 15;
+							sampleShiftX = 15;
 						}
 						else if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]] == 2)
 						{
-							right_kokudaka_sutotattei = -15;
+							sampleShiftX = -15;
 						}
-						GameForm.DrawBillSample(g, 42 + right_kokudaka_sutotattei, 105, GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]);
+						GameForm.DrawBillSample(g, 42 + sampleShiftX, 105, GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]);
 					}
 					g.ClearClip();
 					GameForm.DrawHuman(g, 86, 114, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
@@ -1045,28 +1045,28 @@ namespace form
 					g.FillRect(base_y - 14, 148, 93, 17);
 					g.SetClip(base_y - 14, 94, 93, 53);
 					//建物の形の補正画像
-					int right_sutotattei = 0;
-					int right_kokudaka_sutotattei = 0;
+					int sampleShiftX = 0;
+					int sampleShiftY = 0;
 					if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.BillIndex]] == 1)
 					{
-						right_sutotattei = 15;
+						sampleShiftX = 15;
 					}
 					else if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.BillIndex]] == 2)
 					{
-						right_sutotattei = -15;
+						sampleShiftX = -15;
 					}
 					else if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.BillIndex]] == 3)
 					{
 						if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 4)
 						{
-							right_kokudaka_sutotattei = 88;
+							sampleShiftY = 88;
 						}
 						else
 						{
-							right_kokudaka_sutotattei = 15;
+							sampleShiftY = 15;
 						}
 					}
-					GameForm.DrawBillSample(g, base_y + right_sutotattei, 115 + right_kokudaka_sutotattei, GameForm.BillKentiku[GameForm.BillIndex]);
+					GameForm.DrawBillSample(g, base_y + sampleShiftX, 115 + sampleShiftY, GameForm.BillKentiku[GameForm.BillIndex]);
 					g.ClearClip();
 					//総合石高
 					g.SetColor(60, 100, 200);

@@ -341,19 +341,19 @@ namespace form
 					}
 					i++;
 				}
-				int counter15Flag = 0;
+				int slotsMet = 0;
 				// Slots 0 and 1 are both required, and slot 3 can stand in for slot 2; the "または"
 				// column below shows the same pairing.
 				if (flagFriends[0] == 1 && flagFriends[1] == 1 && (flagFriends[2] == 1 || flagFriends[3] == 1))
 				{
-					counter15Flag = 1;
+					slotsMet = 1;
 				}
 				g.SetColor(51, 26, 89);
 				if (Jp())
 				{
 					// The entry counts as buildable when its SenmonPointList count is positive or
 					// the slot rule above holds.
-					if (GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0 || counter15Flag > 0)
+					if (GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0 || slotsMet > 0)
 					{
 						g.DrawString(GameForm.SenmonName[GameForm.List[GameForm.StatusX]] + " 建設可能", 120f, 70f, 2);
 						g.SetColor(0, 36, 170);
@@ -370,7 +370,7 @@ namespace form
 						g.DrawString(" 現在建設不可", 120 + @out.StringWidth(GameForm.SenmonName[GameForm.List[GameForm.StatusX]]) / 2, 70f, 2);
 					}
 				}
-				else if (GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0 || counter15Flag > 0)
+				else if (GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0 || slotsMet > 0)
 				{
 					// Other languages lay out the name from x 42 and the label right-aligned at x
 					// 218 as separate strings, each with its own LF setting.
@@ -761,10 +761,10 @@ namespace form
 				GameForm.DrawBox(g, 20, 66, 220, 212);
 				g.DrawImage(GameForm.imgEvent[0], 30f, 72f, 0, 0, 180, 80);
 				g.DrawImage(GameForm.imgEvent[0], 110f, 132f, 205, 77, 25, 15);
-				// Per-frame animation state: event__ picks the figure pose and fx_ its x; x_ picks
+				// Per-frame animation state: pose picks the figure's pose and fx_ its x; x_ picks
 				// an effect sprite whose x and y are y_ and bsy_; bsx_ picks the overlay sprite at
 				// ma2x/ma2y; sx_ shows the item icon at sf2x2/sf2y2.
-				int event__ = 0;
+				int pose = 0;
 				int fx_ = 142;
 				int fy_ = 109;
 				int x_ = 0;
@@ -799,17 +799,17 @@ namespace form
 					time = GameForm.FormTime;
 					if (time <= 10)
 					{
-						event__ = 1;
+						pose = 1;
 						fx_ = 142;
 					}
 					else if (time <= 15)
 					{
-						event__ = 2;
+						pose = 2;
 						fx_ = 135;
 					}
 					else if (time <= 20)
 					{
-						event__ = 3;
+						pose = 3;
 						fx_ = 135;
 						x_ = 1;
 						y_ = 124;
@@ -824,12 +824,12 @@ namespace form
 					}
 					else if (time <= 25)
 					{
-						event__ = 2;
+						pose = 2;
 						fx_ = 135;
 					}
 					else if (time <= 30)
 					{
-						event__ = 3;
+						pose = 3;
 						fx_ = 135;
 						x_ = 2;
 						y_ = 124;
@@ -837,17 +837,17 @@ namespace form
 					}
 					else if (time <= 35)
 					{
-						event__ = 5;
+						pose = 5;
 						fx_ = 94;
 					}
 					else if (time <= 40)
 					{
-						event__ = 6;
+						pose = 6;
 						fx_ = 94;
 					}
 					else if (time <= 45)
 					{
-						event__ = 7;
+						pose = 7;
 						fx_ = 94;
 						x_ = 3;
 						y_ = 120;
@@ -855,12 +855,12 @@ namespace form
 					}
 					else if (time <= 50)
 					{
-						event__ = 6;
+						pose = 6;
 						fx_ = 94;
 					}
 					else if (time <= 55)
 					{
-						event__ = 7;
+						pose = 7;
 						fx_ = 94;
 						x_ = 2;
 						y_ = 120;
@@ -868,7 +868,7 @@ namespace form
 					}
 					else if (time <= 60)
 					{
-						event__ = 2;
+						pose = 2;
 						fx_ = 135;
 						if (time == 56)
 						{
@@ -878,7 +878,7 @@ namespace form
 					}
 					else if (time <= 65)
 					{
-						event__ = 3;
+						pose = 3;
 						fx_ = 135;
 						x_ = 2;
 						y_ = 124;
@@ -886,12 +886,12 @@ namespace form
 					}
 					else if (time <= 70)
 					{
-						event__ = 1;
+						pose = 1;
 						fx_ = 135;
 					}
 					else
 					{
-						event__ = 0;
+						pose = 0;
 						fx_ = 135;
 					}
 					// The overlay starts as sprite 1 and switches to sprite 2 from frame 25 to
@@ -1115,47 +1115,47 @@ namespace form
 				// timeline chose.
 				if (GameForm.EventAnimeMode == 1)
 				{
-					event__ = 8;
+					pose = 8;
 				}
-				if (event__ == 0)
+				if (pose == 0)
 				{
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], 20, 6);
 				}
-				else if (event__ == 1)
+				else if (pose == 1)
 				{
 					g.DrawImage(GameForm.imgEvent[0], fx_ - 8, fy_ + 1, 0, 86, 24, 28);
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 22);
 				}
-				else if (event__ == 2)
+				else if (pose == 2)
 				{
 					GameForm.DrawHuman(g, fx_ + 1, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 22);
 					g.DrawImage(GameForm.imgEvent[0], fx_ + 1, fy_ - 5, 24, 80, 15, 34);
 				}
-				else if (event__ == 3)
+				else if (pose == 3)
 				{
 					g.DrawImage(GameForm.imgEvent[0], fx_ - 14, fy_ + 13 + 2, 39, 100, 29, 14);
 					GameForm.DrawHuman(g, fx_ - 2, fy_ + 2, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 22);
 				}
-				else if (event__ == 4)
+				else if (pose == 4)
 				{
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], 20, 3);
 				}
-				else if (event__ == 5)
+				else if (pose == 5)
 				{
 					g.DrawImage(GameForm.imgEvent[0], fx_, fy_ + 1, 0, 120, 24, 28);
 					GameForm.DrawHuman(g, fx_, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 				}
-				else if (event__ == 6)
+				else if (pose == 6)
 				{
 					GameForm.DrawHuman(g, fx_ - 1, fy_, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 					g.DrawImage(GameForm.imgEvent[0], fx_ + 1 - 1, fy_ - 5, 24, 114, 15, 34);
 				}
-				else if (event__ == 7)
+				else if (pose == 7)
 				{
 					g.DrawImage(GameForm.imgEvent[0], fx_ - 1 + 2, fy_ + 13 + 2, 39, 134, 29, 14);
 					GameForm.DrawHuman(g, fx_ + 2, fy_ + 2, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 21);
 				}
-				else if (event__ == 8)
+				else if (pose == 8)
 				{
 					g.DrawImage(GameForm.imgEvent[0], fx_ - 1 + 2, fy_ - 3, 170, 122, 18, 32);
 				}

@@ -488,16 +488,16 @@ namespace form
 						// Row 1 picks DebugRyokoX within 0..RyokoMax-1.
 						if (GameForm.DebugStatusY == 1)
 						{
-							int max11 = GameForm.RyokoMax;
+							int ryokoMax = GameForm.RyokoMax;
 							if (canvas_.CheckKeyRepeat(Key.RIGHT))
 							{
 								GameForm.DebugRyokoX++;
-								if (GameForm.DebugRyokoX > max11 - 1) { GameForm.DebugRyokoX = 0; }
+								if (GameForm.DebugRyokoX > ryokoMax - 1) { GameForm.DebugRyokoX = 0; }
 							}
 							if (canvas_.CheckKeyRepeat(Key.LEFT))
 							{
 								GameForm.DebugRyokoX--;
-								if (GameForm.DebugRyokoX < 0) { GameForm.DebugRyokoX = max11 - 1; }
+								if (GameForm.DebugRyokoX < 0) { GameForm.DebugRyokoX = ryokoMax - 1; }
 							}
 						}
 						// Same paging as page 0, except that DOWN past the last row moves on to
