@@ -640,11 +640,13 @@ namespace form
 			}
 			catch (Exception e)
 			{
-				// Save failures are swallowed and logged only when Config.PRINT is on.
+				// Save failures are logged only when Config.PRINT is on, and passed on to the
+				// caller, which then shows no "saved" message.
 				if (bririlin.common.cfg.Config.PRINT)
 				{
 					Log.Info(e);
 				}
+				throw;
 			}
 		}
 

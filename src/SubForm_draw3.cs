@@ -606,11 +606,11 @@ namespace form
 					g.DrawString("石高", 36, 150);
 
 					//石高 
-					if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]] == 1)
+					if (GameForm.HumanHome[GameForm.HumanIndex] >= 0 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]] == 1)
 					{
 						GameForm.DrawYen(g, 110, 152, GameForm.CallHumanKokudaka(GameForm.HumanIndex), 0, 1, 3);
 					}
-					else
+					else if (GameForm.HumanHome[GameForm.HumanIndex] >= 0)
 					{
 						GameForm.DrawYen(g, 110, 152, GameForm.CallBillKokudaka(GameForm.HumanHome[GameForm.HumanIndex]), 0, 1, 3);
 					}

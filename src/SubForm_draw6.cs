@@ -83,7 +83,7 @@ namespace form {
 				g.SetColor(30,30,30);
 				for(a=0;a<5;a++) {
 					if(GameForm.FormY+a<GameForm.ListMax) {
-						if(GameForm.HumanJobIndex[GameForm.HumanIndex]==GameForm.List[a]) {
+						if(GameForm.HumanJobIndex[GameForm.HumanIndex]==GameForm.List[GameForm.FormY+a]) {
 							g.SetColor(168,255,168);
 							g.FillRect(24-1,90+19*(1+a)-12-2-1,76,18);
 						}
@@ -95,12 +95,12 @@ namespace form {
 							g.FillRect(24,90+19*(1+a)-14,74,16);
 						}
 						g.SetColor(60,100,200);
-						g.DrawString(GameForm.JobName[a],26,90+19*(1+a)-12);
-						if(GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]]>0) {
+						g.DrawString(GameForm.JobName[GameForm.List[GameForm.FormY+a]],26,90+19*(1+a)-12);
+						if(GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[GameForm.FormY+a]]>0) {
 							g.SetColor(30,30,30);
 							g.DrawImage(GameForm.imgMain,72,90+19*(1+a)-12+2,77,10,13,10);
-							g.DrawImage(GameForm.imgMain,86,90+19*(1+a)-12+1,131+10*GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]],
-								20+GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[a]]/5*12,10,12);
+							g.DrawImage(GameForm.imgMain,86,90+19*(1+a)-12+1,131+10*GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[GameForm.FormY+a]],
+								20+GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.List[GameForm.FormY+a]]/5*12,10,12);
 						}
 						else {
 							g.SetColor(30,30,255);

@@ -663,12 +663,20 @@ namespace form
 					if (GameForm.StatusY == 0)
 					{	//セーブ
 						// The save runs immediately, and ModeForm 15 then shows caption 51,
-						// returning to ModeForm 0 through ModeFormBack.
-						GameForm.GamePlaySave(0);
-						Log.Info("セーブ完了");
-						GameForm.ModeFormBack = 0;
-						GameForm.ModeForm = 15;
-						GameForm.ModeCaption = 51;
+						// returning to ModeForm 0 through ModeFormBack. A failed save shows
+						// neither.
+						try
+						{
+							GameForm.GamePlaySave(0);
+							Log.Info("セーブ完了");
+							GameForm.ModeFormBack = 0;
+							GameForm.ModeForm = 15;
+							GameForm.ModeCaption = 51;
+						}
+						catch (System.Exception e)
+						{
+							if (bririlin.common.cfg.Config.PRINT) Log.Info(e);
+						}
 					}
 					else if (GameForm.StatusY == 1)
 					{	//ロード

@@ -918,7 +918,11 @@ namespace form
 							return this.formMan_.RemoveAllForms();
 						}
 						if (GameForm.ModeCaption == 153) {
-							GameForm.GamePlaySave(GameForm.StatusY);
+							try {
+								GameForm.GamePlaySave(GameForm.StatusY);
+							} catch (System.Exception e) {
+								if (bririlin.common.cfg.Config.PRINT) Log.Info(e);
+							}
 						}
 					} else {
 						GameForm.ModeForm = GameForm.ModeFormBack;

@@ -39,6 +39,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AFailedSaveShowsNoSavedMessage()
+		{
+			Game.Town();
+			bririlin.unity.io.Storage.DataFolder = System.IO.Path.GetTempFileName();	// a file: no record can be written
+			Game.Press(Canvas.SOFT1);	// セーブ
+			Assert.NotEqual(15, GameForm.ModeForm);	// 15: the "saved" message
+			Game.Press(Canvas.SOFT2);
+			for (int i = 0; i < 5; i++) {
+				Game.Press(Canvas.DOWN);
+			}
+			Game.Press(Canvas.SELECT);	// ｼｽﾃﾑ
+			Game.Press(Canvas.SELECT);	// セーブ
+			Assert.NotEqual(15, GameForm.ModeForm);
+		}
+
+		[Fact]
 		public void SettingsAndRecordsAreKeptAcrossARestart()
 		{
 			Game.Start();
